@@ -1,0 +1,481 @@
+/// <summary>
+/// Values are implicit and count up from none = 0, so equipmentSlot is 118. Unity stores enum
+/// fields as their integer, so inserting or reordering members shifts every later value already set
+/// in assets. Add new members at the end.
+/// </summary>
+public enum ResourceType
+{
+    none,
+    /// <summary>
+    /// The bare name is the first tier and the numbered names continue at 2. The airship, salvage,
+    /// garden, diving and chip sets start at 1.
+    /// </summary>
+    mullets,
+    mullets2,
+    mullets3,
+    mullets4,
+    mullets5,
+    mullets6,
+    ooze,
+    ooze2,
+    ooze3,
+    ooze4,
+    ooze5,
+    ooze6,
+    wood,
+    wood2,
+    wood3,
+    wood4,
+    wood5,
+    wood6,
+    ore,
+    ore2,
+    ore3,
+    ore4,
+    ore5,
+    ore6,
+    gems,
+    gems2,
+    gems3,
+    gems4,
+    gems5,
+    gems6,
+    runestones,
+    runestones2,
+    runestones3,
+    runestones4,
+    runestones5,
+    runestones6,
+    prints,
+    prints2,
+    prints3,
+    prints4,
+    prints5,
+    prints6,
+    turds,
+    turds2,
+    turds3,
+    turds4,
+    turds5,
+    turds6,
+    airship1,
+    airship2,
+    airship3,
+    airship4,
+    airship5,
+    airship6,
+    airship7,
+    airship8,
+    airship9,
+    airship10,
+    salvage1,
+    salvage2,
+    salvage3,
+    salvage4,
+    salvage5,
+    salvage6,
+    salvage7,
+    salvage8,
+    salvage9,
+    salvage10,
+    salvage11,
+    salvage12,
+    salvage13,
+    salvage14,
+    salvage15,
+    portalKnowledge,
+    particles,
+    marketCredits,
+    QuestCrest,
+    garden1,
+    garden2,
+    garden3,
+    garden4,
+    garden5,
+    garden6,
+    garden7,
+    garden8,
+    garden9,
+    garden10,
+    garden11,
+    garden12,
+    garden13,
+    garden14,
+    garden15,
+    garden16,
+    garden17,
+    garden18,
+    garden19,
+    garden20,
+    garden21,
+    garden22,
+    garden23,
+    garden24,
+    garden25,
+    garden26,
+    garden27,
+    garden28,
+    garden29,
+    garden30,
+    diving1,
+    diving2,
+    diving3,
+    diving4,
+    diving5,
+    diving6,
+    diving7,
+    diving8,
+    diving9,
+    diving10,
+
+    equipmentSlot,
+    usableSlot,
+    materialSlot,
+
+    chip1,
+    chip2,
+    chip3,
+    chip4,
+    chip5,
+    chip6,
+    chip7,
+    chip8,
+    chip9,
+    chip10,
+
+    // virtual, for libary book timers 
+    compute,
+    // for time mulletz
+    mulletsTime,
+
+
+    // these are all one per siege
+
+    siege1,    
+    siege2,    
+    siege3,    
+    siege4,    
+    siege5,
+    siege6,
+    siege7,    
+    siege8,    
+    siege9,    
+    siege10,    
+
+    
+        
+
+
+}
+
+public enum RoamerType
+{
+    animal,
+    artifactCharge,
+    banner,
+    blackmithMats,
+    buff,
+    canx,
+    cleanse,
+    combatRewards,
+    consumable,
+    cooldown,
+    damage,
+    diver,
+    equipment,
+    exped,
+    exploreSpeed,
+    garden,
+    HP,
+    portalKnowledge,
+    material,
+    medicalTent,
+    monster,
+    mullets,
+    newEvent,
+    particle,
+    posStatus,
+    research,
+    rez,
+    slurry,
+    statusEffect,
+    timeMullets,
+    totem,
+    treasure,
+    turret,
+    random,
+    resupplyMinigame
+}
+
+public enum SettingType
+{
+    none,
+    lowPopups,
+    medPopups,
+    fortressAlert,
+    alchemyAlert,
+    apothAlert,
+    blacksmithAlert,
+    artifactAlert,
+    expedAlert,
+    researchAlert,
+    blessingAlert,
+    libraryAlert,
+    gardenAlert,
+    dojoAlert,
+    fishingAlert,
+    ventAlert,
+    featReservedAlert1,
+    featReservedAlert2,
+    featReservedAlert3,
+    featReservedAlert4,
+    featReservedAlert5,
+    bgMusic,
+    soundEffects,
+    autoRunOverworld,
+    autoSave,
+    cheatsEnabled,
+    timeMulletsActive,
+    mulleteriaConfBox,
+    autoClickRoamers,
+    hints,
+    leanTween,
+    showDPS,
+    autoRunSecret,
+    fortressPopup,
+    alchemyPopup,
+    apothecaryPopup,
+    armoryPopup,
+    bazaarPopup,
+    blacksmithPopup,
+    artifactPopup,
+    expedPopup,
+    researchPopup,
+    blessingPopup,
+    libraryPopup,
+    gardenPopup,
+    dojoPopup,
+    adventurePopup,
+    inventoryPopup,
+    divingPopup,
+    tavernPopup,
+    generalPopup,
+    cheevPopup,
+    questPopup,
+    factionPopup,
+    relicsPopup,
+    timeMulletDisplay,
+    playerUpgConf,
+    skipEvents,
+    combatGrower,
+}
+/// <summary>
+/// Explicit values keep these stable if the list is reordered. They run from native = 0 up to
+/// opposed = 5.
+/// </summary>
+public enum SkillAlignment
+{
+    native = 0,
+    aligned = 1,
+    halfAligned = 2,
+    adjacent = 3,
+    halfOpposed = 4,
+    opposed = 5
+}
+
+/// <summary>
+/// none is 1, not 0, so an unassigned field defaults to load.
+/// </summary>
+public enum SkillLoudoutMode
+{
+    load,
+    none,
+    save
+}
+/// <summary>
+/// An unassigned field defaults to hybrid, the member at 0.
+/// </summary>
+public enum SkillType
+{
+    hybrid,
+    spell,
+    technique
+}
+
+/// <summary>
+/// all is 13, the last member, so new stats placed before it would change its value.
+/// </summary>
+public enum Stats
+{
+    none,
+    maxHP,
+    strength,
+    toughness,
+    intelligence,
+    spirit,
+    agility,
+    aptitude,
+    perception,
+    luck,
+    mulletude,
+    damage,
+    block,
+    all,
+    
+}
+
+public enum StatusEffects
+{
+    none,
+    awesomified,
+    barrier,
+    blessed,
+    haste,
+    inspired,
+    regen,
+    sharpsight,
+    thorns,
+    bleed,
+    blind,
+    burn,
+    confused,
+    dazed,
+    fear,
+    frozen,
+    inept,
+    jinxed,
+    poison,
+    seal,
+    sleep,
+    slow,
+    stoned,
+    stupidified,
+    unbalanced,
+    lure,
+    berzerk,
+    /// <summary>
+    /// The three random choices sit after every concrete effect, at 27 to 29.
+    /// </summary>
+    random,
+    randomPositive,
+    randomNegative
+
+
+}
+public enum TargetType
+{
+    none,
+    self,
+    character,
+    adversary,
+    ally,
+    needsHealing,
+    skillCooldown,
+    allyStatusCleanse,
+    adversaryStatusCleanse,
+    needsRez,
+    everyone,
+    everyoneExceptSelf,
+    allyPartyExceptSelf
+
+}
+
+public enum TimePerSettings
+{
+    none,
+    perSecond,
+    perMinute,
+    perHour,
+    perDay
+}
+
+
+/// <summary>
+/// An unassigned field defaults to artillery.
+/// </summary>
+public enum TroopType
+{
+    artillery,
+    magic,
+    melee,
+    range,
+    wall
+}
+public enum UnlockType
+{
+    byDefault,
+    overworld,
+    dungeon,
+    secretArea,
+    tunnel,
+    building,
+    expedition,
+    research,
+    artifact,
+    undecided,
+    featureLevel,
+    infinityPortal,
+    faction,
+    achievement,
+    troll,    // syncs on game start, but appears randomly
+    quest,
+    dungeonDiveUpg,
+    dojo,
+
+}
+/// <summary>
+/// Every member keeps its slot, because removing any one would renumber all later unlocks.
+/// </summary>
+public enum Unlocks
+{
+    none,
+    activities,
+    autoBlessingRenew,
+    berzerker,
+    classes,
+    combatHelpers,
+    equipment,
+    AtPage12,
+    factions,
+    infinityPortals,
+    interventions,
+    inventory,
+    mullets,
+    particles,
+    prestige,
+    queuedBuilds,
+    resources,
+    DEPRECATED3,
+    skills,
+    talents,
+    workers,
+    formations
+
+
+
+}
+
+public enum UpgradeDisplayType {
+    flat,
+    flatDecimal1,
+    flatDecimal2,
+    onOff,
+    percent,
+    percentChance,
+    percentDecimal1,
+    time,
+    xMultiplier,
+    reduxPercent,
+    unknown
+}
+
+
+/// <summary>
+/// An unassigned field defaults to melee.
+/// </summary>
+public enum WeaponType
+{
+    melee,
+    range,
+    magic
+}
