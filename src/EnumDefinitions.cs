@@ -479,3 +479,59 @@ public enum WeaponType
     range,
     magic
 }
+
+public enum Feature
+{
+    none,
+    fortress,
+    tavern,
+    quests,
+    blacksmith,
+    alchemy,
+    armory,
+    artifacts,
+    bazaar,
+    apothecary,
+    expedition,
+    research,
+    blessings,
+    dungeonDiving,
+    library,
+    garden,
+    computing,
+    relics,
+    dojo,
+    adventure,
+    marketplace,
+    portalMaster,
+    inventory,
+    consumableSlots,
+    materialSlots,
+    exploreBagSlots,
+    sieges
+}
+
+public enum BuildingType
+{
+    none,
+    Producer
+}
+
+public enum ResourceBasicType
+{
+    none,
+    mullets,
+    ooze,
+    wood,
+    ore,
+    gems,
+    runestones,
+    blueprints,
+    turds
+}
+
+public enum IncreaseType
+{
+    additive,
+    multiplicative
+}

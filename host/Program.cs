@@ -1,0 +1,81 @@
+// The host's console: it loads the scene, then reads commands from standard input, one a line:
+// run SECONDS | click TARGET.METHOD [ARGS] | show TARGET | quit
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+public static class HostProgram
+{
+    public static void Main()
+    {
+        Scene scene = Scene.Load();
+        Console.WriteLine("scene loaded; commands: run SECONDS, click TARGET.METHOD [ARGS], show TARGET, quit");
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            line = line.Trim();
+            if (line == "" || line.StartsWith("#"))
+                continue;
+            if (line == "quit")
+                break;
+            try
+            {
+                Console.WriteLine(Execute(scene, line));
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("error: " + e.GetType().Name + ": " + e.Message);
+            }
+        }
+    }
+
+    static string Execute(Scene scene, string line)
+    {
+        int space = line.IndexOf(' ');
+        string command = space < 0 ? line : line.Substring(0, space);
+        string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+        switch (command)
+        {
+            case "run":
+                scene.Run(double.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+                return "ran " + rest + " s";
+            case "click":
+                List<string> words = Words(rest);
+                object result = scene.Click(words[0], words.Skip(1).ToArray());
+                return "ok" + (result == null ? "" : ": " + Describe(result));
+            case "show":
+                return string.Join(Environment.NewLine, scene.Show(rest));
+            default:
+                return "unknown command " + command;
+        }
+    }
+
+    static string Describe(object value)
+    {
+        if (value is string || !(value is IEnumerable list))
+            return value.ToString();
+        return "[" + string.Join(", ", list.Cast<object>()) + "]";
+    }
+
+    /// <summary>Splits on spaces, keeping "quoted strings" and (call arguments) whole.</summary>
+    static List<string> Words(string text)
+    {
+        List<string> words = new List<string>();
+        int depth = 0, start = 0;
+        bool quoted = false;
+        for (int i = 0; i <= text.Length; i++)
+        {
+            if (i == text.Length || (text[i] == ' ' && !quoted && depth == 0))
+            {
+                if (i > start)
+                    words.Add(text.Substring(start, i - start));
+                start = i + 1;
+            }
+            else if (text[i] == '"') quoted = !quoted;
+            else if (!quoted && (text[i] == '(' || text[i] == '[')) depth++;
+            else if (!quoted && (text[i] == ')' || text[i] == ']')) depth--;
+        }
+        return words;
+    }
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The player's blacksmith: its upgrade grid.
+/// </summary>
+public class Blacksmith : FeatureUpgradeGrid
+{
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// What one level of a building upgrade costs and takes.
+/// </summary>
+public class UpgradeCost
+{
+    public int level;
+    public float timeToComplete;
+    public double spaceUsed;
+    public double increaseAmount;
+    public List<ResourceCost> resourceCost = new List<ResourceCost>();
+}
+
+/// <summary>
+/// One resource and amount in a cost.
+/// </summary>
+public class ResourceCost
+{
+    public ResourceType type;
+    public double amount;
+
+    public ResourceCost(ResourceType type, double amount)
+    {
+        this.type = type;
+        this.amount = amount;
+    }
+}

@@ -1,0 +1,34 @@
+using UnityEngine;
+using Xunit;
+
+public class TooltipTests
+{
+    [Fact]
+    public void PopupHolderShowsTheTipRegisteredUnderItsName()
+    {
+        Scene scene = Scene.Load();
+        TooltipPopup popup = scene.Get<TooltipPopup>();
+        PopupHolder holder = new GameObject("woodIcon").AddComponent<PopupHolder>();
+        holder.tooltipPopup = popup;
+        popup.tooltips["woodIcon"] = "Wood: used to build";
+
+        holder.OnPointerEnter(null);
+        Assert.Equal("Wood: used to build", popup.infoText.text);
+        Assert.True(Scene.Visible(popup.infoText));
+        holder.OnPointerExit(null);
+        Assert.False(Scene.Visible(popup.infoText));
+    }
+
+    [Fact]
+    public void NothingHappensWithoutAPopupOrATip()
+    {
+        Scene scene = Scene.Load();
+        TooltipPopup popup = scene.Get<TooltipPopup>();
+        PopupHolder holder = new GameObject("noTip").AddComponent<PopupHolder>();
+        holder.OnPointerEnter(null);
+        holder.tooltipPopup = popup;
+        holder.OnPointerEnter(null);
+        Assert.False(Scene.Visible(popup.infoText));
+        Assert.Equal("", popup.infoText.text);
+    }
+}
