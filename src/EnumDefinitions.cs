@@ -535,3 +535,117 @@ public enum IncreaseType
     additive,
     multiplicative
 }
+
+public enum MapType
+{
+    overworld,
+    dungeon,
+    secret,
+    trial,
+    tunnel,
+    infinity
+}
+
+public enum MapTerrainType
+{
+    building,
+    cave,
+    chess,
+    city,
+    desert,
+    dirt,
+    forest,
+    grass,
+    lakes,
+    lava,
+    mountains,
+    random,
+    slime,
+    snow,
+    swamp,
+    trial
+}
+
+/// <summary>
+/// A map's rule changes; MapData pairs each with its strength in modifierValue.
+/// </summary>
+public enum MapModifier
+{
+    fewerEvents,
+    fewerRoamers,
+    lowerDamage,
+    lowerHpRegen,
+    moreBosses,
+    noBlock,
+    noItems,
+    noSkills,
+    only1hero,
+    only2heroes,
+    only3heroes,
+    only4heroes,
+    slowerRegAttackRecovery,
+    slowerSkillCooldown,
+    slowerSkillExecution,
+    slowerSkillRecovery,
+    strongerBosses,
+    strongerEnemies
+}
+
+/// <summary>
+/// What a map's exploration milestone grants: a multiplier (drop chances, rewards, boosts) or an
+/// unlock (areas, drop rarities, an extra equipment drop).
+/// </summary>
+public enum ExploreMilestoneType
+{
+    decreaseAffliction,
+    dropChanceEquip,
+    dropChanceItem,
+    dropChanceMat,
+    dungeonFailRedux,
+    dungeonSuccess,
+    fasterCooldown,
+    incCompRewards,
+    perWaveRewards,
+    portalKnowledge,
+    rareEnemyChance,
+    slowEnemyGrowth,
+    unlockDropDivine,
+    unlockDropEpic,
+    unlockDropLeg,
+    unlockDropMythic,
+    unlockDropUber,
+    unlockDungeon,
+    unlockEquipment,
+    unlockSecret,
+    worldBoost
+}
+
+/// <summary>
+/// The kind of encounter an adventure starts; random leaves the choice to the adventure.
+/// </summary>
+public enum EventType
+{
+    enemies,
+    miniboss,
+    boss,
+    random
+}
+
+public enum RelicChargeMode
+{
+    none
+}
+
+/// <summary>
+/// The computing part groups, in the order of ComponentData's id hundreds (1 power to 6 utility);
+/// the same names tell which value a ComponentEffect changes.
+/// </summary>
+public enum ComponentType
+{
+    power,
+    heat,
+    production,
+    ram,
+    storage,
+    utility
+}

@@ -16,6 +16,7 @@ public class GameManager : MonoBehaviour
     [Header("Managers")]
     public TooltipPopup tooltipPopup;
     public PageMgr pageMgr;
+    public ComputingMgr computingMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;

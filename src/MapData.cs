@@ -7,6 +7,69 @@ using TMPro;
 
 public partial class MapData
 {
+	// Every area sets only the fields that apply to it. The rest keep these defaults: lists and
+	// drop tables start empty and callers walk them unchecked, and mapName "" marks a level and
+	// type pair that holds no area.
+	public int mapLevel;
+	public MapType mapType;
+	public string mapName = "";
+	public string mapDesc;
+	public MapTerrainType terrainType;
+	public bool currentlyAvailable = true;
+	public Color dungeonColor;
+
+	// Overworld, secret and infinity battles
+	public int waves;
+	public float baseWaveEffort;
+
+	// Enemies
+	public float baseDamage;
+	public float baseBlock;
+	public float baseEnemyStats;
+	public double minibossMultFactor;
+	public double bossMultFactor;
+	public double minionMultFactor;
+	public List<int> enemiesEncountered = new List<int>();
+	public List<int> miniBossesEncountered = new List<int>();
+	public List<int> boss = new List<int>();
+	public List<SpecialProperty> defaultHeroProperties = new List<SpecialProperty>();
+	public List<SpecialProperty> defaultEnemyProperties = new List<SpecialProperty>();
+	public List<MapModifier> mapModifier = new List<MapModifier>();
+	public List<double> modifierValue = new List<double>();
+
+	// Drops; rareEnemies lists enemy ids as its item ids
+	public Rarity highestDefaultAvailableDrop;
+	public int dropStartID;
+	public double baseMatDrop;
+	public DropTable usableDrops = new DropTable();
+	public DropTable equipDrops = new DropTable();
+	public DropTable rareEnemies = new DropTable();
+
+	// Exploration and rewards
+	public List<MapExploreMilestone> milestones = new List<MapExploreMilestone>();
+	public List<Resource> completionRewards = new List<Resource>();
+
+	// Dungeons, tunnels and trials: a grid of floors, and the targets that clear it
+	public int max_x;
+	public int max_y;
+	public int floors;
+	public float minPercentageCellsPerFloor;
+	public int killsRequired;
+	public float explorePrecentRequired;
+	public int collectionRequired;
+	public bool bossKillRequired;
+	public int spaceAwarded;
+	public float baseDiveTime;
+	public int pointsPerCompletion;
+	public List<Resource> uniqueDiveRewards = new List<Resource>();
+
+	// Infinity portals
+	public List<int> waveThresholds = new List<int>();
+	public List<string> thresholdDescription = new List<string>();
+	public Resource perNewBattleBonus;
+	public Resource perRepeatBattleBonus;
+	public double powerIncreasePerBattle;
+
 	/// <summary>
 	/// Fills every field for one area from its level and type. A level and type pair with no case
 	/// here keeps the field defaults, so callers get an empty area rather than an error.
@@ -2258,7 +2321,7 @@ public partial class MapData
 				milestones = new List<MapExploreMilestone> {
 					new MapExploreMilestone(2f, ExploreMilestoneType.incCompRewards, 1.2f),
 					new MapExploreMilestone(4f, ExploreMilestoneType.unlockEquipment, 8, 0.1f, 3, 7),
-					new MapExploreMilestone(5f, ExploreMilestoneType.unlockEquipment, 8f, 0.1f),
+					new MapExploreMilestone(5f, ExploreMilestoneType.unlockEquipment, 8, 0.1f, 3, 7),
 					new MapExploreMilestone(8f, ExploreMilestoneType.unlockDropLeg, 1f),
 					new MapExploreMilestone(9f, ExploreMilestoneType.dungeonSuccess, 1.15f),
 					new MapExploreMilestone(15f, ExploreMilestoneType.portalKnowledge, 1.2f),

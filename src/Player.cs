@@ -8,6 +8,7 @@ public class Player
     public List<Unlocks> unlocks = new List<Unlocks>();
     public Blacksmith blacksmith = new Blacksmith();
     public Artifactory artifactory = new Artifactory();
+    public Computing computing = new Computing();
 
     public bool IsUnlocked(Unlocks unlock)
     {
