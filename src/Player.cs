@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -8,6 +9,35 @@ public class Player
     public List<Unlocks> unlocks = new List<Unlocks>();
     public Blacksmith blacksmith = new Blacksmith();
     public Artifactory artifactory = new Artifactory();
+    public List<Resource> resources = new List<Resource>();
+    public List<GameFeature> features = new List<GameFeature>();
+    public PlayerSettings settings = new PlayerSettings();
+    public List<Hint> hints = new List<Hint>();
+    public List<PlotProgress> plotProgress = new List<PlotProgress>();
+    public List<Hero> heroes = new List<Hero>();
+
+    /// <summary>
+    /// A new game: none of each resource, every feature locked but the fortress, and the story
+    /// not started.
+    /// </summary>
+    public Player()
+    {
+        foreach (ResourceType type in Enum.GetValues(typeof(ResourceType)))
+        {
+            if (type != ResourceType.none)
+                resources.Add(new Resource(type));
+        }
+        foreach (Feature feature in Enum.GetValues(typeof(Feature)))
+        {
+            if (feature != Feature.none)
+                features.Add(new GameFeature(feature));
+        }
+        GameFeature fortress = GetFeature(Feature.fortress);
+        fortress.unlocked = true;
+        fortress.level = 1;
+        foreach (int id in PlotProgress.storyIds)
+            plotProgress.Add(new PlotProgress(id));
+    }
 
     public bool IsUnlocked(Unlocks unlock)
     {
@@ -18,5 +48,87 @@ public class Player
     {
         if (!unlocks.Contains(unlock))
             unlocks.Add(unlock);
+    }
+
+    public GameFeature GetFeature(Feature feature)
+    {
+        return features.Find(f => f.feature == feature);
+    }
+
+    public Resource GetResource(ResourceType type)
+    {
+        return resources.Find(r => r.type == type);
+    }
+
+    /// <summary>
+    /// Adds a resource and returns the amount gained. Unless modsApplied says the amount already
+    /// has them, the type's global gain bonuses multiply it; the gain is then held to the cap
+    /// unless heldToCap is false. With calculateOnly nothing changes: it only tells the amount.
+    /// </summary>
+    public double GainResource(ResourceType type, double amount, GameManager GM, bool calculateOnly = false, bool modsApplied = false, bool heldToCap = true)
+    {
+        if (amount <= 0)
+            return 0;
+        if (!modsApplied)
+        {
+            foreach (GlobalModTypes mod in CustomFunx.GetResourceGlobalMods(type))
+                amount *= GM.GetGlobalModValue(mod);
+        }
+        Resource resource = GetResource(type);
+        if (heldToCap)
+            amount = Math.Max(0, Math.Min(amount, resource.cap - resource.amount));
+        if (!calculateOnly)
+        {
+            resource.amount += amount;
+            resource.gainedAllTime += amount;
+        }
+        return amount;
+    }
+
+    public double GainResource(Resource resource, GameManager GM)
+    {
+        return GainResource(resource.type, resource.amount, GM);
+    }
+
+    /// <summary>
+    /// Takes the amount away; a holding never goes below 0 (callers check CanAffordResource first).
+    /// </summary>
+    public void SpendResource(ResourceType type, double amount)
+    {
+        Resource resource = GetResource(type);
+        resource.amount = Math.Max(0, resource.amount - amount);
+    }
+
+    public bool CanAffordResource(Resource cost)
+    {
+        return GetResource(cost.type).amount >= cost.amount;
+    }
+
+    /// <summary>
+    /// The hint of that id; one not looked up before starts not completed.
+    /// </summary>
+    public Hint GetHint(int id)
+    {
+        Hint hint = hints.Find(h => h.id == id);
+        if (hint == null)
+        {
+            hint = new Hint(id);
+            hints.Add(hint);
+        }
+        return hint;
+    }
+
+    /// <summary>
+    /// The story step of that id; one not in the new game's list starts locked.
+    /// </summary>
+    public PlotProgress GetPlotProgress(int id)
+    {
+        PlotProgress plot = plotProgress.Find(p => p.id == id);
+        if (plot == null)
+        {
+            plot = new PlotProgress(id);
+            plotProgress.Add(plot);
+        }
+        return plot;
     }
 }

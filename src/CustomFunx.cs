@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Small shared helpers: random numbers, soft caps, plural endings, global modifier texts and
+/// icons, resource families and sprites, showing and hiding objects.
+/// </summary>
+public static class CustomFunx
+{
+    /// <summary>
+    /// A random number from min to max (fractions included).
+    /// </summary>
+    public static double GetRandomNumber(double min, double max)
+    {
+        return min + UnityEngine.Random.value * (max - min);
+    }
+
+    public static T GetRandomItemInList<T>(List<T> list)
+    {
+        return list[UnityEngine.Random.Range(0, list.Count)];
+    }
+
+    /// <summary>
+    /// A random number from min to max, weighted towards min: the higher the weight, the rarer the
+    /// values near max (a weight of 1 is even).
+    /// </summary>
+    public static double WeightedRange(double min, double max, double weight)
+    {
+        return min + Math.Pow(UnityEngine.Random.value, weight) * (max - min);
+    }
+
+    /// <summary>
+    /// Values up to the cap pass unchanged; above it the part past the cap is dampened by the
+    /// power (below 1), so 4 with a cap of 2 and a power of 0.5 gives 2 x 2^0.5.
+    /// </summary>
+    public static double Softcap(double value, double cap, double power)
+    {
+        if (value <= cap || cap <= 0)
+            return value;
+        return cap * Math.Pow(value / cap, power);
+    }
+
+    /// <summary>
+    /// "s" for any count but 1; when the word does not end the text, a space follows.
+    /// </summary>
+    public static string PluralOrNot(int count, bool endsText = true)
+    {
+        string ending = count == 1 ? "" : "s";
+        return endsText ? ending : ending + " ";
+    }
+
+    public static string IsOrAre(int count)
+    {
+        return count == 1 ? "is" : "are";
+    }
+
+    public static float TimeInSeconds(int days = 0, int hours = 0, int minutes = 0, float seconds = 0f)
+    {
+        return days * 86400f + hours * 3600f + minutes * 60f + seconds;
+    }
+
+    /// <summary>
+    /// Applies an effectiveness to a reduction held as a multiplier below 1: the part taken off
+    /// grows with the effectiveness, so 0.8 at 1.5 gives 0.7.
+    /// </summary>
+    public static double FlipValue(double value, double effectiveness)
+    {
+        return 1 - (1 - value) * effectiveness;
+    }
+
+    public static double CalcEquipPerLvlValue(double level, double perLevel)
+    {
+        return level * perLevel;
+    }
+
+    /// <summary>
+    /// The divisor that build efficiency applies to a cost: the basic resources are reduced, the
+    /// other types are not.
+    /// </summary>
+    public static double ResourceCostReductionByType(double efficiency, ResourceType type)
+    {
+        if (new Resource(type).GetSuperType() != ResourceSuperType.basic || efficiency <= 0)
+            return 1;
+        return efficiency;
+    }
+
+    public static void ShowObject(GameObject obj)
+    {
+        obj.SetActive(true);
+    }
+
+    public static void HideObject(GameObject obj)
+    {
+        obj.SetActive(false);
+    }
+
+    public static void SetButtonColor(Button button, Color color)
+    {
+        if (button.image != null)
+            button.image.color = color;
+    }
+
+    /// <summary>
+    /// Tier 0 to 5 of a basic resource family (tier 0 is the bare name, mullets to mullets6).
+    /// </summary>
+    public static ResourceType GetResourceTypeTier(ResourceBasicType basicType, int tier)
+    {
+        return GetResourceTypeList(basicType)[tier];
+    }
+
+    /// <summary>
+    /// The six tiers of a basic resource family, lowest first; none for ResourceBasicType.none.
+    /// </summary>
+    public static List<ResourceType> GetResourceTypeList(ResourceBasicType basicType)
+    {
+        List<ResourceType> list = new List<ResourceType>();
+        if (basicType == ResourceBasicType.none)
+            return list;
+        // The families sit in ResourceBasicType's order, six tiers each, from mullets on.
+        ResourceType first = ResourceType.mullets + ((int)basicType - 1) * 6;
+        for (int i = 0; i < 6; i++)
+            list.Add(first + i);
+        return list;
+    }
+
+    /// <summary>
+    /// The global modifiers that raise the gain of a resource: the tier's own one first (where
+    /// there is one), then the whole family's. Types without any give none.
+    /// </summary>
+    public static List<GlobalModTypes> GetResourceGlobalMods(ResourceType type)
+    {
+        List<GlobalModTypes> mods = new List<GlobalModTypes>();
+        if (Enum.TryParse(type.ToString(), out GlobalModTypes own))
+            mods.Add(own);
+        if (type >= ResourceType.mullets && type <= ResourceType.turds6)
+        {
+            GlobalModTypes[] families = { GlobalModTypes.allMullets, GlobalModTypes.allOoze, GlobalModTypes.allWood, GlobalModTypes.allOre,
+                GlobalModTypes.allGems, GlobalModTypes.allRunestones, GlobalModTypes.allPrints, GlobalModTypes.allTurds };
+            mods.Add(families[(type - ResourceType.mullets) / 6]);
+        }
+        if (mods.Count == 0)
+            mods.Add(GlobalModTypes.none);
+        return mods;
+    }
+
+    public static Sprite GetResourceSprite(ResourceType type)
+    {
+        return Resources.Load<Sprite>("Icons/Resources/" + type.ToString());
+    }
+
+    /// <summary>
+    /// A resource gain modifier shows its resource's icon; the others have their own.
+    /// </summary>
+    public static Sprite GetGlobalModIcon(GlobalModTypes mod)
+    {
+        if (Enum.TryParse(mod.ToString(), out ResourceType type))
+            return GetResourceSprite(type);
+        return Resources.Load<Sprite>("Icons/GlobalMods/" + mod.ToString());
+    }
+
+    /// <summary>
+    /// What a global modifier improves, in title case ("Worker Effectiveness", "Golden Mullets
+    /// Gain"), to follow an amount such as "+4% " or "1.50x ".
+    /// </summary>
+    public static string GetGlobalModDescription(GlobalModTypes mod)
+    {
+        switch (mod)
+        {
+            case GlobalModTypes.none: return "Nothing";
+            case GlobalModTypes.allstats: return "All Stats";
+            case GlobalModTypes.nodelock: return "Node Lock";
+            case GlobalModTypes.random: return "Random Bonus";
+            case GlobalModTypes.unlock: return "Unlock";
+            case GlobalModTypes.resourceCap: return "Resource Cap";
+            case GlobalModTypes.allFortressProduction: return "All Fortress Production";
+            case GlobalModTypes.allDungeonResources: return "All Dungeon Resources";
+            case GlobalModTypes.allBlacksmithResources: return "All Blacksmith Resources";
+            case GlobalModTypes.maxHP: return "Max HP";
+            case GlobalModTypes.numDivers: return "Max Divers";
+            case GlobalModTypes.diveTimeIncreasePerCompetion: return "Dive Time Increase Per Completion";
+        }
+        if (Enum.TryParse(mod.ToString(), out ResourceType type))
+            return new Resource(type).DisplayName() + " Gain";
+        string name = mod.ToString();
+        if (name.StartsWith("all") && name.Length > 3 && char.IsUpper(name[3]))
+            return "All " + name.Substring(3) + " Gain";
+        return SplitWords(name);
+    }
+
+    // The short forms in the modifier names, written out.
+    private static readonly Dictionary<string, string> longForms = new Dictionary<string, string>
+    {
+        ["alch"] = "Alchemy", ["apoth"] = "Apothecary", ["art"] = "Artifact", ["comp"] = "Computing",
+        ["exped"] = "Expedition", ["upg"] = "Upgrade", ["redux"] = "Reduction", ["purch"] = "Purchase",
+        ["acty"] = "Activity", ["adv"] = "Adventure", ["inf"] = "Infinity", ["xp"] = "XP", ["canx"] = "Cancel",
+        ["rez"] = "Resurrection", ["mat"] = "Material", ["equip"] = "Equipment", ["eff"] = "Efficiency",
+        ["gen"] = "Generation", ["ram"] = "RAM", ["aoe"] = "AOE",
+    };
+
+    /// <summary>
+    /// Splits a camelCase name into title-case words, writing out the short forms.
+    /// </summary>
+    private static string SplitWords(string name)
+    {
+        StringBuilder sb = new StringBuilder();
+        int start = 0;
+        for (int i = 1; i <= name.Length; i++)
+        {
+            bool split = i == name.Length
+                || (char.IsUpper(name[i]) && !char.IsUpper(name[i - 1]))
+                || (char.IsDigit(name[i]) != char.IsDigit(name[i - 1]));
+            if (!split)
+                continue;
+            string word = name.Substring(start, i - start);
+            if (sb.Length > 0)
+                sb.Append(' ');
+            if (longForms.TryGetValue(word.ToLower(), out string longForm))
+                sb.Append(longForm);
+            else
+                sb.Append(char.ToUpper(word[0])).Append(word.Substring(1));
+            start = i;
+        }
+        return sb.ToString();
+    }
+}

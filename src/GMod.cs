@@ -1,0 +1,2 @@
+// OverviewManager names the global modifier types GMod; every other file says GlobalModTypes.
+global using GMod = GlobalModTypes;

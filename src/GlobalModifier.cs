@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The global bonus of one modifier type, made up from its sources (upgrades, pages, buffs...),
+/// each named: the multipliers multiply together and the flat amounts add up. The values are
+/// worked out again only when asked to recalculate, so a changed source shows after a
+/// recalculation.
+/// </summary>
+public class GlobalModifier
+{
+    public GlobalModTypes modifier;
+    public Dictionary<string, double> multSources = new Dictionary<string, double>();
+    public Dictionary<string, double> addSources = new Dictionary<string, double>();
+    private double multValue = 1;
+    private double addValue = 0;
+
+    public GlobalModifier(GlobalModTypes modifier)
+    {
+        this.modifier = modifier;
+    }
+
+    /// <summary>
+    /// Sets (or replaces) what one source gives; a multiplier of 1 or a flat 0 gives nothing.
+    /// </summary>
+    public void SetSource(string source, double amount, ModType modType)
+    {
+        if (modType == ModType.mult)
+            multSources[source] = amount;
+        else
+            addSources[source] = amount;
+    }
+
+    public double GetMultValue(bool recalculate, GameManager GM)
+    {
+        if (recalculate)
+        {
+            multValue = 1;
+            foreach (double mult in multSources.Values)
+                multValue *= mult;
+        }
+        return multValue;
+    }
+
+    public double GetAddValue(bool recalculate, GameManager GM)
+    {
+        if (recalculate)
+        {
+            addValue = 0;
+            foreach (double add in addSources.Values)
+                addValue += add;
+        }
+        return addValue;
+    }
+}
