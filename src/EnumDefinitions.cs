@@ -535,3 +535,152 @@ public enum IncreaseType
     additive,
     multiplicative
 }
+
+/// <summary>
+/// Lowest first. crappy to awesome are 0 to 9, the order of the emblem ids 10000 to 10009;
+/// dragon comes after them.
+/// </summary>
+public enum Rarity
+{
+    crappy,
+    common,
+    uncommon,
+    rare,
+    uber,
+    epic,
+    legendary,
+    mythic,
+    divine,
+    awesome,
+    dragon
+}
+
+public enum ItemType
+{
+    equipment,
+    item,
+    material,
+    special,
+    weird,
+    consumable
+}
+
+/// <summary>
+/// An unassigned field defaults to weapon.
+/// </summary>
+public enum EquipSlot
+{
+    weapon,
+    shield
+}
+
+/// <summary>
+/// none, then one element for each elemental damage bonus (fireDamage and so on).
+/// </summary>
+public enum Element
+{
+    none,
+    air,
+    awesome,
+    earth,
+    fire,
+    holy,
+    lightning,
+    pizza,
+    stupid,
+    @void,
+    water
+}
+
+/// <summary>
+/// The rune set into a weapon; its name is also its icon's name under Icons/Elements.
+/// </summary>
+public enum RuneElement
+{
+    None,
+    Air,
+    Awesome,
+    Earth,
+    Fire,
+    Holy,
+    Lightning,
+    Pizza,
+    Stupid,
+    Void,
+    Water
+}
+
+public enum DamageType
+{
+    physical,
+    magical,
+    psionic,
+    pure
+}
+
+public enum ItemUseScope
+{
+    none
+}
+
+/// <summary>
+/// What an item, map or dungeon counts. The rarity names count the equipment found of that rarity.
+/// </summary>
+public enum MetricType
+{
+    kills,
+    completions,
+    exp,
+    roamers,
+    durationBest,
+    durationLast,
+    durationOffline,
+    durationTotal,
+    diveCompletions,
+    percentDiscovered,
+    autoSalvage,
+    gainCombat,
+    bought,
+    traded,
+    gainOther,
+    spent,
+    disposed,
+    equipmentDropped,
+    matsDropped,
+    usablesDropped,
+    common,
+    uncommon,
+    rare,
+    uber,
+    epic,
+    legendary,
+    mythic,
+    divine,
+    awesome
+}
+
+public enum CombatEffectType
+{
+    damage,
+    heal,
+    delay,
+    bomb,
+    buff,
+    inflictStatus,
+    cleanseNegStatus,
+    cleansePosStatus,
+    skillCooldown,
+    resurrect,
+    drain,
+    flee,
+    instakill,
+    itemUseFree,
+    rezTimer,
+    rezCount,
+    syphonCooldown,
+    summonAnimal,
+    summonBanner,
+    summonMedical,
+    summonTotem,
+    summonTurret
+}

@@ -8,6 +8,7 @@ public class Player
     public List<Unlocks> unlocks = new List<Unlocks>();
     public Blacksmith blacksmith = new Blacksmith();
     public Artifactory artifactory = new Artifactory();
+    public List<Purchase> purchases = new List<Purchase>();
 
     public bool IsUnlocked(Unlocks unlock)
     {
@@ -18,5 +19,19 @@ public class Player
     {
         if (!unlocks.Contains(unlock))
             unlocks.Add(unlock);
+    }
+
+    /// <summary>
+    /// Every purchase id has an entry: one not yet looked up is added unpaid.
+    /// </summary>
+    public Purchase GetPurchase(int id)
+    {
+        Purchase purchase = purchases.Find(p => p.id == id);
+        if (purchase == null)
+        {
+            purchase = new Purchase(id);
+            purchases.Add(purchase);
+        }
+        return purchase;
     }
 }
