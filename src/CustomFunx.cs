@@ -225,4 +225,73 @@ public static class CustomFunx
         }
         return sb.ToString();
     }
+
+    /// <summary>
+    /// How much rarity raises an equipment's stats and properties: 1 at common, less for crappy,
+    /// then more for each rarity above.
+    /// </summary>
+    public static double GetEquipStatPropRarityMod(Rarity rarity)
+    {
+        switch (rarity)
+        {
+            case Rarity.crappy: return 0.75;
+            case Rarity.common: return 1;
+            case Rarity.uncommon: return 1.25;
+            case Rarity.rare: return 1.5;
+            case Rarity.uber: return 1.85;
+            case Rarity.epic: return 2.25;
+            case Rarity.legendary: return 2.75;
+            case Rarity.mythic: return 3.35;
+            case Rarity.divine: return 4;
+            case Rarity.awesome: return 5;
+            case Rarity.dragon: return 6;
+        }
+        return 1;
+    }
+
+    public static string GetEquipmentSlotDescription(EquipSlot slot)
+    {
+        switch (slot)
+        {
+            case EquipSlot.weapon: return "Weapon";
+            case EquipSlot.shield: return "Shield";
+        }
+        return slot.ToString();
+    }
+
+    /// <summary>
+    /// True when the modifier is the element's own damage bonus (fire and fireDamage).
+    /// </summary>
+    public static bool DoesPropertyMatchElement(Element element, GlobalModTypes prop)
+    {
+        return element != Element.none && prop.ToString() == element.ToString() + "Damage";
+    }
+
+    /// <summary>
+    /// A random special property that suits the slot: weapons roll attacking bonuses, shields
+    /// defending ones.
+    /// </summary>
+    public static GlobalModTypes GetRandomEquipProperty(GameManager GM, EquipSlot slot)
+    {
+        List<GlobalModTypes> props;
+        if (slot == EquipSlot.weapon)
+        {
+            props = new List<GlobalModTypes> { GlobalModTypes.strength, GlobalModTypes.agility, GlobalModTypes.intelligence, GlobalModTypes.luck,
+                GlobalModTypes.chanceCrit, GlobalModTypes.damageAll, GlobalModTypes.damagePhysical, GlobalModTypes.damageMagical, GlobalModTypes.inflictStatusChance };
+        }
+        else
+        {
+            props = new List<GlobalModTypes> { GlobalModTypes.toughness, GlobalModTypes.spirit, GlobalModTypes.maxHP, GlobalModTypes.chanceDodge,
+                GlobalModTypes.chanceDeflect, GlobalModTypes.defendAll, GlobalModTypes.defendPhysical, GlobalModTypes.defendMagical, GlobalModTypes.resistAllStatus };
+        }
+        return GetRandomItemInList(props);
+    }
+
+    /// <summary>
+    /// Miasma modifiers are the spawn ones: enemies start combat with that status (spawnBlind).
+    /// </summary>
+    public static bool IsMiasma(GlobalModTypes mod)
+    {
+        return mod.ToString().StartsWith("spawn");
+    }
 }

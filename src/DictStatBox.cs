@@ -23,9 +23,9 @@ public class DictStatBox : MonoBehaviour
 		// SETUP SCRATCH MOD
 		double equipMod = GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult);
 
-		// The crafting bonus for this slot is folded into quality and widens the low bound of the
+		// The crafting bonus for this item is folded into quality and widens the low bound of the
 		// level scaling below.
-		equipMod *= GM.blacksmithMgr.CalcCraftingBonus(id, false);
+		equipMod *= GM.blacksmithMgr.CalcCraftingBonus(itemData.id, false);
 
 
 

@@ -203,4 +203,53 @@ public static class DisplayConversions
         }
         return alignment.ToString();
     }
+
+    /// <summary>
+    /// The text in its rarity's colour; dragon, which has no colour of its own, stays plain.
+    /// </summary>
+    public static string FormatRarityString(Rarity rarity, string text)
+    {
+        UnityEngine.Color color;
+        switch (rarity)
+        {
+            case Rarity.crappy: color = MyColors.crappy; break;
+            case Rarity.common: color = MyColors.common; break;
+            case Rarity.uncommon: color = MyColors.uncommon; break;
+            case Rarity.rare: color = MyColors.rare; break;
+            case Rarity.uber: color = MyColors.uber; break;
+            case Rarity.epic: color = MyColors.epic; break;
+            case Rarity.legendary: color = MyColors.legendary; break;
+            case Rarity.mythic: color = MyColors.mythic; break;
+            case Rarity.divine: color = MyColors.divine; break;
+            case Rarity.awesome: color = MyColors.awesome; break;
+            default: return text;
+        }
+        return "<color=#" + ToHex(color.r) + ToHex(color.g) + ToHex(color.b) + ">" + text + "</color>";
+    }
+
+    private static string ToHex(float channel)
+    {
+        return ((int)Math.Round(channel * 255)).ToString("X2");
+    }
+
+    public static string FormatElementString(Element element)
+    {
+        string name = element.ToString();
+        return char.ToUpper(name[0]) + name.Substring(1);
+    }
+
+    /// <summary>
+    /// An affinity or resistance held as a fraction, as a percentage (0.1 gives 10%), with a plus
+    /// sign before a positive one when asked, and green when positive, red when negative when
+    /// asked.
+    /// </summary>
+    public static string FormatResistanceValue(float value, bool showPlus, bool colored)
+    {
+        string text = Percentage(value, 0);
+        if (showPlus && value > 0)
+            text = "+" + text;
+        if (colored && value != 0)
+            text = (value > 0 ? "<color=green>" : "<color=red>") + text + "</color>";
+        return text;
+    }
 }

@@ -28,6 +28,9 @@ public class GameManager : MonoBehaviour
     public PageMgr pageMgr;
     public OverviewManager overviewMgr;
     public HeroMgr heroMgr;
+    public BlacksmithMgr blacksmithMgr;
+    public ApothecaryMgr apothecaryMgr;
+    public InventoryMgr inventoryMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;

@@ -5,23 +5,11 @@ using System.Text;
 
 public partial class ItemData
 {
-    public readonly int id;
-    public readonly ItemType type;
-    public readonly string name, desc;
 
     //Equipment specific values
-    public readonly EquipSlot slot;
-    public readonly int guaranteedPropertySlots;
-    public readonly double[] optionalSlotChance; //pair the chance with the empty slot at this index. So if there's 5 slots and index 3's chance passes, it will try to create an additional special property
-    public readonly Element defaultElement;
-    public readonly float baseTriggerTime;
-    public readonly float craftTimeRequired;
+    public readonly int blacksmithLevelReq; //blacksmith level needed to craft it
 
     //combat/weapon specific stats
-    public readonly WeaponType weaponType;
-    public readonly TargetType targetType;
-    public readonly float useSpeed;
-    public readonly float useCooldown;
     public readonly List<EquipModData> baseStats;
     public readonly List<SpecialProperty> mandatoryProperties, commonProperties;
     public readonly List<ElementalProperty> elementalProperties;
@@ -667,5 +655,58 @@ public partial class ItemData
             retList.Add(recipe);
         }
         return retList;
+    }
+
+    /// <summary>
+    /// Equipment made only by fusing, only by crafting, and only from recipes found on
+    /// expeditions; none of them is in a level band of GetEquipIdList.
+    /// </summary>
+    public static readonly List<int> fuseOnlyEquips = new List<int> { 107 };
+    public static readonly List<int> craftOnlyEquips = new List<int> { 106 };
+    public static readonly List<int> expedOnlyRecipe = new List<int> { 108 };
+
+    /// <summary>
+    /// Every material, special and weird item in the catalogue, for GetMaterialList.
+    /// </summary>
+    static readonly List<int> materialIds = new List<int> { 10000, 10001, 10002, 10003, 10004, 10005, 10006, 10007, 10008, 10009,
+        10101, 10102, 10103, 10104, 10105, 10106, 10107, 10108, 10109 };
+
+    /// <summary>
+    /// The ids of the materials whose level and rarity both fall inside the given bounds (ends
+    /// included), in catalogue order. Special items (the emblems) and weird items are only
+    /// included when asked for.
+    /// </summary>
+    public static List<int> GetMaterialList(int levelLow, int levelHigh, Rarity rarityLow, Rarity rarityHigh, bool includeSpecial, bool includeWeird)
+    {
+        List<int> newList = new List<int>();
+        foreach (int matId in materialIds)
+        {
+            ItemData data = new ItemData(matId);
+            if (data.level < levelLow || data.level > levelHigh || data.rarity < rarityLow || data.rarity > rarityHigh)
+                continue;
+            if ((data.type == ItemType.special && !includeSpecial) || (data.type == ItemType.weird && !includeWeird))
+                continue;
+            newList.Add(matId);
+        }
+        return newList;
+    }
+
+    /// <summary>
+    /// The item's own special property of this bonus type, mandatory ones first, or null when it
+    /// has none.
+    /// </summary>
+    public SpecialProperty HasProperty(GlobalModTypes bonus)
+    {
+        foreach (SpecialProperty prop in mandatoryProperties)
+        {
+            if (prop.bonus == bonus)
+                return prop;
+        }
+        foreach (SpecialProperty prop in commonProperties)
+        {
+            if (prop.bonus == bonus)
+                return prop;
+        }
+        return null;
     }
 }

@@ -16,6 +16,8 @@ public class Player
     public List<PlotProgress> plotProgress = new List<PlotProgress>();
     public List<Hero> heroes = new List<Hero>();
     public List<Purchase> purchases = new List<Purchase>();
+    public Inventory inv = new Inventory();
+    public Apothecary apothecary = new Apothecary();
 
     /// <summary>
     /// A new game: none of each resource, every feature locked but the fortress, and the story

@@ -1,0 +1,24 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The player's apothecary: the items kept in its storage.
+/// </summary>
+[System.Serializable]
+public class Apothecary
+{
+    public List<Item> storage = new List<Item>();
+
+    /// <summary>
+    /// How many of an item are in storage, over all its stacks.
+    /// </summary>
+    public int GetStoredQty(int id)
+    {
+        int qty = 0;
+        foreach (Item item in storage)
+        {
+            if (item.id == id)
+                qty += item.quantity;
+        }
+        return qty;
+    }
+}
