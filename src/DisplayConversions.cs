@@ -131,7 +131,9 @@ public static class DisplayConversions
     }
 
     /// <summary>
-    /// A bonus value in its display type, followed by what it improves.
+    /// A bonus value in its display type; callers add what it improves after it (a special
+    /// property's tip does, and colours the value alone). Percent values are the fraction added:
+    /// 0.05 gives +5%.
     /// </summary>
     public static string FormatBonusForDisplay(GlobalModTypes mod, double value, UpgradeDisplayType displayType, int digits)
     {
@@ -142,15 +144,15 @@ public static class DisplayConversions
             case UpgradeDisplayType.flatDecimal1: text = "+" + value.ToString("n1"); break;
             case UpgradeDisplayType.flatDecimal2: text = "+" + value.ToString("n2"); break;
             case UpgradeDisplayType.onOff: text = value > 0 ? "On:" : "Off:"; break;
-            case UpgradeDisplayType.percent: text = "+" + Percentage(value - 1, digits); break;
-            case UpgradeDisplayType.percentDecimal1: text = "+" + Percentage(value - 1, 1); break;
+            case UpgradeDisplayType.percent: text = "+" + Percentage(value, digits); break;
+            case UpgradeDisplayType.percentDecimal1: text = "+" + Percentage(value, 1); break;
             case UpgradeDisplayType.percentChance: text = Percentage(value, digits); break;
             case UpgradeDisplayType.reduxPercent: text = Percentage(1 / value, digits); break;
             case UpgradeDisplayType.time: text = FormatTime_D_H_M_S(value, 2); break;
             case UpgradeDisplayType.xMultiplier: text = Xmult(value, digits); break;
             default: text = value.ToString("n" + digits); break;
         }
-        return text + " " + CustomFunx.GetGlobalModDescription(mod);
+        return text;
     }
 
     /// <summary>

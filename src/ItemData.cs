@@ -218,7 +218,7 @@ public partial class ItemData
                 rarity = Rarity.common;
                 baseStats = new List<EquipModData> {
                     new EquipModData(Stats.damage, ModType.flat, 3, 6, 0.6, 0.3),
-                    new EquipModData(Stats.strength, ModType.mult, 0.02, 0.05, 0.002, 0.001, 0.5f)
+                    new EquipModData(Stats.strength, ModType.flat, 1, 3, 0.2, 0.12, 0.5f)
                 };
                 break;
             case 101:
@@ -243,7 +243,7 @@ public partial class ItemData
                 rarity = Rarity.common;
                 baseStats = new List<EquipModData> {
                     new EquipModData(Stats.damage, ModType.flat, 2, 4, 0.4, 0.2),
-                    new EquipModData(Stats.agility, ModType.mult, 0.02, 0.05, 0.002, 0.001, 0.5f)
+                    new EquipModData(Stats.agility, ModType.flat, 1, 3, 0.2, 0.12, 0.5f)
                 };
                 break;
             case 102:
@@ -269,7 +269,7 @@ public partial class ItemData
                 rarity = Rarity.common;
                 baseStats = new List<EquipModData> {
                     new EquipModData(Stats.damage, ModType.flat, 3, 5, 0.5, 0.25),
-                    new EquipModData(Stats.intelligence, ModType.mult, 0.02, 0.05, 0.002, 0.001, 0.5f)
+                    new EquipModData(Stats.intelligence, ModType.flat, 1, 3, 0.2, 0.12, 0.5f)
                 };
                 elementalProperties = new List<ElementalProperty> {
                     new ElementalProperty(Element.fire, 0.1f)
@@ -292,7 +292,7 @@ public partial class ItemData
                 rarity = Rarity.common;
                 baseStats = new List<EquipModData> {
                     new EquipModData(Stats.block, ModType.flat, 1, 3, 0.3, 0.1),
-                    new EquipModData(Stats.toughness, ModType.mult, 0.02, 0.05, 0.002, 0.001, 0.5f)
+                    new EquipModData(Stats.toughness, ModType.flat, 1, 3, 0.2, 0.12, 0.5f)
                 };
                 break;
             case 104:
@@ -312,7 +312,7 @@ public partial class ItemData
                 rarity = Rarity.common;
                 baseStats = new List<EquipModData> {
                     new EquipModData(Stats.block, ModType.flat, 0.5, 2, 0.2, 0.1),
-                    new EquipModData(Stats.luck, ModType.mult, 0.02, 0.05, 0.002, 0.001, 0.5f)
+                    new EquipModData(Stats.luck, ModType.flat, 1, 3, 0.2, 0.12, 0.5f)
                 };
                 break;
             case 105:
