@@ -29,6 +29,9 @@ public class GameManager : MonoBehaviour
     public ComputingMgr computingMgr;
     public OverviewManager overviewMgr;
     public HeroMgr heroMgr;
+    public BlacksmithMgr blacksmithMgr;
+    public ApothecaryMgr apothecaryMgr;
+    public InventoryMgr inventoryMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
