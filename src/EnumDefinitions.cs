@@ -535,3 +535,24 @@ public enum IncreaseType
     additive,
     multiplicative
 }
+
+/// <summary>
+/// What a hero is busy with; idle (0) is a hero with nothing assigned.
+/// </summary>
+public enum Activities
+{
+    idle,
+    adventure,
+    build,
+    gather,
+    portaling
+}
+
+/// <summary>
+/// Whether a hero can act; alive (0) is the default.
+/// </summary>
+public enum CombatStatus
+{
+    alive,
+    dead
+}

@@ -8,6 +8,9 @@ public class Player
     public List<Unlocks> unlocks = new List<Unlocks>();
     public Blacksmith blacksmith = new Blacksmith();
     public Artifactory artifactory = new Artifactory();
+    public Quester quester = new Quester();
+    public ResearchLab researchLab = new ResearchLab();
+    public Fortress fortress = new Fortress();
 
     public bool IsUnlocked(Unlocks unlock)
     {

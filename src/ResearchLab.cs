@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The player's research lab: the projects unlocked so far. A project not unlocked is not in the
+/// list, so GetResearch returns null for it.
+/// </summary>
+public class ResearchLab
+{
+    public List<Research> researches = new List<Research>();
+
+    public Research GetResearch(int id)
+    {
+        return researches.Find(r => r.id == id);
+    }
+
+    /// <summary>
+    /// What a project adds: one per level, 0 while it is not unlocked (project 26 adds a skill
+    /// loadout slot per level).
+    /// </summary>
+    public double GetResearchBonus(int id, GameManager GM)
+    {
+        Research research = GetResearch(id);
+        if (research == null)
+        {
+            return 0;
+        }
+        return research.level;
+    }
+}
