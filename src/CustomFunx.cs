@@ -225,4 +225,26 @@ public static class CustomFunx
         }
         return sb.ToString();
     }
+
+    /// <summary>
+    /// How fast a hero trains in the dojo beside its activity: full speed while idle, half while
+    /// building, gathering or making portals, a quarter while adventuring; the dojo's global
+    /// activity boost multiplies it.
+    /// </summary>
+    public static double GetDojoActivityMult(Activities activity, double globalActivityBoost)
+    {
+        double mult = 1;
+        switch (activity)
+        {
+            case Activities.build:
+            case Activities.gather:
+            case Activities.portaling:
+                mult = 0.5;
+                break;
+            case Activities.adventure:
+                mult = 0.25;
+                break;
+        }
+        return mult * globalActivityBoost;
+    }
 }

@@ -203,4 +203,17 @@ public static class DisplayConversions
         }
         return alignment.ToString();
     }
+
+    public static string ActivityName(Activities activity)
+    {
+        switch (activity)
+        {
+            case Activities.idle: return "Idle";
+            case Activities.adventure: return "Adventuring";
+            case Activities.build: return "Building";
+            case Activities.gather: return "Gathering";
+            case Activities.portaling: return "Making Portals";
+        }
+        return activity.ToString();
+    }
 }

@@ -28,6 +28,7 @@ public class GameManager : MonoBehaviour
     public PageMgr pageMgr;
     public OverviewManager overviewMgr;
     public HeroMgr heroMgr;
+    public DojoMgr dojoMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
@@ -86,6 +87,8 @@ public class GameManager : MonoBehaviour
         foreach (CanvasGroup tab in Tabs())
             TabSwitcher(tab, false, true);
         overviewMgr.SetupOnStartup();
+        heroMgr.SetUpOnStartup();
+        dojoMgr.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -120,6 +123,10 @@ public class GameManager : MonoBehaviour
         TabSwitcher(group, true);
         if (group == overviewGroup)
             overviewMgr.ActivateTab();
+        else if (group == heroesGroup)
+            heroMgr.ActivateTab();
+        else if (group == dojoGroup)
+            dojoMgr.SetupOnStartup();
     }
 
     /// <summary>

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -6,6 +9,18 @@ using UnityEngine;
 public class HeroMgr : MonoBehaviour
 {
     public GameManager GM;
+    [NonSerialized] public Hero selectedHero;
+
+    [Header("Hero List")]
+    public Transform heroSlotsBox;
+    public HeroManagerSlot[] heroSlots;
+
+    [Header("Hero Details")]
+    public CanvasGroup heroDetailsPanel;
+    public TMP_Text heroNameText;
+    public TMP_Text heroClassText;
+    public TMP_Text heroActivityText;
+    public CanvasGroup skillsPanel;
 
     /// <summary>
     /// The features that come with a character of their own (the foreman, the barkeep, the
@@ -31,5 +46,124 @@ public class HeroMgr : MonoBehaviour
                 met++;
         }
         GM.overviewMgr.NPCsUnlocked = met;
+    }
+
+    void Start()
+    {
+        heroSlots = heroSlotsBox.GetComponentsInChildren<HeroManagerSlot>();
+        CloseHeroDetails();
+    }
+
+    public void SetUpOnStartup()
+    {
+        RepopulateHeroSlots();
+    }
+
+    public void ActivateTab()
+    {
+        RepopulateHeroSlots();
+    }
+
+    /// <summary>
+    /// Loads the player's heroes into the list in order and clears the slots after them. The top
+    /// hero has nowhere to move up to, so its swap button is off.
+    /// </summary>
+    public void RepopulateHeroSlots()
+    {
+        for (int i = 0; i < heroSlots.Length; i++)
+        {
+            if (i < GM.player.heroes.Count)
+            {
+                heroSlots[i].LoadHero(GM.player.heroes[i]);
+            }
+            else
+            {
+                heroSlots[i].ClearSlot();
+            }
+        }
+        if (heroSlots.Length > 0)
+        {
+            heroSlots[0].DisableSwapButton();
+        }
+    }
+
+    /// <summary>
+    /// Refreshes what every hero slot and the open details show.
+    /// </summary>
+    public void UpdateAllHeroStats()
+    {
+        foreach (HeroManagerSlot slot in heroSlots)
+        {
+            if (slot.hero != null)
+            {
+                slot.UpdateHero();
+            }
+        }
+        if (selectedHero != null && heroDetailsPanel.alpha > 0)
+        {
+            LoadHeroDetails();
+        }
+    }
+
+    /// <summary>
+    /// Opens the selected hero's details (name, class, activity) on one view: "overview", or
+    /// "skills", which also shows the skills view. Any other name opens the details alone.
+    /// </summary>
+    public void SwitchHeroDetailsPanel(string panel)
+    {
+        if (selectedHero == null)
+        {
+            return;
+        }
+        GM.TabSwitcher(heroDetailsPanel, true);
+        LoadHeroDetails();
+        GM.TabSwitcher(skillsPanel, panel == "skills");
+    }
+
+    public void CloseHeroDetails()
+    {
+        GM.TabSwitcher(heroDetailsPanel, false);
+        GM.TabSwitcher(skillsPanel, false);
+    }
+
+    void LoadHeroDetails()
+    {
+        heroNameText.text = selectedHero.name;
+        heroClassText.text = selectedHero.currentClassData.className;
+        heroActivityText.text = DisplayConversions.ActivityName(selectedHero.activity);
+    }
+
+    /// <summary>
+    /// Moves the hero at this place in the list up by one, swapping it with the hero above.
+    /// </summary>
+    public void SwapHeroesInList(int index)
+    {
+        List<Hero> heroes = GM.player.heroes;
+        if (index <= 0 || index >= heroes.Count)
+        {
+            return;
+        }
+        Hero moved = heroes[index];
+        heroes[index] = heroes[index - 1];
+        heroes[index - 1] = moved;
+        RepopulateHeroSlots();
+    }
+
+    /// <summary>
+    /// The place of the slot showing this hero, or -1.
+    /// </summary>
+    public int FindHeroManagerSlotIndex(Hero hero)
+    {
+        return Array.FindIndex(heroSlots, s => s.hero == hero);
+    }
+
+    /// <summary>
+    /// The heroes busy with one activity.
+    /// </summary>
+    public Party GetParty(Activities activity)
+    {
+        Party party = new Party();
+        party.heroes = GM.player.heroes.FindAll(h => h.activity == activity);
+        return party;
     }
 }

@@ -12,6 +12,7 @@ public class Player
     public Quester quester = new Quester();
     public ResearchLab researchLab = new ResearchLab();
     public Fortress fortress = new Fortress();
+    public Dojo dojo = new Dojo();
     public List<Resource> resources = new List<Resource>();
     public List<GameFeature> features = new List<GameFeature>();
     public PlayerSettings settings = new PlayerSettings();
@@ -20,8 +21,8 @@ public class Player
     public List<Hero> heroes = new List<Hero>();
 
     /// <summary>
-    /// A new game: none of each resource, every feature locked but the fortress, and the story
-    /// not started.
+    /// A new game: none of each resource, every feature locked but the fortress, the story not
+    /// started, and one hero.
     /// </summary>
     public Player()
     {
@@ -40,6 +41,7 @@ public class Player
         fortress.level = 1;
         foreach (int id in PlotProgress.storyIds)
             plotProgress.Add(new PlotProgress(id));
+        heroes.Add(new Hero(1, "Bob", 2, 1));
     }
 
     public bool IsUnlocked(Unlocks unlock)

@@ -12,7 +12,7 @@ public class OverviewTests
         scene.Click("GameManager.ChangeTabs", "overviewGroup");
         var shown = scene.Show("OverviewManager");
         Assert.Contains("ATfragmentText: 1 / 42", shown);
-        Assert.Contains("DoDText: 1 / 69", shown);
+        Assert.Contains("DoDText: 2 / 69", shown);
         Assert.Equal(AudioTrack.overview, BGMcontroller.Instance.currentTrack);
         Assert.Contains("featureNameText: Fortress", shown);
         Assert.Contains("levelText: Lv 1", shown);
