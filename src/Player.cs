@@ -19,6 +19,9 @@ public class Player
     public List<Hint> hints = new List<Hint>();
     public List<PlotProgress> plotProgress = new List<PlotProgress>();
     public List<Hero> heroes = new List<Hero>();
+    public List<Purchase> purchases = new List<Purchase>();
+    public Inventory inv = new Inventory();
+    public Apothecary apothecary = new Apothecary();
 
     /// <summary>
     /// A new game: none of each resource, every feature locked but the fortress, the story not
@@ -135,5 +138,19 @@ public class Player
             plotProgress.Add(plot);
         }
         return plot;
+    }
+
+    /// <summary>
+    /// Every purchase id has an entry: one not yet looked up is added unpaid.
+    /// </summary>
+    public Purchase GetPurchase(int id)
+    {
+        Purchase purchase = purchases.Find(p => p.id == id);
+        if (purchase == null)
+        {
+            purchase = new Purchase(id);
+            purchases.Add(purchase);
+        }
+        return purchase;
     }
 }
