@@ -316,4 +316,59 @@ public static class CustomFunx
         }
         return mult * globalActivityBoost;
     }
+
+    public static Sprite GetDamageTypeIcon(DamageType damageType)
+    {
+        return Resources.Load<Sprite>("Icons/DamageTypes/" + damageType.ToString());
+    }
+
+    /// <summary>
+    /// Fills an experience bar with the progress from the total at the current level to the total
+    /// at the next. setRange first makes the bar run from 0 to 1; a maxed bar shows full.
+    /// </summary>
+    public static void SetExpBar(Slider bar, double expForLastLevel, double expForNextLevel, double exp, bool setRange, bool maxed)
+    {
+        if (setRange)
+        {
+            bar.minValue = 0;
+            bar.maxValue = 1;
+        }
+        double span = expForNextLevel - expForLastLevel;
+        if (maxed)
+            bar.value = 1;
+        else
+            bar.value = span > 0 ? (float)((exp - expForLastLevel) / span) : 0;
+    }
+
+    /// <summary>
+    /// Whom an effect reaches, in words: "1 enemy", "2 wounded allies", "all allies" (7 targets),
+    /// "random enemies" (-1), "self".
+    /// </summary>
+    public static string BuildTargetString(int targets, TargetType targetType)
+    {
+        string one = "target", many = "targets";
+        switch (targetType)
+        {
+            case TargetType.self:
+                return "self";
+            case TargetType.adversary:
+                one = "enemy"; many = "enemies";
+                break;
+            case TargetType.ally:
+            case TargetType.allyPartyExceptSelf:
+                one = "ally"; many = "allies";
+                break;
+            case TargetType.needsHealing:
+                one = "wounded ally"; many = "wounded allies";
+                break;
+            case TargetType.needsRez:
+                one = "fallen ally"; many = "fallen allies";
+                break;
+        }
+        if (targets == 7)
+            return "all " + many;
+        if (targets < 0)
+            return "random " + many;
+        return targets + " " + (targets == 1 ? one : many);
+    }
 }

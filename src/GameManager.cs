@@ -32,6 +32,7 @@ public class GameManager : MonoBehaviour
     public ApothecaryMgr apothecaryMgr;
     public InventoryMgr inventoryMgr;
     public DojoMgr dojoMgr;
+    public SkillManager skillMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
@@ -91,6 +92,7 @@ public class GameManager : MonoBehaviour
             TabSwitcher(tab, false, true);
         overviewMgr.SetupOnStartup();
         heroMgr.SetUpOnStartup();
+        skillMgr.SetupOnStartup();
         dojoMgr.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }

@@ -1,5 +1,8 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// One of the player's heroes: who they are, what they are busy with and their class.
+/// One of the player's heroes: who they are, what they are busy with, their class and their
+/// skills. A new hero holds its class's default skill in the first equipped slot.
 /// </summary>
 public class Hero
 {
@@ -20,6 +23,16 @@ public class Hero
     public int currentClassID;
     public ClassData currentClassData;
 
+    /// <summary>
+    /// Owned skills that are not equipped.
+    /// </summary>
+    public List<Skill> skills = new List<Skill>();
+    /// <summary>
+    /// Equipped skills, in order; the first is the class's default skill.
+    /// </summary>
+    public List<Skill> equippedSkills = new List<Skill>();
+    public List<SkillLoadout> loadouts = new List<SkillLoadout>();
+
     public Hero(int id, string name, int classId, int avatar)
     {
         this.id = id;
@@ -28,5 +41,69 @@ public class Hero
         currentClass = new HeroClass(classId);
         currentClassID = classId;
         currentClassData = new ClassData(classId);
+        equippedSkills.Add(new Skill(currentClassData.defaultSkill));
+    }
+
+    /// <summary>
+    /// Moves an owned skill into the equipped list, unless maxEquipped skills are already equipped
+    /// or this skill already is.
+    /// </summary>
+    public void EquipSkill(int skillId, int maxEquipped)
+    {
+        if (equippedSkills.Count >= maxEquipped || IsSkillEquipped(skillId))
+        {
+            return;
+        }
+        Skill skill = skills.Find(s => s.id == skillId);
+        if (skill == null)
+        {
+            return;
+        }
+        skills.Remove(skill);
+        equippedSkills.Add(skill);
+    }
+
+    public bool IsSkillEquipped(int skillId)
+    {
+        return equippedSkills.Exists(s => s.id == skillId);
+    }
+
+    /// <summary>
+    /// The hero's skill with this id, equipped or owned (only equipped when equippedOnly), or null
+    /// when the hero doesn't have it.
+    /// </summary>
+    public Skill GetSkill(int skillId, bool equippedOnly)
+    {
+        Skill skill = equippedSkills.Find(s => s.id == skillId);
+        if (skill == null && !equippedOnly)
+        {
+            skill = skills.Find(s => s.id == skillId);
+        }
+        return skill;
+    }
+
+    /// <summary>
+    /// Teaches the hero a skill it doesn't have yet; it joins the owned skills.
+    /// </summary>
+    public void LearnSkill(int skillId)
+    {
+        if (GetSkill(skillId, false) == null)
+        {
+            skills.Add(new Skill(skillId));
+        }
+    }
+
+    /// <summary>
+    /// The loadout in slot n (counted from 1), created empty the first time it is looked up.
+    /// </summary>
+    public SkillLoadout GetSkillLoadout(int slot)
+    {
+        SkillLoadout loadout = loadouts.Find(l => l.id == slot);
+        if (loadout == null)
+        {
+            loadout = new SkillLoadout(slot);
+            loadouts.Add(loadout);
+        }
+        return loadout;
     }
 }

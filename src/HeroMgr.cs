@@ -107,7 +107,8 @@ public class HeroMgr : MonoBehaviour
 
     /// <summary>
     /// Opens the selected hero's details (name, class, activity) on one view: "overview", or
-    /// "skills", which also shows the skills view. Any other name opens the details alone.
+    /// "skills", which also shows the skills view and fills the skills screen with the hero's
+    /// equipped and owned skills. Any other name opens the details alone.
     /// </summary>
     public void SwitchHeroDetailsPanel(string panel)
     {
@@ -118,6 +119,11 @@ public class HeroMgr : MonoBehaviour
         GM.TabSwitcher(heroDetailsPanel, true);
         LoadHeroDetails();
         GM.TabSwitcher(skillsPanel, panel == "skills");
+        if (panel == "skills")
+        {
+            GM.skillMgr.ActivateTab();
+            GM.skillMgr.UpdateSkillsPanel();
+        }
     }
 
     public void CloseHeroDetails()

@@ -505,6 +505,7 @@ public class SkillManager : MonoBehaviour
 
         SlotButtonPressed(selectedLoadout);
         UpdateEquippedSkills();
+        UpdateSkillsPanel();
     }
 
     public void SaveCurrentSkillsToLoadout()

@@ -8,6 +8,7 @@ public class HeroTests
     {
         Scene scene = Scene.Load();
         Hero first = scene.GM.player.heroes[0];
+        Assert.Equal(first.currentClassData.defaultSkill, first.equippedSkills.Single().id);
         Hero dead = new Hero(2, "Gus", 3, 4) { status = CombatStatus.dead, rezTimer = 42 };
         scene.GM.player.heroes.Add(dead);
 
