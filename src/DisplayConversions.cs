@@ -254,4 +254,17 @@ public static class DisplayConversions
             text = (value > 0 ? "<color=green>" : "<color=red>") + text + "</color>";
         return text;
     }
+
+    public static string ActivityName(Activities activity)
+    {
+        switch (activity)
+        {
+            case Activities.idle: return "Idle";
+            case Activities.adventure: return "Adventuring";
+            case Activities.build: return "Building";
+            case Activities.gather: return "Gathering";
+            case Activities.portaling: return "Making Portals";
+        }
+        return activity.ToString();
+    }
 }

@@ -1088,6 +1088,27 @@ public enum CombatEffectType
     summonTurret
 }
 
+/// <summary>
+/// What a hero is busy with; idle (0) is a hero with nothing assigned.
+/// </summary>
+public enum Activities
+{
+    idle,
+    adventure,
+    build,
+    gather,
+    portaling
+}
+
+/// <summary>
+/// Whether a hero can act; alive (0) is the default.
+/// </summary>
+public enum CombatStatus
+{
+    alive,
+    dead
+}
+
 public enum MapType
 {
     overworld,

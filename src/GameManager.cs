@@ -32,6 +32,8 @@ public class GameManager : MonoBehaviour
     public BlacksmithMgr blacksmithMgr;
     public ApothecaryMgr apothecaryMgr;
     public InventoryMgr inventoryMgr;
+    public DojoMgr dojoMgr;
+    public SkillManager skillMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
@@ -90,6 +92,9 @@ public class GameManager : MonoBehaviour
         foreach (CanvasGroup tab in Tabs())
             TabSwitcher(tab, false, true);
         overviewMgr.SetupOnStartup();
+        heroMgr.SetUpOnStartup();
+        skillMgr.SetupOnStartup();
+        dojoMgr.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -124,6 +129,10 @@ public class GameManager : MonoBehaviour
         TabSwitcher(group, true);
         if (group == overviewGroup)
             overviewMgr.ActivateTab();
+        else if (group == heroesGroup)
+            heroMgr.ActivateTab();
+        else if (group == dojoGroup)
+            dojoMgr.SetupOnStartup();
     }
 
     /// <summary>

@@ -10,6 +10,10 @@ public class Player
     public Blacksmith blacksmith = new Blacksmith();
     public Artifactory artifactory = new Artifactory();
     public Computing computing = new Computing();
+    public Quester quester = new Quester();
+    public ResearchLab researchLab = new ResearchLab();
+    public Fortress fortress = new Fortress();
+    public Dojo dojo = new Dojo();
     public List<Resource> resources = new List<Resource>();
     public List<GameFeature> features = new List<GameFeature>();
     public PlayerSettings settings = new PlayerSettings();
@@ -21,8 +25,8 @@ public class Player
     public Apothecary apothecary = new Apothecary();
 
     /// <summary>
-    /// A new game: none of each resource, every feature locked but the fortress, and the story
-    /// not started.
+    /// A new game: none of each resource, every feature locked but the fortress, the story not
+    /// started, and one hero.
     /// </summary>
     public Player()
     {
@@ -41,6 +45,7 @@ public class Player
         fortress.level = 1;
         foreach (int id in PlotProgress.storyIds)
             plotProgress.Add(new PlotProgress(id));
+        heroes.Add(new Hero(1, "Bob", 2, 1));
     }
 
     public bool IsUnlocked(Unlocks unlock)
