@@ -10,6 +10,7 @@ public class Player
     public Blacksmith blacksmith = new Blacksmith();
     public Artifactory artifactory = new Artifactory();
     public Computing computing = new Computing();
+    public PlayerMaps maps = new PlayerMaps();
     public Quester quester = new Quester();
     public ResearchLab researchLab = new ResearchLab();
     public Fortress fortress = new Fortress();

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// What the player has done on one map: completions, dives, kills, drops and the run times.
+/// </summary>
+public class MapMetrics
+{
+    public List<Metric> metrics = new List<Metric>();
+
+    /// <summary>
+    /// The metric of that type, made at 0 the first time it is asked for, so a caller can read or
+    /// count it straight away.
+    /// </summary>
+    public Metric GetMetric(MetricType type)
+    {
+        Metric metric = metrics.Find(m => m.type == type);
+        if (metric == null)
+        {
+            metric = new Metric(type);
+            metrics.Add(metric);
+        }
+        return metric;
+    }
+
+    public double GetMetricValue(MetricType type)
+    {
+        return GetMetric(type).value;
+    }
+}
