@@ -127,6 +127,9 @@ public class MapDataTests
         Assert.Equal(195, dungeon.GetRandomBossId());
         Assert.Contains(dungeon.GetRandomRareEnemyID(), dungeon.enemiesEncountered);
         Assert.Equal(5000, new MapData(1, MapType.infinity).GetRandomRareEnemyID());
+        int equipment = dungeon.equipDrops.GetRandomDrop();
+        Assert.Contains(dungeon.equipDrops.drops, d => d.itemID == equipment);
+        Assert.Equal(0, new MapData(1, MapType.trial).equipDrops.GetRandomDrop());
     }
 
     [Fact]
