@@ -35,4 +35,14 @@ public class BlacksmithMgr : MonoBehaviour
             bonus *= GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult);
         return bonus;
     }
+
+    /// <summary>
+    /// Crafting and fusion speed and equipment power from the global bonuses.
+    /// </summary>
+    public void UpdateBonuses()
+    {
+        craftSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.craftingSpeed);
+        fusionSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.fusionSpeed);
+        equipPowerBonus = GM.GetGlobalModValue(GlobalModTypes.blacksmithBoost);
+    }
 }

@@ -1222,3 +1222,16 @@ public enum ComponentType
     storage,
     utility
 }
+
+/// <summary>
+/// What a garden plot is doing: idle (none), growing its plant, bioengineering the next plant,
+/// replanting the same plant after a harvest, or preparing (transition) for a new plant.
+/// </summary>
+public enum GardenPlotFunction
+{
+    none,
+    grow,
+    engineer,
+    replant,
+    transition
+}

@@ -95,6 +95,8 @@ public class GameManager : MonoBehaviour
         heroMgr.SetUpOnStartup();
         skillMgr.SetupOnStartup();
         dojoMgr.SetupOnStartup();
+        gardenMgr.SetupOnStartup();
+        computingMgr.SetUpOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -133,6 +135,10 @@ public class GameManager : MonoBehaviour
             heroMgr.ActivateTab();
         else if (group == dojoGroup)
             dojoMgr.SetupOnStartup();
+        else if (group == gardenGroup)
+            gardenMgr.ActivateTab();
+        else if (group == computingGroup)
+            computingMgr.ActivateTab();
     }
 
     /// <summary>
@@ -233,5 +239,38 @@ public class GameManager : MonoBehaviour
     public void ClosePlotBox()
     {
         TabSwitcher(plotBox, false);
+    }
+
+    // The garden, the distillers, the forges and the foundries.
+    public GardenMgr gardenMgr;
+
+    /// <summary>
+    /// After a bonus source changed: the trolls' bonuses are set as sources again, every global
+    /// modifier is worked out again, and the feature that keeps its own copy of the bonuses reads
+    /// them again.
+    /// </summary>
+    public void UpdateFeatureBonuses(Feature feature)
+    {
+        player.garden.SetTrollSources(this);
+        foreach (GlobalModifier mod in globalMods)
+        {
+            mod.GetMultValue(true, this);
+            mod.GetAddValue(true, this);
+        }
+        switch (feature)
+        {
+            case Feature.fortress:
+                UpdateResourceCaps();
+                break;
+            case Feature.blacksmith:
+                blacksmithMgr.UpdateBonuses();
+                break;
+            case Feature.garden:
+                gardenMgr.UpdateBonuses();
+                break;
+            case Feature.dojo:
+                dojoMgr.SetupOnStartup();
+                break;
+        }
     }
 }

@@ -169,7 +169,7 @@ public class GardenUpgradeSlot : MonoBehaviour {
 		upgradeModImage.sprite = CustomFunx.GetGlobalModIcon(data.upgradeType);
 		switch (data.ModType)
 		{
-			case UpgradeModType.globalCountModifer :
+			case ModType.flat :
 				upgradeValueText.text = "+" + gardenUpgrade.GetBonusValue().ToString("n0");
 				break;
 			default :

@@ -155,4 +155,8 @@ public class Player
         }
         return purchase;
     }
+
+    // The garden, and the library its trolls find books for.
+    public Garden garden = new Garden();
+    public Library library = new Library();
 }
