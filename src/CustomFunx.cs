@@ -394,4 +394,23 @@ public static class CustomFunx
             return Feature.fortress;
         return Feature.none;
     }
+
+    /// <summary>
+    /// Seconds a distiller takes for one source item: 5 a level diluting, twice that
+    /// concentrating, divided by the speed bonus.
+    /// </summary>
+    public static float CalcDistillingTime(double level, bool concentrating, double speedBonus)
+    {
+        return (float)((concentrating ? 10 : 5) * level / speedBonus);
+    }
+
+    /// <summary>
+    /// The target items that many source items give: two of the tier below for one diluted, one
+    /// of the tier above for two concentrated (each tier is worth twice the one below), times the
+    /// efficiency bonus.
+    /// </summary>
+    public static double CalcDistillingConversionAmount(double items, bool concentrating, double efficiencyBonus)
+    {
+        return (concentrating ? items / 2 : items * 2) * efficiencyBonus;
+    }
 }
