@@ -201,7 +201,8 @@ public class GardenMgr : MonoBehaviour
         selectedPlot = plot;
         selectedPlantData = PlantData.GetPlantData(plot.currentlyGrowing);
         managePlotTitle.text = "Plot " + plot.id.ToString();
-        string text = "Activity: " + plot.currentActivity.ToString();
+        string[] activities = { "Idle", "Growing", "Bioengineering", "Replanting", "Preparing Plot" };
+        string text = "Activity: " + activities[(int)plot.currentActivity];
         if (selectedPlantData != null)
             text += "\nPlant: " + selectedPlantData.displayName;
         if (plot.currentActivity == GardenPlotFunction.grow)

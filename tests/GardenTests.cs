@@ -40,7 +40,7 @@ public class GardenTests
     {
         Scene scene = Garden();
         scene.Click("GardenMgr.gardenPlotBoxes[0].ShowManagePlotPanel");
-        Assert.Contains("managePlotText: Activity: none\nPlants:\n1: Cobbed Corn", scene.Show("GardenMgr.managePlotPanel"));
+        Assert.Contains("managePlotText: Activity: Idle\nPlants:\n1: Cobbed Corn", scene.Show("GardenMgr.managePlotPanel"));
         scene.Click("GardenMgr.PlantSelectedPlot", "1");
         scene.Run(2);
         var shown = scene.Show("GardenMgr.gardenPlotBoxes[0]");
