@@ -1,4 +1,5 @@
 using System;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
@@ -34,5 +35,50 @@ public class BlacksmithMgr : MonoBehaviour
         if (includeQuality)
             bonus *= GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult);
         return bonus;
+    }
+
+    public int availableUpgPoints;
+
+    [Header("Upgrade Overlay")]
+    public TMP_Text upgradePointsText;
+    public TMP_Text overlayBonusText;
+
+    /// <summary>
+    /// Unlocks the grid nodes whose requirements the upgrade of that id has just met.
+    /// </summary>
+    public void CheckForUnlocks(int id)
+    {
+        foreach (FeatureUpgradeData data in GM.player.blacksmith.UnlockReadyNodes(Feature.blacksmith))
+            GM.PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.blacksmith, "Icons/UI/exclamation");
+    }
+
+    /// <summary>
+    /// Crafting and fusion speed and equipment power: the global bonuses, times the blacksmith's
+    /// Bellows (upgrade 0) and Quenching Vats (upgrade 2) for the speeds.
+    /// </summary>
+    public void UpdateBonuses()
+    {
+        Building smithy = GM.player.fortress.GetBuilding(20);
+        craftSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.craftingSpeed) * smithy.GetUpgradeAmount(0, false);
+        fusionSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.fusionSpeed) * smithy.GetUpgradeAmount(2, false);
+        equipPowerBonus = GM.GetGlobalModValue(GlobalModTypes.blacksmithBoost);
+    }
+
+    /// <summary>
+    /// A point for each blacksmith level above the first, plus the flat blacksmith point bonuses,
+    /// less the points spent on the grid.
+    /// </summary>
+    public void UpdateBlacksmithUpgradePoints()
+    {
+        int total = Math.Max(0, GM.player.GetFeature(Feature.blacksmith).level - 1)
+            + (int)GM.GetGlobalModValue(GlobalModTypes.blacksmithUpgPoints, false, ModType.flat);
+        availableUpgPoints = total - GM.player.blacksmith.GetSpentPoints();
+        upgradePointsText.text = availableUpgPoints.ToString("n0");
+    }
+
+    public void UpdateOverlayBonuses()
+    {
+        overlayBonusText.text = "Crafting Speed: " + DisplayConversions.Xmult(craftSpeedBonus, 2) + "\nFusion Speed: " + DisplayConversions.Xmult(fusionSpeedBonus, 2)
+            + "\nEquipment Power: " + DisplayConversions.Xmult(equipPowerBonus, 2);
     }
 }

@@ -13,6 +13,10 @@ public class CalcUpgradeCost
     public List<ResourceCost> resourceCostInitial = new List<ResourceCost>();
     public double costIncrease = 1;
     public IncreaseType increaseType = IncreaseType.multiplicative;
+    /// <summary>
+    /// The effect increase of every generated level (see UpgradeCost.increaseAmount).
+    /// </summary>
+    public double increaseAmount;
 
     public UpgradeCost GenerateUpgradeCost(int level)
     {
@@ -21,6 +25,7 @@ public class CalcUpgradeCost
         cost.level = level;
         cost.timeToComplete = buildTimeInitial * (float)Math.Pow(buildTimeIncrease, steps);
         cost.spaceUsed = spaceInitial;
+        cost.increaseAmount = increaseAmount;
         foreach (ResourceCost initial in resourceCostInitial)
         {
             double amount = increaseType == IncreaseType.multiplicative

@@ -99,4 +99,25 @@ public class ClassData
                 return SkillAlignment.opposed;
         }
     }
+
+    /// <summary>
+    /// One of the class's passive bonuses, as a multiplier (1 when the class has none of that
+    /// number): the Peasant's first halves the slowdown of gathering during construction, the
+    /// Cleric's third blesses the fortress's gathering.
+    /// </summary>
+    public double GetPassiveBonus(int which, HeroClass heroClass, Hero hero)
+    {
+        switch (id)
+        {
+            case 1:
+                if (which == 1)
+                    return 2;
+                break;
+            case 4:
+                if (which == 3)
+                    return 1.1;
+                break;
+        }
+        return 1;
+    }
 }

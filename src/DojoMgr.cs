@@ -75,4 +75,15 @@ public class DojoMgr : MonoBehaviour
     {
         GM.TabSwitcher(assignHeroPanel, false);
     }
+
+    /// <summary>
+    /// Opens the dojo on its first construction, with its first training item.
+    /// </summary>
+    public void InitializeDojo()
+    {
+        GM.player.GetFeature(Feature.dojo).Unlock(GM);
+        if (GM.player.dojo.trainingItems.Count == 0)
+            GM.player.dojo.UnlockNextTrainingItem(GM, true);
+        SetupOnStartup();
+    }
 }

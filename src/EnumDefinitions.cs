@@ -1108,3 +1108,14 @@ public enum CombatStatus
     alive,
     dead
 }
+
+/// <summary>
+/// What a foreman is doing. Training (0) is the idle state: a foreman not building or recovering
+/// trains one of its upgrades.
+/// </summary>
+public enum ForemanMode
+{
+    Training,
+    Building,
+    Recovery
+}

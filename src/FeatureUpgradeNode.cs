@@ -64,7 +64,7 @@ public class FeatureUpgradeNode : MonoBehaviour
         // feature, so a node with both only checks the unlock.
         if (upgrade.unlocked)
         {
-            if (data.reqdUnlock != Unlocks.nothing)
+            if (data.reqdUnlock != Unlocks.none)
             {
                 if (GM.player.IsUnlocked(data.reqdUnlock))
                 {
@@ -164,7 +164,7 @@ public class FeatureUpgradeNode : MonoBehaviour
             str += "\n\n<b>The bonus increase decays by " + DisplayConversions.Percentage(1f-data.perLevelDecay, 0) + " per level.  Next level increase is: " + data.GetNextLevelDecayValue(upgrade.level).ToString("n3") + "</b>";
         }
 
-        if (data.reqdUnlock != Unlocks.nothing)
+        if (data.reqdUnlock != Unlocks.none)
         {
             str += "\n\nThis upgrade requires something else to be unlocked before it will become available";
         }

@@ -61,6 +61,20 @@ public class GameFeature
     }
 
     /// <summary>
+    /// XP earned by a party's work: each hero in the party gains the same experience in the
+    /// party's activity, and the feature gains it as GainXP does.
+    /// </summary>
+    public bool GainXP(double amount, GameManager GM, Party party)
+    {
+        if (party != null)
+        {
+            foreach (Hero hero in party.heroes)
+                hero.GainActivityXP(party.activity, amount);
+        }
+        return GainXP(amount, GM);
+    }
+
+    /// <summary>
     /// Share of the way to the next level, 0 to 1 (for the XP sliders).
     /// </summary>
     public float GetXpPercentage()

@@ -94,6 +94,12 @@ public class GameManager : MonoBehaviour
         heroMgr.SetUpOnStartup();
         skillMgr.SetupOnStartup();
         dojoMgr.SetupOnStartup();
+        heroMgr.CalculateMaxHeroes();
+        factionMgr.SetupOnStartup();
+        artifactMgr.SetupOnStartup();
+        blessingMgr.SetUpOnStartUp();
+        dungeonDiverMgr.SetupOnStartup();
+        presitgeMgr.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -153,7 +159,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void UpdateResourceCaps()
     {
-        resourceCap = (baseResourceCap + GetGlobalModValue(GlobalModTypes.resourceCap, true, ModType.flat))
+        resourceCap = (GetBaseResourceCap() + GetGlobalModValue(GlobalModTypes.resourceCap, true, ModType.flat))
             * GetGlobalModValue(GlobalModTypes.resourceCap, true, ModType.mult);
         foreach (Resource resource in player.resources)
             resource.cap = resource.GetCap(resourceCap);
@@ -232,5 +238,127 @@ public class GameManager : MonoBehaviour
     public void ClosePlotBox()
     {
         TabSwitcher(plotBox, false);
+    }
+
+    // THE FORTRESS AND THE HEADER: their managers, workers, time mullets, particle milestones,
+    // and the points, overlay and confirmation box of the player's own upgrade grid.
+    [Header("Fortress Managers")]
+    public ForemanMgr foremanMgr;
+    public ArtifactMgr artifactMgr;
+    public RelicMgr relicMgr;
+    public FactionMgr factionMgr;
+    public CheevMgr cheevMgr;
+    public TavernMgr tavern;
+    public ExpeditionMgr expeditionMgr;
+    public BlessingMgr blessingMgr;
+    public DungeonDiverMgr dungeonDiverMgr;
+    public PrestigeMgr presitgeMgr;
+    public ExploreUI exploreUI;
+
+    [Header("Header")]
+    /// <summary>
+    /// Shows how far the startup has got (the fortress writes its steps here).
+    /// </summary>
+    public TMP_Text borkIndexText;
+    public Sprite empty;
+    [NonSerialized] public List<ParticleMilestone> particleMilestones = ParticleMilestone.GetParticleMilestones();
+
+    /// <summary>
+    /// The player's time mullets switch (the header's button flips it).
+    /// </summary>
+    public Setting timeMulletsActive
+    {
+        get { return player.settings.GetSetting(SettingType.timeMulletsActive); }
+    }
+
+    [Header("Player Upgrades")]
+    /// <summary>
+    /// Points for the player's own grid: earned through achievements, used on its levels.
+    /// </summary>
+    public int pointsEarned;
+    public int pointsUsed;
+    [NonSerialized] public bool overlayOpen;
+    public CanvasGroup playerOverlayPanel;
+    public TMP_Text playerPointsText;
+    public CanvasGroup upgConfirmationPanel;
+    public TMP_Text upgConfirmationText;
+
+    /// <summary>
+    /// Moves workers to (or, for a negative amount, from) a feature: no more than are idle, and
+    /// no fewer than the feature has.
+    /// </summary>
+    public void AdjustWokers(GameFeature feature, int amount)
+    {
+        if (amount > 0)
+            amount = Math.Min(amount, player.fortress.GetAvailableWorkers(this));
+        else
+            amount = Math.Max(amount, -feature.assignedWorkers);
+        if (amount > 0 || amount < 0)
+            feature.assignedWorkers += amount;
+    }
+
+    /// <summary>
+    /// After a node of the player's grid is bought: unlocks the nodes whose requirements are now
+    /// met.
+    /// </summary>
+    public void CheckForUnlocks(int id)
+    {
+        foreach (FeatureUpgradeData data in player.playerUpgrades.UnlockReadyNodes(Feature.none))
+            PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.none, "Icons/UI/exclamation");
+    }
+
+    /// <summary>
+    /// Opens or closes the player's upgrade overlay; opening counts the points used and shows the
+    /// points left.
+    /// </summary>
+    public void ToggleOverlay()
+    {
+        if (overlayOpen)
+        {
+            TabSwitcher(playerOverlayPanel, false);
+        }
+        else
+        {
+            pointsUsed = player.playerUpgrades.GetSpentPoints();
+            playerPointsText.text = (pointsEarned - pointsUsed).ToString("n0");
+            TabSwitcher(playerOverlayPanel, true);
+        }
+        overlayOpen = !overlayOpen;
+    }
+
+    public void CancelUpgradeConfirmation()
+    {
+        TabSwitcher(upgConfirmationPanel, false);
+    }
+
+    /// <summary>
+    /// What the player's upgrade grids and reached particle milestones add to one global
+    /// modifier: a product of multipliers, or a sum of flat amounts.
+    /// </summary>
+    public double GetUpgradeModValue(GlobalModTypes type, ModType modType)
+    {
+        double value = player.GetUpgradeGridModValue(type, modType);
+        if (modType == ModType.mult)
+        {
+            double particles = player.GetResource(ResourceType.particles).amount;
+            foreach (ParticleMilestone milestone in particleMilestones)
+            {
+                if (milestone.bonusType == type && particles >= milestone.particlesRequired)
+                    value *= milestone.bonusAmount;
+            }
+        }
+        return value;
+    }
+
+    /// <summary>
+    /// The resource cap before its modifiers: the Storage's Warehouse (upgrade 1 of building 60)
+    /// once it is built, baseResourceCap before.
+    /// </summary>
+    public double GetBaseResourceCap()
+    {
+        Building storage = player.fortress.GetBuilding(60);
+        if (storage != null && storage.level > 0)
+            return storage.GetUpgradeAmount(1, false);
+        return baseResourceCap;
     }
 }

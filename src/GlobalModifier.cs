@@ -4,7 +4,8 @@ using System.Collections.Generic;
 /// The global bonus of one modifier type, made up from its sources (upgrades, pages, buffs...),
 /// each named: the multipliers multiply together and the flat amounts add up. The values are
 /// worked out again only when asked to recalculate, so a changed source shows after a
-/// recalculation.
+/// recalculation. The player's upgrade grid nodes and particle milestones of the type count too,
+/// always current.
 /// </summary>
 public class GlobalModifier
 {
@@ -38,7 +39,7 @@ public class GlobalModifier
             foreach (double mult in multSources.Values)
                 multValue *= mult;
         }
-        return multValue;
+        return multValue * GridValue(GM, ModType.mult);
     }
 
     public double GetAddValue(bool recalculate, GameManager GM)
@@ -49,6 +50,17 @@ public class GlobalModifier
             foreach (double add in addSources.Values)
                 addValue += add;
         }
-        return addValue;
+        return addValue + GridValue(GM, ModType.flat);
+    }
+
+    /// <summary>
+    /// What the player's upgrade grids and particle milestones add, worked out on every call so that a node bought shows
+    /// at once.
+    /// </summary>
+    double GridValue(GameManager GM, ModType modType)
+    {
+        if (GM == null || GM.player == null)
+            return modType == ModType.mult ? 1 : 0;
+        return GM.GetUpgradeModValue(modifier, modType);
     }
 }

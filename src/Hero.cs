@@ -106,4 +106,56 @@ public class Hero
         }
         return loadout;
     }
+
+    // Talents and activity levels, for the fortress's bonuses.
+    public List<Talent> talents = new List<Talent>();
+    /// <summary>
+    /// The hero's level and experience in each activity it has done.
+    /// </summary>
+    public Dictionary<Activities, int> activityLevels = new Dictionary<Activities, int>();
+    public Dictionary<Activities, double> activityXp = new Dictionary<Activities, double>();
+
+    /// <summary>
+    /// The hero's talent of that id, created at level 0 the first time it is looked up.
+    /// </summary>
+    public Talent GetTalent(int talentId)
+    {
+        Talent talent = talents.Find(t => t.id == talentId);
+        if (talent == null)
+        {
+            talent = new Talent(talentId);
+            talents.Add(talent);
+        }
+        return talent;
+    }
+
+    /// <summary>
+    /// A talent's bonus as a multiplier: which 1 is its active bonus (+5% a level), 0 its passive
+    /// one (+2% a level).
+    /// </summary>
+    public double GetTalentBonus(GameManager GM, int talentId, int which)
+    {
+        return 1 + GetTalent(talentId).level * (which == 1 ? 0.05 : 0.02);
+    }
+
+    public int GetTotalActivityLevels(Activities activity)
+    {
+        return activityLevels.TryGetValue(activity, out int level) ? level : 0;
+    }
+
+    /// <summary>
+    /// Adds experience in an activity; level n to n + 1 takes 100 x (n + 1).
+    /// </summary>
+    public void GainActivityXP(Activities activity, double amount)
+    {
+        int level = GetTotalActivityLevels(activity);
+        double xp = (activityXp.TryGetValue(activity, out double had) ? had : 0) + amount;
+        while (xp >= 100 * (level + 1))
+        {
+            xp -= 100 * (level + 1);
+            level++;
+        }
+        activityLevels[activity] = level;
+        activityXp[activity] = xp;
+    }
 }

@@ -164,12 +164,35 @@ public class HeroMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// The heroes busy with one activity.
+    /// The party of heroes busy with one activity: the same party each time, so that a manager
+    /// holding it sees it change, with its heroes brought up to date.
     /// </summary>
     public Party GetParty(Activities activity)
     {
-        Party party = new Party();
-        party.heroes = GM.player.heroes.FindAll(h => h.activity == activity);
+        Party party = parties.Find(p => p.activity == activity);
+        if (party == null)
+        {
+            party = new Party(activity);
+            parties.Add(party);
+        }
+        party.Refresh(GM);
         return party;
+    }
+
+    readonly List<Party> parties = new List<Party>();
+
+    /// <summary>
+    /// How many heroes the player may have.
+    /// </summary>
+    public int maxHeroes = 2;
+    public readonly int baseMaxHeroes = 2;
+
+    /// <summary>
+    /// Two heroes, plus the Barracks' Bunk Beds (upgrade 0 of building 55) once it is built.
+    /// </summary>
+    public void CalculateMaxHeroes()
+    {
+        Building barracks = GM.player.fortress.GetBuilding(55);
+        maxHeroes = baseMaxHeroes + (barracks.level > 0 ? Convert.ToInt32(barracks.GetUpgradeAmount(0, false)) : 0);
     }
 }

@@ -153,4 +153,82 @@ public class Player
         }
         return purchase;
     }
+
+    // The fortress's features, the player's own upgrade grid, faction and achievements.
+    public Expeditions expeditions = new Expeditions();
+    public Blessings blessings = new Blessings();
+    public Library library = new Library();
+    public Garden garden = new Garden();
+    public Reliquary reliquary = new Reliquary();
+    /// <summary>
+    /// The player's own upgrade grid (Feature.none), bought with the points GameManager counts.
+    /// </summary>
+    public FeatureUpgradeGrid playerUpgrades = new FeatureUpgradeGrid();
+    /// <summary>
+    /// 0 while the player belongs to no faction.
+    /// </summary>
+    public int currentFactionID;
+    public List<Cheev> cheevs = new List<Cheev>();
+
+    public FeatureUpgrade GetFeatureUpgrade(int id)
+    {
+        return playerUpgrades.GetFeatureUpgrade(id);
+    }
+
+    /// <summary>
+    /// Every achievement has an entry: one not yet looked up starts with no progress.
+    /// </summary>
+    public Cheev GetCheev(int id)
+    {
+        Cheev cheev = cheevs.Find(c => c.id == id);
+        if (cheev == null)
+        {
+            cheev = new Cheev(id);
+            cheevs.Add(cheev);
+        }
+        return cheev;
+    }
+
+    /// <summary>
+    /// What the player's upgrade grids add to one global modifier: the product of their
+    /// multipliers, or the sum of their flat amounts.
+    /// </summary>
+    public double GetUpgradeGridModValue(GlobalModTypes type, ModType modType)
+    {
+        double fortressValue = fortress.GetModValue(Feature.fortress, type, modType);
+        double blacksmithValue = blacksmith.GetModValue(Feature.blacksmith, type, modType);
+        double artifactValue = artifactory.GetModValue(Feature.artifacts, type, modType);
+        double relicValue = reliquary.GetModValue(Feature.relics, type, modType);
+        double playerValue = playerUpgrades.GetModValue(Feature.none, type, modType);
+        if (modType == ModType.mult)
+            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue;
+        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue;
+    }
+
+    /// <summary>
+    /// A talent's bonus over a group of heroes: baseValue plus what each hero's bonus adds above
+    /// 1. which picks the bonus: 1 the talent's active bonus (for the heroes doing the activity), 0
+    /// its passive one (for the whole roster).
+    /// </summary>
+    public double TalentBonusRollUp(GameManager GM, List<Hero> heroList, int talentId, int which, double baseValue = 1)
+    {
+        double bonus = baseValue;
+        foreach (Hero hero in heroList)
+            bonus += hero.GetTalentBonus(GM, talentId, which) - 1;
+        return bonus;
+    }
+
+    /// <summary>
+    /// The product of one class passive over the heroes of that class.
+    /// </summary>
+    public double PassiveBonusRollUp(List<Hero> heroList, int classId, int which)
+    {
+        double bonus = 1;
+        foreach (Hero hero in heroList)
+        {
+            if (hero.currentClassID == classId)
+                bonus *= hero.currentClassData.GetPassiveBonus(which, hero.currentClass, hero);
+        }
+        return bonus;
+    }
 }

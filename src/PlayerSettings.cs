@@ -47,4 +47,14 @@ public class PlayerSettings
         Setting setting = GetSetting(type);
         return setting != null && setting.value;
     }
+
+    /// <summary>
+    /// The header's resource tab, kept when the player rotates to it.
+    /// </summary>
+    public int lockedHeaderTab;
+
+    public void SetLockedHeaderTab(int tab)
+    {
+        lockedHeaderTab = tab;
+    }
 }

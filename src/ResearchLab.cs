@@ -26,4 +26,29 @@ public class ResearchLab
         }
         return research.level;
     }
+
+    /// <summary>
+    /// Makes a project available (at level 0) unless it already is; unless silent, a popup tells
+    /// of it.
+    /// </summary>
+    public Research UnlockResearch(int id, GameManager GM, bool silent = true)
+    {
+        Research research = GetResearch(id);
+        if (research != null)
+            return research;
+        research = new Research(id);
+        researches.Add(research);
+        if (!silent)
+            GM.PopUpBox("Research Unlocked", "A new research project is available in the Research Lab!", 2, Feature.research, "Icons/UI/exclamation");
+        return research;
+    }
+
+    /// <summary>
+    /// Opens the research lab with its first project.
+    /// </summary>
+    public void UnlockResearchLab(GameManager GM)
+    {
+        GM.player.GetFeature(Feature.research).Unlock(GM);
+        UnlockResearch(1, GM);
+    }
 }

@@ -8,8 +8,16 @@ public class UpgradeCost
     public int level;
     public float timeToComplete;
     public double spaceUsed;
+    /// <summary>
+    /// What reaching this level adds to the upgrade's effect (or multiplies it by, for a
+    /// multiplicative upgrade).
+    /// </summary>
     public double increaseAmount;
     public List<ResourceCost> resourceCost = new List<ResourceCost>();
+    /// <summary>
+    /// Items the construction uses up besides the resources.
+    /// </summary>
+    public List<Item> itemCost = new List<Item>();
 }
 
 /// <summary>

@@ -26,7 +26,7 @@ public class SkillTests
         player.quester.GetQuestUpgrade(50).level = 1;
         player.researchLab.researches.Add(new Research(103) { level = 2 });
         player.researchLab.researches.Add(new Research(26) { level = 1 });
-        player.fortress.buildings.Add(new Building(65) { level = 1 });
+        player.fortress.GetBuilding(65).level = 1;
         scene.Click("SkillManager.SetupOnStartup");
         Assert.Equal(6, skills.maxEquippedSkills);
         Assert.Equal(3, skills.numLoadoutSlots);
