@@ -26,6 +26,7 @@ public class GameManager : MonoBehaviour
     [Header("Managers")]
     public TooltipPopup tooltipPopup;
     public PageMgr pageMgr;
+    public ComputingMgr computingMgr;
     public OverviewManager overviewMgr;
     public HeroMgr heroMgr;
     public BlacksmithMgr blacksmithMgr;
