@@ -173,12 +173,13 @@ public class Building
     }
 
     /// <summary>
-    /// Ends the construction: the building is idle again and its foreman goes to recover.
+    /// Ends the construction: the building is idle again and its foreman is free (after
+    /// recovering, when it was supercharged).
     /// </summary>
     public void FinishConstruction()
     {
         if (buildForeman != null)
-            buildForeman.FinishBuilding(buildTime);
+            buildForeman.FinishBuilding(buildTime, buildSuperCharged);
         currentlyUpgrading = -1;
         buildForeman = null;
         buildTime = 0;
@@ -195,7 +196,7 @@ public class Building
     }
 
     /// <summary>
-    /// A supercharged construction goes three times as fast.
+    /// A supercharged construction goes three times as fast (its foreman recovers afterwards).
     /// </summary>
     public void SuperchargeConstruction()
     {

@@ -116,7 +116,7 @@ public class BuildingDB : ScriptableObject
 
         data.AddBuildingUpgradeData(MakeUpgrade(0, rateName, "Raises how much " + resName + " this building makes", "Production multiplier",
             1, IncreaseType.multiplicative, 1.25, UpgradeDisplayType.xMultiplier, 50,
-            45f * data.id, 1.35f, 1, 1.6, new ResourceCost(own, 25 * data.id), new ResourceCost(ResourceType.wood, 20 * data.id)));
+            45f * data.id, 1.35f, 1, 1.6, new ResourceCost(own, 25 * data.id), new ResourceCost(ResourceType.mullets, 20 * data.id)));
         data.AddBuildingUpgradeData(MakeUpgrade(1, "Production Lines", "Adds a production slot that can make any unlocked tier", "Production slots",
             1, IncreaseType.additive, 1, UpgradeDisplayType.flat, 5,
             600f, 2f, 3, 3, new ResourceCost(own, 200), new ResourceCost(ResourceType.mullets, 100)));

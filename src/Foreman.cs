@@ -104,15 +104,18 @@ public class Foreman
     }
 
     /// <summary>
-    /// A finished construction leaves the foreman recovering for a tenth of its build time,
-    /// shortened by upgrade 5, before training again.
+    /// A finished construction frees the foreman to train again, unless it was supercharged: then
+    /// the foreman recovers for a tenth of its build time, shortened by upgrade 5, first.
     /// </summary>
-    public void FinishBuilding(float buildTime)
+    public void FinishBuilding(float buildTime, bool supercharged)
     {
-        foremanMode = ForemanMode.Recovery;
-        activityTimer = buildTime * 0.1f / GetUpgradeValue(5);
-        if (activityTimer <= 0)
-            foremanMode = ForemanMode.Training;
+        foremanMode = ForemanMode.Training;
+        activityTimer = 0;
+        if (supercharged && buildTime > 0)
+        {
+            foremanMode = ForemanMode.Recovery;
+            activityTimer = buildTime * 0.1f / GetUpgradeValue(5);
+        }
     }
 
     /// <summary>

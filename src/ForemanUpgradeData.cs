@@ -84,7 +84,7 @@ public class ForemanUpgradeData
             case 5:
                 name = "Power Naps";
                 author = "Sleepy Sue";
-                desc = "Recovers faster after finishing a construction";
+                desc = "Recovers faster after a supercharged construction";
                 upgradeDesc = "Recovery speed";
                 valuePerLevel = .1f;
                 break;

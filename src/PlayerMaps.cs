@@ -33,4 +33,15 @@ public class PlayerMaps
         if (new MapData(level, type).mapName != "")
             list.Add(new Map(type, level));
     }
+
+    /// <summary>
+    /// A node of the portal room's upgrade grid (Feature.portalMaster), created at level 0 the
+    /// first time it is looked up.
+    /// </summary>
+    public FeatureUpgrade GetFeatureUpgrade(int id)
+    {
+        return portalGrid.GetFeatureUpgrade(id);
+    }
+
+    readonly FeatureUpgradeGrid portalGrid = new FeatureUpgradeGrid();
 }
