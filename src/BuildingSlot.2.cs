@@ -71,6 +71,7 @@ public partial class BuildingSlot
         }
         Foreman foreman = building.buildForeman;
         GM.fortressMgr.FinishConstruction(building);
+        UpdateProductionValues();
         if (foreman != null && foreman.queuedBuilds.Count > 0)
             GM.fortressMgr.StartConstructionFromQueue(foreman, excess / speed);
     }

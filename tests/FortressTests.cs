@@ -146,7 +146,9 @@ public class FortressTests
         scene.Click("ForemanMgr.trainingBoxes[1].StartTraining");
         Assert.Equal(1, gus.currentlyTraining);
         Assert.True(((ForemanTrainingBox)scene.Resolve("ForemanMgr.trainingBoxes[1]")).currentlyTraining.gameObject.activeSelf);
-        scene.Get<ForemanMgr>().foremanTraingSpeedBonus = 100;
+        // The fortress sets the learn speed from the global modifier on its bonus ticks.
+        scene.GM.globalMods.Find(m => m.modifier == GlobalModTypes.foremanLearnSpeed).SetSource("test", 100, ModType.mult);
+        scene.Get<ForemanMgr>().foremanTraingSpeedBonus = scene.GM.GetGlobalModValue(GlobalModTypes.foremanLearnSpeed, true);
         scene.Run(10);
         Assert.Equal(1, gus.GetForemanUpgrade(1).level);
         Assert.Equal(1.04f, gus.GetUpgradeValue(1), 3);

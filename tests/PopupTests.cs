@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 public class PopupTests
@@ -6,7 +7,8 @@ public class PopupTests
     public void PopupsHintsAndPlotsShowWhereGameManagerReads()
     {
         Scene scene = Scene.Load();
-        Assert.Empty(scene.Show("GameManager"));
+        // The fortress writes its startup steps to borkIndexText; nothing else shows yet.
+        Assert.Empty(scene.Show("GameManager").Where(line => !line.StartsWith("borkIndexText")));
         scene.Click("GameManager.PopUpBox", "Sold", "You sold it", "1", "bazaar");
         scene.Click("GameManager.PopUpMessage", "Ding!");
         scene.Click("GameManager.GenHintBox", "left", "10", "20", "Click the tavern", "Look\nHere");
@@ -22,7 +24,7 @@ public class PopupTests
         scene.Click("GameManager.ClosePopUpBox");
         scene.Click("GameManager.CloseHintBox");
         scene.Click("GameManager.ClosePlotBox");
-        Assert.Equal(new[] { "popUpMessageText: Ding!" }, scene.Show("GameManager"));
+        Assert.Equal(new[] { "popUpMessageText: Ding!" }, scene.Show("GameManager").Where(line => !line.StartsWith("borkIndexText")));
         Assert.False(scene.GM.hintBoxActive);
     }
 

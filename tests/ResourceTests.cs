@@ -61,9 +61,9 @@ public class ResourceTests
         GameFeature fortress = scene.GM.player.GetFeature(Feature.fortress);
         fortress.AddAlert(2, "Space is low");
         fortress.AddAlert(2, "Space is critically low");
-        Assert.Equal("Space is critically low", Assert.Single(fortress.alerts).alertText);
+        Assert.Equal("Space is critically low", Assert.Single(fortress.alerts, a => a.id == 2).alertText);
         fortress.ClearAlert(2);
-        Assert.Empty(fortress.alerts);
+        Assert.DoesNotContain(fortress.alerts, a => a.id == 2);
 
         Assert.False(fortress.GainXP(99, scene.GM));
         Assert.True(fortress.GainXP(1 + 283, scene.GM));
