@@ -20,7 +20,7 @@ public class CheevData
             case 3500:
                 name = "Master Builder";
                 desc = "Reach {0} building levels in your fortress";
-                tiers = new double[] { 1, 10, 25, 50, 100, 250, 500 };
+                tiers = new double[] { 5, 15, 30, 60, 100, 250, 500 };
                 break;
         }
     }

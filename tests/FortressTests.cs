@@ -192,4 +192,33 @@ public class FortressTests
         Assert.Equal(0, bazaar.assignedWorkers);
         Assert.Equal(10, GM.player.fortress.GetMaxWorkers(GM));
     }
+
+    [Fact]
+    public void BuildingLevelsEarnAchievementTiersOnce()
+    {
+        Scene scene = Scene.Load();
+        Building mill = scene.GM.player.fortress.GetBuilding(1);
+        mill.GetBuildingUpgrade(0).level = 4;
+        scene.Click("CheevMgr.CheckCheevProgress", "3500");
+        Assert.Equal(0, scene.GM.pointsEarned);
+        mill.GetBuildingUpgrade(1).level = 1;
+        scene.Click("CheevMgr.CheckCheevProgress", "3500");
+        scene.Click("CheevMgr.CheckCheevProgress", "3500");
+        Assert.Equal(1, scene.GM.pointsEarned);
+        Assert.Equal("Achievement Unlocked!", scene.GM.popUpBoxTitle.text);
+    }
+
+    [Fact]
+    public void TavernBringsNewHeroesWhenItsTimerRunsOut()
+    {
+        Scene scene = Scene.Load();
+        TavernMgr tavern = scene.Get<TavernMgr>();
+        Assert.Equal(3600f, tavern.GetTavernRefreshTime(false));
+        scene.GM.player.GetFeature(Feature.tavern).Unlock(scene.GM);
+        tavern.ResetNextProductionTime(true);
+        scene.Run(0.1);
+        Assert.Equal(3, tavern.heroesToHire.Count);
+        Assert.Equal(3600f - 0.1f, tavern.nextProductionTime, 1);
+        Assert.Equal("New heroes are looking for work at the tavern!", scene.GM.popUpMessageText.text);
+    }
 }
