@@ -15,7 +15,7 @@ public class FortressJobTests
 
     static void OpenPanel(Scene scene, int id)
     {
-        scene.Click("FortressMgr.ShowManageBuildingPanel", "FortressMgr.GetBuildingSlot(" + id + ").building", "FortressMgr.GetBuildingSlot(" + id + ")");
+        scene.Click("FortressMgr.GetBuildingSlot(" + id + ").ManageBuilding");
     }
 
     [Fact]
