@@ -26,4 +26,18 @@ public class Inventory
         }
         return metrics;
     }
+
+    /// <summary>
+    /// Multiplies the item levels of the equipment that drops (1 = as the maps list them); set by
+    /// UpdateEquipLvlDropBonus.
+    /// </summary>
+    public double equipLvlDropBonus = 1;
+
+    /// <summary>
+    /// Works the equipment level bonus out again from the global equipment quality modifier.
+    /// </summary>
+    public void UpdateEquipLvlDropBonus(GameManager GM)
+    {
+        equipLvlDropBonus = GM.GetGlobalModValue(GlobalModTypes.equipQuality, true);
+    }
 }
