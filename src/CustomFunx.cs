@@ -371,4 +371,38 @@ public static class CustomFunx
             return "random " + many;
         return targets + " " + (targets == 1 ? one : many);
     }
+    public static Sprite GetMapModIcon(MapModifier mod)
+    {
+        return Resources.Load<Sprite>("Icons/MapMods/" + mod.ToString());
+    }
+
+    /// <summary>
+    /// A secret area's handicap as the map screen tells it; value is its strength (0.25 = 25%).
+    /// </summary>
+    public static string GetMapModDesc(MapModifier mod, double value)
+    {
+        string amount = DisplayConversions.Percentage(value);
+        switch (mod)
+        {
+            case MapModifier.fewerEvents: return amount + " fewer events";
+            case MapModifier.fewerRoamers: return amount + " fewer roamers";
+            case MapModifier.lowerDamage: return "Heroes deal " + amount + " less damage";
+            case MapModifier.lowerHpRegen: return "Heroes regenerate " + amount + " less HP";
+            case MapModifier.moreBosses: return amount + " more bosses";
+            case MapModifier.noBlock: return "Heroes can't block";
+            case MapModifier.noItems: return "Heroes can't use items";
+            case MapModifier.noSkills: return "Heroes can't use skills";
+            case MapModifier.only1hero: return "Only 1 hero may enter";
+            case MapModifier.only2heroes: return "Only 2 heroes may enter";
+            case MapModifier.only3heroes: return "Only 3 heroes may enter";
+            case MapModifier.only4heroes: return "Only 4 heroes may enter";
+            case MapModifier.slowerRegAttackRecovery: return "Heroes recover from attacks " + amount + " slower";
+            case MapModifier.slowerSkillCooldown: return "Skill cooldowns " + amount + " longer";
+            case MapModifier.slowerSkillExecution: return "Skills execute " + amount + " slower";
+            case MapModifier.slowerSkillRecovery: return "Heroes recover from skills " + amount + " slower";
+            case MapModifier.strongerBosses: return "Bosses are " + amount + " stronger";
+            case MapModifier.strongerEnemies: return "Enemies are " + amount + " stronger";
+        }
+        return mod.ToString();
+    }
 }

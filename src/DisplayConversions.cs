@@ -267,4 +267,38 @@ public static class DisplayConversions
         }
         return activity.ToString();
     }
+    /// <summary>
+    /// What a map's explore milestone gives, for the map screen's milestone list: "+20.0% equipment
+    /// drop chance", "Unlocks epic drops", "New equipment: Rusty Sword"...
+    /// </summary>
+    public static string FormatMapMilestone(MapExploreMilestone milestone)
+    {
+        string gain = FormatImprovementPercentage(milestone.value);
+        switch (milestone.type)
+        {
+            case ExploreMilestoneType.decreaseAffliction: return "Starting afflictions " + Xmult(milestone.value) + " rarer";
+            case ExploreMilestoneType.dropChanceEquip: return gain + " equipment drop chance";
+            case ExploreMilestoneType.dropChanceItem: return gain + " item drop chance";
+            case ExploreMilestoneType.dropChanceMat: return gain + " material drop chance";
+            case ExploreMilestoneType.dungeonFailRedux: return "Dungeon event failures " + Xmult(milestone.value) + " rarer";
+            case ExploreMilestoneType.dungeonSuccess: return gain + " dungeon event success";
+            case ExploreMilestoneType.fasterCooldown: return "Cooldown " + Xmult(milestone.value) + " faster";
+            case ExploreMilestoneType.incCompRewards: return gain + " completion rewards";
+            case ExploreMilestoneType.perWaveRewards: return gain + " battle rewards";
+            case ExploreMilestoneType.portalKnowledge: return gain + " portal knowledge";
+            case ExploreMilestoneType.rareEnemyChance: return gain + " rare enemy chance";
+            case ExploreMilestoneType.slowEnemyGrowth: return "Enemy power growth " + Xmult(milestone.value) + " slower";
+            case ExploreMilestoneType.unlockDropUber: return "Unlocks " + FormatRarityString(Rarity.uber, "uber") + " drops";
+            case ExploreMilestoneType.unlockDropEpic: return "Unlocks " + FormatRarityString(Rarity.epic, "epic") + " drops";
+            case ExploreMilestoneType.unlockDropLeg: return "Unlocks " + FormatRarityString(Rarity.legendary, "legendary") + " drops";
+            case ExploreMilestoneType.unlockDropMythic: return "Unlocks " + FormatRarityString(Rarity.mythic, "mythic") + " drops";
+            case ExploreMilestoneType.unlockDropDivine: return "Unlocks " + FormatRarityString(Rarity.divine, "divine") + " drops";
+            case ExploreMilestoneType.unlockDungeon: return "Unlocks this world's dungeon";
+            case ExploreMilestoneType.unlockSecret: return "Unlocks this world's secret area";
+            case ExploreMilestoneType.unlockEquipment:
+                return "New equipment: " + (milestone.drop == null ? "???" : new ItemData(milestone.drop.itemID).name);
+            case ExploreMilestoneType.worldBoost: return gain + " explore on every map";
+        }
+        return milestone.type.ToString();
+    }
 }

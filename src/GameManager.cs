@@ -34,6 +34,7 @@ public class GameManager : MonoBehaviour
     public InventoryMgr inventoryMgr;
     public DojoMgr dojoMgr;
     public SkillManager skillMgr;
+    public AdventureMgr adventureMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
