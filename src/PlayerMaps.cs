@@ -116,15 +116,15 @@ public class PlayerMaps
     }
 
     /// <summary>
-    /// The first tunnel the game offers that isn't cleared yet; the last one offered when all
-    /// are cleared.
+    /// The next tunnel to clear: the first open one that isn't cleared yet; when every open
+    /// tunnel is cleared, the last one opened (the first tunnel when none is open).
     /// </summary>
     public Map GetNextTunnel()
     {
-        Map next = null;
+        Map next = tunnels[0];
         foreach (Map tunnel in tunnels)
         {
-            if (!tunnel.GetData().currentlyAvailable)
+            if (!tunnel.unlocked || !tunnel.GetData().currentlyAvailable)
                 continue;
             next = tunnel;
             if (!tunnel.IsComplete())

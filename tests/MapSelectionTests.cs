@@ -32,10 +32,16 @@ public class MapSelectionTests
         Assert.Equal(2, maps.GetHighestUnlockedPortalLevel());
 
         Assert.Equal(1, maps.GetNextTunnel().mapLevel);
+        maps.GetMap(MapType.tunnel, 1).Unlock(scene.GM);
         maps.GetMap(MapType.tunnel, 1).metrics.GetMetric(MetricType.completions).value = 1;
+        Assert.Equal(1, maps.GetNextTunnel().mapLevel);
+        maps.GetMap(MapType.tunnel, 2).Unlock(scene.GM);
         Assert.Equal(2, maps.GetNextTunnel().mapLevel);
         foreach (Map tunnel in maps.tunnels)
+        {
+            tunnel.Unlock(scene.GM);
             tunnel.metrics.GetMetric(MetricType.completions).value = 1;
+        }
         Assert.Equal(10, maps.GetNextTunnel().mapLevel);
     }
 
