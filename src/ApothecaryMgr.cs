@@ -1,11 +1,13 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The apothecary's screen: for now, how much room the inventory has for an item taken out of
-/// storage.
+/// The apothecary's screen: donations, its storage and the transfers in and out of it, what the
+/// player has picked in each mode, and how much room the inventory has for an item taken out of
+/// storage. The parts that take the inventory's slots are in ApothecaryMgr.2.cs.
 /// </summary>
-public class ApothecaryMgr : MonoBehaviour
+public partial class ApothecaryMgr : MonoBehaviour
 {
     public GameManager GM;
 
@@ -46,5 +48,149 @@ public class ApothecaryMgr : MonoBehaviour
             if (stack.id == itemID && stack.quantity < stackSize)
                 howMuchRoomForNewItems += stackSize - stack.quantity;
         }
+    }
+
+    /// <summary>
+    /// What clicking a stack on the apothecary's screen does.
+    /// </summary>
+    public ApothecaryMode apothecaryMode = ApothecaryMode.brew;
+    /// <summary>
+    /// The resource donations pay in.
+    /// </summary>
+    public ResourceType donateResource = ResourceType.mullets;
+
+    /// <summary>
+    /// The stack picked for a storage transfer, whether it is in storage (to be taken out) or in
+    /// the inventory or bag (to be put in), and how many to move; the item picked to distill or
+    /// to look at for brewing; the entry open in the consumables database.
+    /// </summary>
+    [NonSerialized] public Item selectedTransferItem;
+    [NonSerialized] public bool transferFromStorage;
+    [NonSerialized] public int transferQuantity;
+    [NonSerialized] public ItemData selectedDistillItem;
+    [NonSerialized] public ItemData selectedBrewItem;
+    [NonSerialized] public ItemData selectedDbItem;
+    [NonSerialized] public ItemMetrics selectedDbMetrics;
+
+    /// <summary>
+    /// What one donated item pays: its worth raised by its rarity (the equipment stat factor:
+    /// 1 at common, 1.5 at rare...), at least 1.
+    /// </summary>
+    public double DetermineDonateCredit(ItemData data)
+    {
+        return Math.Max(1, data.baseValue * CustomFunx.GetEquipStatPropRarityMod(data.rarity));
+    }
+
+    /// <summary>
+    /// Gives a whole stack from the inventory (or the bag) to the apothecary for its credit per
+    /// item.
+    /// </summary>
+    public void DonateItem(Item item, bool bag)
+    {
+        if (item == null || !TakeStack(item, bag))
+            return;
+        double credit = GM.player.GainResource(donateResource, DetermineDonateCredit(item.GetData()) * item.quantity, GM);
+        GM.PopUpMessage("You donated " + item.quantity.ToString("n0") + " " + item.GetData().name + " for " + DisplayConversions.Display_KMBT(credit) + " "
+            + new Resource(donateResource).DisplayName() + "!");
+        GM.inventoryUI.UpdateUI(item.GetData().type, bag);
+    }
+
+    /// <summary>
+    /// Puts a whole stack from the inventory (or the bag) into storage, joining the stored stack
+    /// of the same item.
+    /// </summary>
+    public void TransferItemToStorage(Item item, bool bag)
+    {
+        if (item == null || !TakeStack(item, bag))
+            return;
+        Store(item.id, item.quantity);
+        GM.PopUpMessage(item.quantity.ToString("n0") + " " + item.GetData().name + " sent to storage.");
+        GM.inventoryUI.UpdateUI(item.GetData().type, bag);
+    }
+
+    private bool TakeStack(Item item, bool bag)
+    {
+        if (bag)
+            return GM.player.inv.advBag.Remove(item);
+        return GM.player.inv.GetList(item.GetData().type).Remove(item);
+    }
+
+    private void Store(int id, int qty)
+    {
+        Item stored = GM.player.apothecary.storage.Find(i => i.id == id);
+        if (stored == null)
+            GM.player.apothecary.storage.Add(new Item(id, qty));
+        else
+            stored.quantity += qty;
+    }
+
+    /// <summary>
+    /// Picks a stack to move: one in storage to take out, or one in the inventory to put in. The
+    /// amount starts at 1.
+    /// </summary>
+    public void SelectTransferItem(Item item, bool fromStorage)
+    {
+        selectedTransferItem = item;
+        transferFromStorage = fromStorage;
+        transferQuantity = item == null ? 0 : 1;
+    }
+
+    /// <summary>
+    /// 1 adds one to the amount to move, 10 multiplies it by ten, 99 takes the whole stack; the
+    /// amount stays within the stack.
+    /// </summary>
+    public void ChangeQuantityButton(int button)
+    {
+        if (selectedTransferItem == null)
+            return;
+        if (button == 1)
+            transferQuantity++;
+        else if (button == 10)
+            transferQuantity *= 10;
+        else if (button == 99)
+            transferQuantity = selectedTransferItem.quantity;
+        transferQuantity = Math.Max(0, Math.Min(transferQuantity, selectedTransferItem.quantity));
+    }
+
+    /// <summary>
+    /// Moves the amount picked: out of storage into the inventory (only what the inventory has
+    /// room for), or from the inventory or the bag into storage.
+    /// </summary>
+    public void TransferItemToOrFromStorage()
+    {
+        Item item = selectedTransferItem;
+        if (item == null || transferQuantity <= 0)
+            return;
+        int qty = Math.Min(transferQuantity, item.quantity);
+        if (transferFromStorage)
+        {
+            if (!GM.player.apothecary.storage.Contains(item))
+                return;
+            qty -= GM.inventoryMgr.GainItem(new Item(item.id, qty), false, Feature.apothecary);
+            item.quantity -= qty;
+            if (item.quantity <= 0)
+                GM.player.apothecary.storage.Remove(item);
+        }
+        else
+        {
+            bool bag = GM.player.inv.advBag.Contains(item);
+            List<Item> stacks = bag ? GM.player.inv.advBag : GM.player.inv.GetList(item.GetData().type);
+            if (!stacks.Contains(item))
+                return;
+            item.quantity -= qty;
+            if (item.quantity <= 0)
+                stacks.Remove(item);
+            Store(item.id, qty);
+            GM.inventoryUI.UpdateUI(item.GetData().type, bag);
+        }
+        if (qty > 0)
+            GM.PopUpMessage(qty.ToString("n0") + " " + item.GetData().name + (transferFromStorage ? " taken out of storage." : " sent to storage."));
+        SelectTransferItem(item.quantity > 0 ? item : null, transferFromStorage);
+    }
+
+    public void ShowDbEntry(ItemData data, ItemMetrics metrics)
+    {
+        selectedDbItem = data;
+        selectedDbMetrics = metrics;
     }
 }

@@ -580,6 +580,7 @@ public class ArmoryMgr : MonoBehaviour
         {
             GainFeatureXP(item, true);
             GM.player.GainResource(ResourceType.marketCredits, item.level, GM);
+            if (item.sellOffer == null) { item.sellOffer = new Resource(ResourceType.mullets, Math.Max(1, item.GetValue() * GM.GetGlobalModValue(GlobalModTypes.mullets, false) / 16)); }
             GM.player.GainResource(item.sellOffer.type, item.sellOffer.amount * armorySellValueBonus, GM, false, true);
             GM.player.inv.equipment.Remove(item);
             soldCount++;

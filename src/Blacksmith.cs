@@ -3,4 +3,8 @@
 /// </summary>
 public class Blacksmith : FeatureUpgradeGrid
 {
+    /// <summary>
+    /// With quick salvage on, picking equipment in salvage mode salvages it straight away.
+    /// </summary>
+    public bool quickSalvage;
 }

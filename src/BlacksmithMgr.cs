@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The blacksmith's screen: for now, the bonuses its crafting and fusing apply. The speed and power
-/// bonuses are multipliers, 1 when nothing raises them.
+/// The blacksmith's screen: the bonuses its crafting and fusing apply, what the player has picked in
+/// each mode, and salvaging. The speed and power bonuses are multipliers, 1 when nothing raises
+/// them.
 /// </summary>
 public class BlacksmithMgr : MonoBehaviour
 {
@@ -34,5 +36,72 @@ public class BlacksmithMgr : MonoBehaviour
         if (includeQuality)
             bonus *= GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult);
         return bonus;
+    }
+
+    /// <summary>
+    /// What clicking equipment or a recipe on the blacksmith's screen does.
+    /// </summary>
+    public BlacksmithMode blacksmithMode = BlacksmithMode.None;
+    /// <summary>
+    /// The piece picked to enhance, reroll or salvage; the pieces picked to fuse (two at most);
+    /// the recipe picked to craft; the entry open in the equipment database.
+    /// </summary>
+    [NonSerialized] public Equipment selectedEquipment;
+    [NonSerialized] public List<Equipment> fuseItems = new List<Equipment>();
+    [NonSerialized] public ItemData selectedCraftItem;
+    [NonSerialized] public ItemData selectedDatabaseItem;
+
+    public void SelectItem(Equipment equip)
+    {
+        selectedEquipment = equip;
+    }
+
+    /// <summary>
+    /// Picks a piece for fusion, or drops it when it is already picked; a third piece replaces the
+    /// first one picked.
+    /// </summary>
+    public void SelectFuseItem(Equipment equip)
+    {
+        if (equip == null)
+            return;
+        if (fuseItems.Remove(equip))
+            return;
+        if (fuseItems.Count >= 2)
+            fuseItems.RemoveAt(0);
+        fuseItems.Add(equip);
+    }
+
+    public void SelectCraftItem(ItemData data)
+    {
+        selectedCraftItem = data;
+    }
+
+    public void ShowItemDatabaseEntry(ItemData data)
+    {
+        selectedDatabaseItem = data;
+    }
+
+    /// <summary>
+    /// Breaks a piece of equipment (the one given, or else the selected one) down into salvage of
+    /// its level's tier (salvage1 up to level 10, one tier more every 10 levels, up to salvage15):
+    /// its rarity's stat factor times the square root of its level, rounded up. Locked pieces are
+    /// never salvaged. Unless auto, the player is told what it gave.
+    /// </summary>
+    public void SalvageItem(bool auto, Equipment equip)
+    {
+        if (equip == null)
+            equip = selectedEquipment;
+        if (equip == null || equip.locked || !GM.player.inv.equipment.Remove(equip))
+            return;
+        int tier = Math.Min(15, 1 + (int)Math.Floor((equip.level - 1) / 10));
+        ResourceType salvage = ResourceType.salvage1 + (tier - 1);
+        double amount = Math.Ceiling(CustomFunx.GetEquipStatPropRarityMod(equip.rarity) * Math.Sqrt(equip.level));
+        amount = GM.player.GainResource(salvage, amount, GM);
+        if (equip == selectedEquipment)
+            selectedEquipment = null;
+        fuseItems.Remove(equip);
+        if (!auto)
+            GM.PopUpMessage("You salvaged " + equip.GetData().name + " for " + DisplayConversions.Display_KMBT(amount) + " " + new Resource(salvage).DisplayName() + "!");
+        GM.inventoryUI.UpdateUI(ItemType.equipment, false);
     }
 }

@@ -371,4 +371,12 @@ public static class CustomFunx
             return "random " + many;
         return targets + " " + (targets == 1 ? one : many);
     }
+
+    /// <summary>
+    /// The glow drawn behind a tile of that rarity.
+    /// </summary>
+    public static Sprite GetGlowImage(Rarity rarity)
+    {
+        return Resources.Load<Sprite>("Icons/UI/Glows/" + rarity.ToString());
+    }
 }

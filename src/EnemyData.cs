@@ -7,6 +7,10 @@ using System.Collections.Generic;
 public class EnemyData
 {
     public int id;
+    /// <summary>What the enemy lists show once the player has killed one; "" when unnamed.</summary>
+    public string name = "";
+    public string desc = "";
+    public EnemyType enemyType = EnemyType.normal;
     /// <summary>The enemies a boss brings along; they count as being on the boss's maps.</summary>
     public List<int> minionID = new List<int>();
     /// <summary>What this enemy drops besides its map's tables.</summary>

@@ -1222,3 +1222,74 @@ public enum ComponentType
     storage,
     utility
 }
+
+/// <summary>
+/// The armory's screens: buying from its stock, selling to it, and its storage.
+/// </summary>
+public enum ArmoryMode
+{
+    purchase,
+    sell,
+    storage
+}
+
+/// <summary>
+/// The bazaar's screens; none is its start screen.
+/// </summary>
+public enum BazaarMode
+{
+    none,
+    purchase,
+    trade,
+    database,
+    emblem,
+    upgrades,
+    dispose
+}
+
+/// <summary>
+/// What clicking a piece of equipment (or a recipe) does on the blacksmith's screen; None when no
+/// mode is open.
+/// </summary>
+public enum BlacksmithMode
+{
+    None,
+    Enhance,
+    Reroll,
+    Fusion,
+    Salvage,
+    Craft,
+    Database
+}
+
+/// <summary>
+/// The apothecary's screens: brewing, distilling and its storage.
+/// </summary>
+public enum ApothecaryMode
+{
+    brew,
+    distill,
+    storage
+}
+
+/// <summary>
+/// What a quest counts.
+/// </summary>
+public enum QuestType
+{
+    marketplacePurchase,
+    disposal,
+    trade
+}
+
+/// <summary>
+/// What kind of foe an enemy is; its glow in the enemy lists follows it.
+/// </summary>
+public enum EnemyType
+{
+    normal,
+    minion,
+    miniboss,
+    boss,
+    rare
+}

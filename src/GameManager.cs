@@ -34,6 +34,8 @@ public class GameManager : MonoBehaviour
     public InventoryMgr inventoryMgr;
     public DojoMgr dojoMgr;
     public SkillManager skillMgr;
+    public InventoryUI inventoryUI;
+    public MarketplaceMgr marketplaceMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
@@ -95,6 +97,8 @@ public class GameManager : MonoBehaviour
         heroMgr.SetUpOnStartup();
         skillMgr.SetupOnStartup();
         dojoMgr.SetupOnStartup();
+        marketplaceMgr.SetupOnStartup();
+        inventoryUI.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
 

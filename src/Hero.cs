@@ -106,4 +106,17 @@ public class Hero
         }
         return loadout;
     }
+
+    /// <summary>
+    /// The equipment the hero wears, a piece at most for each slot (weapon, shield).
+    /// </summary>
+    public List<Equipment> equipment = new List<Equipment>();
+
+    /// <summary>
+    /// The piece worn in that slot, or null.
+    /// </summary>
+    public Equipment GetEquipment(EquipSlot slot)
+    {
+        return equipment.Find(e => e.GetData().slot == slot);
+    }
 }

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
@@ -11,7 +13,19 @@ public class InventoryMgr : MonoBehaviour
     public int invConsumableSize = 10;
     public int invMaterialSize = 20;
     public int maxConsumeStackSize = 10;
-    public int maxMatStackSize = 100;
+    /// <summary>
+    /// A material stack holds ten times a bag stack (Inventory.CalculateMaxStackSizes).
+    /// </summary>
+    public int maxMatStackSize = 20;
+    /// <summary>
+    /// Pieces of equipment the inventory holds, one piece a slot.
+    /// </summary>
+    public int invEquipSize = 20;
+    /// <summary>
+    /// Stacks the adventure bag holds, and how large a bag stack can grow.
+    /// </summary>
+    public int invBagSize = 4;
+    public int maxBagStackSize = 2;
 
     /// <summary>
     /// The first stack of the item in the inventory list for its type (equipment, consumables, or
@@ -37,5 +51,311 @@ public class InventoryMgr : MonoBehaviour
     public Item GetSpecificItemFromBag(int id)
     {
         return GM.player.inv.advBag.Find(i => i.id == id);
+    }
+
+    /// <summary>
+    /// The first piece of that equipment and rarity in the inventory, or null.
+    /// </summary>
+    public Equipment GetEquipmentFromInventory(int id, Rarity rarity)
+    {
+        return GM.player.inv.equipment.Find(e => e.id == id && e.rarity == rarity);
+    }
+
+    /// <summary>
+    /// Every stack of the material held (a material can fill several stacks).
+    /// </summary>
+    public List<Item> GetMaterialFromInventory(int id)
+    {
+        return GM.player.inv.materials.FindAll(i => i.id == id);
+    }
+
+    /// <summary>
+    /// How many of the item the player holds over all its stacks (pieces, for equipment), with
+    /// the adventure bag and the apothecary's storage counted when asked.
+    /// </summary>
+    public int GetItemCountFromInventory(int id, ItemType type, bool includeBag, bool includeStorage)
+    {
+        int count = 0;
+        foreach (Item stack in GM.player.inv.GetList(type))
+        {
+            if (stack.id == id)
+                count += stack.quantity;
+        }
+        if (includeBag)
+        {
+            foreach (Item stack in GM.player.inv.advBag)
+            {
+                if (stack.id == id)
+                    count += stack.quantity;
+            }
+        }
+        if (includeStorage)
+            count += GM.player.apothecary.GetStoredQty(id);
+        return count;
+    }
+
+    /// <summary>
+    /// Puts an item into the inventory, or the adventure bag with toBag. Equipment takes a slot of
+    /// its own; other items first fill the stacks of the same id up to the stack size, then start
+    /// new stacks in free slots. What doesn't fit is lost, and with notify the overview's
+    /// inventory-full alert says so. Equipment counts as found in its rarity's metric; other items
+    /// gained in an adventure count as gained in combat, and from anywhere but the bazaar (which
+    /// counts its purchases and trades itself) as gained otherwise. Returns how many didn't fit.
+    /// </summary>
+    public int GainItem(Item newItem, bool toBag = false, Feature source = Feature.none, bool notify = true)
+    {
+        ItemType type = newItem.GetData().type;
+        ItemMetrics metrics = GM.player.inv.GetItemMetrics(newItem.id);
+        int left;
+        if (type == ItemType.equipment && !toBag)
+        {
+            Equipment equip = newItem.ConvertToEquipment();
+            left = 1;
+            if (equip != null && GM.player.inv.equipment.Count < invEquipSize)
+            {
+                GM.player.inv.equipment.Add(equip);
+                metrics.UpdateMetric(Inventory.GetRarityMetric(equip.rarity), 1);
+                left = 0;
+            }
+        }
+        else
+        {
+            List<Item> stacks = toBag ? GM.player.inv.advBag : GM.player.inv.GetList(type);
+            int stackSize = GetMaxStackSize(type, toBag);
+            int slots = toBag ? invBagSize : GetInventorySize(type);
+            left = newItem.quantity;
+            foreach (Item stack in stacks)
+            {
+                if (left <= 0)
+                    break;
+                if (stack.id != newItem.id || stack.quantity >= stackSize)
+                    continue;
+                int added = Math.Min(left, stackSize - stack.quantity);
+                stack.quantity += added;
+                left -= added;
+            }
+            while (left > 0 && stacks.Count < slots)
+            {
+                int added = Math.Min(left, stackSize);
+                stacks.Add(new Item(newItem.id, added));
+                left -= added;
+            }
+            int gained = newItem.quantity - left;
+            if (source == Feature.adventure)
+                metrics.UpdateMetric(MetricType.gainCombat, gained);
+            else if (source != Feature.bazaar)
+                metrics.UpdateMetric(MetricType.gainOther, gained);
+        }
+        if (left > 0 && notify)
+        {
+            string kind = type == ItemType.equipment ? "equipment" : (type == ItemType.item || type == ItemType.consumable) ? "consumable" : "material";
+            string text = "Your " + (toBag ? "adventure bag" : kind + " inventory") + " is full!  " + newItem.GetData().name + " didn't fit.";
+            GM.overviewMgr.AddGeneralAlert(GetAlertType(type), text);
+            GM.PopUpMessage(text);
+        }
+        GM.inventoryUI.UpdateUI(type, toBag);
+        return left;
+    }
+
+    /// <summary>
+    /// Takes a whole stack (or piece) out of the inventory, or out of the adventure bag with bag;
+    /// with popup, says what was thrown away.
+    /// </summary>
+    public void RemoveItem(Item item, bool bag, bool popup)
+    {
+        if (item == null)
+            return;
+        ItemType type = item.GetData().type;
+        if (bag)
+            GM.player.inv.advBag.Remove(item);
+        else if (type == ItemType.equipment)
+            GM.player.inv.equipment.Remove(item.ConvertToEquipment());
+        else
+            GM.player.inv.GetList(type).Remove(item);
+        if (popup)
+            GM.PopUpMessage("You threw away " + item.GetData().name + ".");
+        GM.inventoryUI.UpdateUI(type, bag);
+    }
+
+    /// <summary>
+    /// Spends qty of an item from the inventory list for its type, emptying the smallest stacks
+    /// first; stacks that reach 0 are removed. It takes no more than is held.
+    /// </summary>
+    public void Destroy(int id, int qty, Feature source)
+    {
+        DestroyFromList(GM.player.inv.GetList(new ItemData(id).type), id, qty);
+        GM.inventoryUI.UpdateUI(new ItemData(id).type, false);
+    }
+
+    public void DestroyMaterial(int id, int qty, Feature source)
+    {
+        DestroyFromList(GM.player.inv.materials, id, qty);
+        GM.inventoryUI.UpdateUI(ItemType.material, false);
+    }
+
+    public void DestroyConsumable(int id, int qty, Feature source)
+    {
+        DestroyFromList(GM.player.inv.consumables, id, qty);
+        GM.inventoryUI.UpdateUI(ItemType.item, false);
+    }
+
+    private void DestroyFromList<T>(List<T> stacks, int id, int qty) where T : Item
+    {
+        List<T> held = stacks.FindAll(i => i.id == id);
+        held.Sort((a, b) => a.quantity.CompareTo(b.quantity));
+        foreach (T stack in held)
+        {
+            if (qty <= 0)
+                break;
+            int taken = Math.Min(qty, stack.quantity);
+            stack.quantity -= taken;
+            qty -= taken;
+            if (stack.quantity <= 0)
+                stacks.Remove(stack);
+        }
+    }
+
+    /// <summary>
+    /// Moves a consumable stack from the inventory into the adventure bag, as much of it as the
+    /// bag has room for; the rest stays in the inventory.
+    /// </summary>
+    public void MoveItemFromInventoryToBag(Item item)
+    {
+        if (item == null || !GM.player.inv.consumables.Contains(item))
+            return;
+        int left = GainItem(new Item(item.id, item.quantity), true, Feature.inventory, false);
+        if (left == item.quantity)
+        {
+            GM.PopUpMessage("Your adventure bag is full!");
+            return;
+        }
+        item.quantity = left;
+        if (left <= 0)
+            GM.player.inv.consumables.Remove(item);
+        GM.inventoryUI.UpdateUI(ItemType.item, false);
+    }
+
+    /// <summary>
+    /// Moves a bag stack back into the consumable inventory, as much of it as fits; the rest stays
+    /// in the bag.
+    /// </summary>
+    public void MoveItemFromBagToInventory(Item item)
+    {
+        if (item == null || !GM.player.inv.advBag.Contains(item))
+            return;
+        int left = GainItem(new Item(item.id, item.quantity), false, Feature.inventory, false);
+        if (left == item.quantity)
+        {
+            GM.PopUpMessage("Your inventory is full!");
+            return;
+        }
+        item.quantity = left;
+        if (left <= 0)
+            GM.player.inv.advBag.Remove(item);
+        GM.inventoryUI.UpdateUI(ItemType.item, true);
+    }
+
+    /// <summary>
+    /// Takes the selected hero's equipment from the slot of that item's kind (weapon or shield)
+    /// back into the inventory, when the inventory has room.
+    /// </summary>
+    public void UnequipButtonPressed(ItemData data)
+    {
+        Hero hero = GM.heroMgr.selectedHero;
+        Equipment equipped = hero?.GetEquipment(data.slot);
+        if (equipped == null)
+            return;
+        if (!GM.player.inv.HaveSpace(GM, ItemType.equipment, false, 1))
+        {
+            GM.PopUpMessage("Your inventory is full!");
+            return;
+        }
+        hero.equipment.Remove(equipped);
+        GM.player.inv.equipment.Add(equipped);
+        GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+    }
+
+    /// <summary>
+    /// Puts a piece of equipment from the inventory on the selected hero, in the slot of its kind;
+    /// what the hero wore there goes back to the inventory in its place.
+    /// </summary>
+    public void EquipItem(Equipment equip)
+    {
+        Hero hero = GM.heroMgr.selectedHero;
+        if (hero == null)
+        {
+            GM.PopUpMessage("Choose a hero to equip that on first!");
+            return;
+        }
+        if (!GM.player.inv.equipment.Remove(equip))
+            return;
+        Equipment old = hero.GetEquipment(equip.GetData().slot);
+        if (old != null)
+        {
+            hero.equipment.Remove(old);
+            GM.player.inv.equipment.Add(old);
+        }
+        hero.equipment.Add(equip);
+        GM.PopUpMessage(hero.name + " equipped " + equip.GetData().name + ".");
+        GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+    }
+
+    /// <summary>
+    /// Stacks of that kind the inventory has room for (equipment: pieces).
+    /// </summary>
+    public int GetInventorySize(ItemType type)
+    {
+        switch (type)
+        {
+            case ItemType.equipment:
+                return invEquipSize;
+            case ItemType.item:
+            case ItemType.consumable:
+                return invConsumableSize;
+            default:
+                return invMaterialSize;
+        }
+    }
+
+    /// <summary>
+    /// How large a stack of that kind can grow, in the bag or the inventory (equipment: 1).
+    /// </summary>
+    public int GetMaxStackSize(ItemType type, bool bag)
+    {
+        if (type == ItemType.equipment)
+            return 1;
+        if (bag)
+            return maxBagStackSize;
+        if (type == ItemType.item || type == ItemType.consumable)
+            return maxConsumeStackSize;
+        return maxMatStackSize;
+    }
+
+    /// <summary>
+    /// The overview alert that says the inventory for that kind is full.
+    /// </summary>
+    public static int GetAlertType(ItemType type)
+    {
+        switch (type)
+        {
+            case ItemType.equipment:
+                return GeneralAlertType.equipment;
+            case ItemType.item:
+            case ItemType.consumable:
+                return GeneralAlertType.item;
+            default:
+                return GeneralAlertType.material;
+        }
+    }
+
+    /// <summary>
+    /// Redraws every kind of stack, as after the stack sizes change, so each slot's tooltip tells
+    /// the new sizes.
+    /// </summary>
+    public void UpdateStackTooltips()
+    {
+        GM.inventoryUI.UpdateUI(ItemType.item, false);
+        GM.inventoryUI.UpdateUI(ItemType.material, false);
+        GM.inventoryUI.UpdateUI(ItemType.item, true);
     }
 }

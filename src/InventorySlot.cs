@@ -884,7 +884,7 @@ public class InventorySlot : MonoBehaviour
         icon.color = Color.white;
         icon.sprite = item.GetData().image;
         tooltipImage.gameObject.SetActive(true);
-        GM.tooltipPopup.tooltips[tooltipImage.name] = item.BuildTooltop(GM, false, false, false);
+        GM.tooltipPopup.tooltips[tooltipImage.name] = item.BuildItemTooltop(GM, false, false, false);
 
         glowImage.color = Color.white;
         ShowGlowSprite(item.rarity);

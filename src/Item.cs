@@ -39,4 +39,60 @@ public class Item
     {
         return this as Equipment;
     }
+
+    /// <summary>
+    /// What clicking the item in the inventory does: a consumable is packed into the adventure
+    /// bag, equipment is put on the selected hero; materials have no use of their own.
+    /// </summary>
+    public void Use(InventoryMgr inventoryMgr, GameManager GM)
+    {
+        switch (GetData().type)
+        {
+            case ItemType.item:
+            case ItemType.consumable:
+                inventoryMgr.MoveItemFromInventoryToBag(this);
+                break;
+            case ItemType.equipment:
+                if (ConvertToEquipment() != null)
+                    inventoryMgr.EquipItem(ConvertToEquipment());
+                break;
+        }
+    }
+
+    /// <summary>
+    /// The item's tooltip: the catalogue's tooltip for its kind (usable, special or material),
+    /// then with showValue its worth in mullets and with showOwned how many the player holds.
+    /// nameOnly gives just its name in its rarity's colour.
+    /// </summary>
+    public virtual string BuildItemTooltop(GameManager GM, bool showValue, bool showOwned, bool nameOnly)
+    {
+        ItemData data = GetData();
+        if (nameOnly)
+            return "<b>" + DisplayConversions.FormatRarityString(data.rarity, data.name) + "</b>";
+        string tip;
+        switch (data.type)
+        {
+            case ItemType.item:
+            case ItemType.consumable:
+                tip = data.GenerateUsableTooltip(GM);
+                break;
+            case ItemType.special:
+                tip = data.GenerateSpecialTooltip(GM);
+                break;
+            default:
+                tip = data.GenerateMaterialTooltip(GM);
+                break;
+        }
+        return tip + ValueAndOwnedLines(GM, data.baseValue, showValue, showOwned);
+    }
+
+    protected string ValueAndOwnedLines(GameManager GM, double value, bool showValue, bool showOwned)
+    {
+        string lines = "";
+        if (showValue)
+            lines += "\n\nWorth " + DisplayConversions.Display_KMBT(value) + " " + new Resource(ResourceType.mullets).DisplayName();
+        if (showOwned)
+            lines += "\n\nYou hold " + GM.inventoryMgr.GetItemCountFromInventory(id, GetData().type, true, true).ToString("n0");
+        return lines;
+    }
 }

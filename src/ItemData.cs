@@ -537,6 +537,10 @@ public partial class ItemData
                 break;
         }
 
+        // The bazaar sells materials for mullets unless their entry names another resource.
+        if (type == ItemType.material && resourceCostType == ResourceType.none)
+            resourceCostType = ResourceType.mullets;
+
         // Art is looked up by id; an unknown id keeps no image.
         if (name != "")
             image = Resources.Load<Sprite>("Items/" + id.ToString());

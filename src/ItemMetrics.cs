@@ -65,4 +65,12 @@ public class ItemMetrics
         }
         return System.Convert.ToInt32(total);
     }
+
+    /// <summary>
+    /// Everything of the item the player has used up: spent on costs and trades, and disposed of.
+    /// </summary>
+    public int TotalConsumed(ItemType type)
+    {
+        return System.Convert.ToInt32(GetMetricValue(MetricType.spent) + GetMetricValue(MetricType.disposed));
+    }
 }

@@ -155,4 +155,42 @@ public class Player
         }
         return purchase;
     }
+
+    // The armory, the bazaar and the beastiary (issue 9).
+    public Armorer armorer = new Armorer();
+    public Bazaar bazaar = new Bazaar();
+    public List<BeastiaryEntry> beastiary = new List<BeastiaryEntry>();
+
+    /// <summary>
+    /// Every enemy id has an entry: one not yet looked up is added with nothing counted.
+    /// </summary>
+    public BeastiaryEntry GetBeastiaryEntry(int id, GameManager GM)
+    {
+        BeastiaryEntry entry = beastiary.Find(e => e.id == id);
+        if (entry == null)
+        {
+            entry = new BeastiaryEntry(id);
+            beastiary.Add(entry);
+        }
+        return entry;
+    }
+
+    /// <summary>
+    /// Whether the inventory holds the item's quantity times multiplier (rounded up) of it.
+    /// </summary>
+    public bool CanAffordItem(Item cost, GameManager GM, float multiplier)
+    {
+        int needed = (int)Math.Ceiling(cost.quantity * multiplier);
+        return GM.inventoryMgr.GetItemCountFromInventory(cost.id, cost.GetData().type, false, false) >= needed;
+    }
+
+    /// <summary>
+    /// The bonus a hero talent gives: baseValue, plus what each of the heroes given adds through
+    /// the talent of that id (scope 0: the whole roster, 1: a party at its task). Heroes learn no
+    /// talents yet, so nothing adds to baseValue.
+    /// </summary>
+    public double TalentBonusRollUp(GameManager GM, List<Hero> heroes, int talentId, int scope, double baseValue = 1)
+    {
+        return baseValue;
+    }
 }

@@ -18,4 +18,23 @@ public class Quester
         }
         return upgrade;
     }
+
+    /// <summary>
+    /// What the player has done towards the quests of each kind (purchases, disposals, trades...).
+    /// </summary>
+    public List<QuestProgress> questProgress = new List<QuestProgress>();
+
+    /// <summary>
+    /// Counts amount towards the quests of that kind.
+    /// </summary>
+    public void ApplyQuestProgress(QuestType type, double amount = 1)
+    {
+        QuestProgress progress = questProgress.Find(p => p.type == type);
+        if (progress == null)
+        {
+            progress = new QuestProgress(type);
+            questProgress.Add(progress);
+        }
+        progress.amount += amount;
+    }
 }

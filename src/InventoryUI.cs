@@ -1,0 +1,56 @@
+using TMPro;
+using UnityEngine;
+
+/// <summary>
+/// The inventory panel: how full each part of the inventory and the adventure bag is, and their
+/// slots (InventoryUI.2.cs).
+/// </summary>
+public partial class InventoryUI : MonoBehaviour
+{
+    public GameManager GM;
+    public TMP_Text equipmentCountText;
+    public TMP_Text consumableCountText;
+    public TMP_Text materialCountText;
+    public TMP_Text bagCountText;
+
+    private void Awake()
+    {
+        CollectSlots();
+    }
+
+    /// <summary>
+    /// Draws every part once the new game exists.
+    /// </summary>
+    public void SetupOnStartup()
+    {
+        UpdateUI(ItemType.equipment, false);
+        UpdateUI(ItemType.item, false);
+        UpdateUI(ItemType.material, false);
+        UpdateUI(ItemType.item, true);
+    }
+
+    /// <summary>
+    /// Redraws the part of the inventory that holds that kind of item, or the adventure bag: its
+    /// count ("3 / 20") and its slots.
+    /// </summary>
+    public void UpdateUI(ItemType type, bool bag)
+    {
+        Inventory inv = GM.player.inv;
+        InventoryMgr mgr = GM.inventoryMgr;
+        if (bag)
+            bagCountText.text = inv.advBag.Count + " / " + mgr.invBagSize;
+        else if (type == ItemType.equipment)
+            equipmentCountText.text = inv.equipment.Count + " / " + mgr.invEquipSize;
+        else if (type == ItemType.item || type == ItemType.consumable)
+            consumableCountText.text = inv.consumables.Count + " / " + mgr.invConsumableSize;
+        else
+            materialCountText.text = inv.materials.Count + " / " + mgr.invMaterialSize;
+        UpdateSlots(type, bag);
+    }
+
+    /// <summary>
+    /// The slots are collected from their boxes and drawn in InventoryUI.2.cs, with the slot type.
+    /// </summary>
+    partial void CollectSlots();
+    partial void UpdateSlots(ItemType type, bool bag);
+}
