@@ -96,7 +96,7 @@ public class InventoryMgr : MonoBehaviour
 
     /// <summary>
     /// Puts an item into the inventory, or the adventure bag with toBag. Equipment takes a slot of
-    /// its own; other items first fill the stacks of the same id up to the stack size, then start
+    /// its own in the inventory (it never goes in the bag); other items first fill the stacks of the same id up to the stack size, then start
     /// new stacks in free slots. What doesn't fit is lost, and with notify the overview's
     /// inventory-full alert says so. Equipment counts as found in its rarity's metric; other items
     /// gained in an adventure count as gained in combat, and from anywhere but the bazaar (which
@@ -105,9 +105,10 @@ public class InventoryMgr : MonoBehaviour
     public int GainItem(Item newItem, bool toBag = false, Feature source = Feature.none, bool notify = true)
     {
         ItemType type = newItem.GetData().type;
+        toBag = toBag && type != ItemType.equipment;
         ItemMetrics metrics = GM.player.inv.GetItemMetrics(newItem.id);
         int left;
-        if (type == ItemType.equipment && !toBag)
+        if (type == ItemType.equipment)
         {
             Equipment equip = newItem.ConvertToEquipment();
             left = 1;

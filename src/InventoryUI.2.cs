@@ -15,23 +15,14 @@ public partial class InventoryUI
     private InventorySlot[] equipmentSlots, consumableSlots, materialSlots, bagSlots;
 
     /// <summary>
-    /// The slots follow their boxes' child order; the inventory's slots use their items, the
-    /// bag's send them back to the inventory.
+    /// The slots follow their boxes' child order, all collected before any is hidden.
     /// </summary>
     partial void CollectSlots()
     {
-        equipmentSlots = Collect(equipmentSlotBox, Feature.inventory);
-        consumableSlots = Collect(consumableSlotBox, Feature.inventory);
-        materialSlots = Collect(materialSlotBox, Feature.inventory);
-        bagSlots = Collect(bagSlotBox, Feature.exploreBagSlots);
-    }
-
-    private static InventorySlot[] Collect(Transform box, Feature location)
-    {
-        InventorySlot[] slots = box.GetComponentsInChildren<InventorySlot>();
-        foreach (InventorySlot slot in slots)
-            slot.slotLocation = location;
-        return slots;
+        equipmentSlots = equipmentSlotBox.GetComponentsInChildren<InventorySlot>();
+        consumableSlots = consumableSlotBox.GetComponentsInChildren<InventorySlot>();
+        materialSlots = materialSlotBox.GetComponentsInChildren<InventorySlot>();
+        bagSlots = bagSlotBox.GetComponentsInChildren<InventorySlot>();
     }
 
     partial void UpdateSlots(ItemType type, bool bag)
