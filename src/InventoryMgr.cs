@@ -160,7 +160,8 @@ public class InventoryMgr : MonoBehaviour
 
     /// <summary>
     /// Takes a whole stack (or piece) out of the inventory, or out of the adventure bag with bag;
-    /// with popup, says what was thrown away.
+    /// with popup, says what was thrown away. The inventory is redrawn at the end of the frame, as
+    /// the slot that threw it away still reads it.
     /// </summary>
     public void RemoveItem(Item item, bool bag, bool popup)
     {
@@ -175,7 +176,7 @@ public class InventoryMgr : MonoBehaviour
             GM.player.inv.GetList(type).Remove(item);
         if (popup)
             GM.PopUpMessage("You threw away " + item.GetData().name + ".");
-        GM.inventoryUI.UpdateUI(type, bag);
+        GM.inventoryUI.UpdateUILater(type, bag);
     }
 
     /// <summary>

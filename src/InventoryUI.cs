@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 
@@ -13,9 +14,31 @@ public partial class InventoryUI : MonoBehaviour
     public TMP_Text materialCountText;
     public TMP_Text bagCountText;
 
+    /// <summary>
+    /// Parts to redraw at the end of the frame (UpdateUILater).
+    /// </summary>
+    private readonly List<(ItemType type, bool bag)> pending = new List<(ItemType, bool)>();
+
     private void Awake()
     {
         CollectSlots();
+    }
+
+    private void Update()
+    {
+        foreach ((ItemType type, bool bag) part in pending.ToArray())
+            UpdateUI(part.type, part.bag);
+        pending.Clear();
+    }
+
+    /// <summary>
+    /// Redraws that part at the end of the frame, so a slot whose click changed it keeps its item
+    /// until its own code is done with it.
+    /// </summary>
+    public void UpdateUILater(ItemType type, bool bag)
+    {
+        if (!pending.Contains((type, bag)))
+            pending.Add((type, bag));
     }
 
     /// <summary>
