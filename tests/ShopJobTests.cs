@@ -77,6 +77,26 @@ public class ShopJobTests
         smith.UseItem();
         Assert.Empty(player.inv.equipment);
         Assert.Equal(1, player.GetResource(ResourceType.salvage1).amount);
+
+        player.inv.consumables[0].quantity = 4;
+        scene.GM.inventoryUI.SetupOnStartup();
+        InventorySlot apothecary = Slots(scene.GM.inventoryUI.consumableSlotBox)[0];
+        apothecary.slotLocation = Feature.adventure;
+        apothecary.UseItem();
+        Assert.Same(player.inv.consumables[0], scene.GM.apothecaryMgr.selectedTransferItem);
+        apothecary.QuickFunction();
+        Assert.Equal(4, player.apothecary.GetStoredQty(1090));
+    }
+
+    [Fact]
+    public void QuickFunctionOnASellBoxSellsAtOnce()
+    {
+        Scene scene = Marketplace(Feature.armory);
+        scene.GM.player.inv.equipment.Add(new Equipment(1, Rarity.common));
+        scene.Click("ArmoryMgr.EnterSellMode");
+        scene.Click("ArmoryMgr.equipmentSellBoxes[0].QuickFunction");
+        Assert.Empty(scene.GM.player.inv.equipment);
+        Assert.StartsWith("You sold Rusty Sword for ", scene.GM.popUpMessageText.text);
     }
 
     [Fact]
