@@ -20,9 +20,10 @@ public partial class Armorer
     /// </summary>
     public double stockResetTime = 3600;
     /// <summary>
-    /// Set by GetMaxStockAmount.
+    /// Set by GetMaxStockAmount, with the talent bonus the armory gave it.
     /// </summary>
     [NonSerialized] public int maxStockAmount;
+    [NonSerialized] public double stockBonus = 1;
 
     /// <summary>
     /// How many pieces a stock holds: 4 and 2 more for each armory level, times the talent bonus
@@ -30,19 +31,21 @@ public partial class Armorer
     /// </summary>
     public int GetMaxStockAmount(GameManager GM, double devBonus)
     {
+        stockBonus = devBonus;
         maxStockAmount = (int)Math.Floor((4 + 2 * GM.player.GetFeature(Feature.armory).level) * devBonus);
         ShareMaxStock(GM);
         return maxStockAmount;
     }
 
     /// <summary>
-    /// Replaces the stock with new pieces from the catalogue's equipment, of the level bands up to
+    /// Replaces the stock (as many pieces as the armory's level allows, with the talent bonus the
+    /// armory last gave) with new pieces from the catalogue's equipment, of the level bands up to
     /// half the armory's level (the first band at the start), and starts its timer again.
     /// </summary>
     public void ResetStoreStock(GameManager GM)
     {
         int level = GM.player.GetFeature(Feature.armory).level;
-        GetMaxStockAmount(GM, GM.player.TalentBonusRollUp(GM, GM.player.heroes, 1032, 0, 1d));
+        GetMaxStockAmount(GM, stockBonus);
         List<int> ids = ItemData.GetEquipIdList(1, 1 + level / 2d).FindAll(id => new ItemData(id).name != "");
         equipmentForSale.Clear();
         for (int i = 0; i < maxStockAmount && ids.Count > 0; i++)

@@ -183,14 +183,4 @@ public class Player
         int needed = (int)Math.Ceiling(cost.quantity * multiplier);
         return GM.inventoryMgr.GetItemCountFromInventory(cost.id, cost.GetData().type, false, false) >= needed;
     }
-
-    /// <summary>
-    /// The bonus a hero talent gives: baseValue, plus what each of the heroes given adds through
-    /// the talent of that id (scope 0: the whole roster, 1: a party at its task). Heroes learn no
-    /// talents yet, so nothing adds to baseValue.
-    /// </summary>
-    public double TalentBonusRollUp(GameManager GM, List<Hero> heroes, int talentId, int scope, double baseValue = 1)
-    {
-        return baseValue;
-    }
 }
