@@ -25,4 +25,9 @@ public class Blacksmith : FeatureUpgradeGrid
         if (!craftRecipes.Contains(recipeId))
             craftRecipes.Add(recipeId);
     }
+
+    /// <summary>
+    /// With quick salvage on, picking equipment in salvage mode salvages it straight away.
+    /// </summary>
+    public bool quickSalvage;
 }

@@ -405,4 +405,12 @@ public static class CustomFunx
         }
         return mod.ToString();
     }
+
+    /// <summary>
+    /// The glow drawn behind a tile of that rarity.
+    /// </summary>
+    public static Sprite GetGlowImage(Rarity rarity)
+    {
+        return Resources.Load<Sprite>("Icons/UI/Glows/" + rarity.ToString());
+    }
 }

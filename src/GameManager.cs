@@ -35,6 +35,8 @@ public class GameManager : MonoBehaviour
     public DojoMgr dojoMgr;
     public SkillManager skillMgr;
     public AdventureMgr adventureMgr;
+    public InventoryUI inventoryUI;
+    public MarketplaceMgr marketplaceMgr;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
@@ -102,6 +104,8 @@ public class GameManager : MonoBehaviour
         blessingMgr.SetUpOnStartUp();
         dungeonDiverMgr.SetupOnStartup();
         presitgeMgr.SetupOnStartup();
+        marketplaceMgr.SetupOnStartup();
+        inventoryUI.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
 
