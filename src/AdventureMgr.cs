@@ -38,6 +38,17 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
+    /// The map tab shows one of its two windows: the exploration screen while the party is in a
+    /// map, the map selection otherwise.
+    /// </summary>
+    public void SetWindowDisplay()
+    {
+        bool inMap = InMap();
+        GM.exploreUI.gameObject.SetActive(inMap);
+        GM.mapSelectionMgr.gameObject.SetActive(!inMap);
+    }
+
+    /// <summary>
     /// The multiplier on the drop chances of one kind of item: the global bonus for every drop
     /// times the one for that kind. withLuck adds the global luck bonus (equipment finds);
     /// recalculate works the modifiers out again first.

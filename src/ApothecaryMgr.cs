@@ -5,9 +5,9 @@ using UnityEngine;
 /// <summary>
 /// The apothecary's screen: donations, its storage and the transfers in and out of it, what the
 /// player has picked in each mode, and how much room the inventory has for an item taken out of
-/// storage. The parts that take the inventory's slots are in ApothecaryMgr.2.cs.
+/// storage.
 /// </summary>
-public partial class ApothecaryMgr : MonoBehaviour
+public class ApothecaryMgr : MonoBehaviour
 {
     public GameManager GM;
 
@@ -192,5 +192,25 @@ public partial class ApothecaryMgr : MonoBehaviour
     {
         selectedDbItem = data;
         selectedDbMetrics = metrics;
+    }
+
+    public void SelectItemToRetrieveFromStorage(InventorySlot slot)
+    {
+        SelectTransferItem(slot.item, true);
+    }
+
+    public void SelectItemToSendToStorage(InventorySlot slot)
+    {
+        SelectTransferItem(slot.item, false);
+    }
+
+    public void SelectItemToDistill(InventorySlot slot)
+    {
+        selectedDistillItem = slot.data ?? slot.item?.GetData();
+    }
+
+    public void ShowBrewItemInfoPanel(InventorySlot slot)
+    {
+        selectedBrewItem = slot.data ?? slot.item?.GetData();
     }
 }

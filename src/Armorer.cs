@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// the player keeps in the armory's storage.
 /// </summary>
 [Serializable]
-public partial class Armorer
+public class Armorer
 {
     public List<Equipment> equipmentForSale = new List<Equipment>();
     public List<Equipment> storedEquipment = new List<Equipment>();
@@ -33,7 +33,7 @@ public partial class Armorer
     {
         stockBonus = devBonus;
         maxStockAmount = (int)Math.Floor((4 + 2 * GM.player.GetFeature(Feature.armory).level) * devBonus);
-        ShareMaxStock(GM);
+        GM.armoryMgr.maxStockAmount = maxStockAmount;
         return maxStockAmount;
     }
 
@@ -51,7 +51,7 @@ public partial class Armorer
         for (int i = 0; i < maxStockAmount && ids.Count > 0; i++)
             equipmentForSale.Add(NewPiece(GM, CustomFunx.GetRandomItemInList(ids), level));
         stockResetTimer = stockResetTime;
-        RefreshShop(GM);
+        GM.armoryMgr.ChangePage(0);
     }
 
     /// <summary>
@@ -142,10 +142,4 @@ public partial class Armorer
         storedEquipment.Remove(equip);
         GM.player.inv.equipment.Add(equip);
     }
-
-    /// <summary>
-    /// The armory screen takes the new stock size and redraws the stock (Armorer.2.cs).
-    /// </summary>
-    partial void ShareMaxStock(GameManager GM);
-    partial void RefreshShop(GameManager GM);
 }

@@ -79,4 +79,12 @@ public class ArtifactMgr : MonoBehaviour
     {
         overlayChargerText.text = GM.player.artifactory.chargers.Count.ToString("n0") + " / " + GM.player.artifactory.artifacts.Count.ToString("n0");
     }
+
+    /// <summary>
+    /// A grid node waiting for the player's yes goes to GameManager's confirmation box.
+    /// </summary>
+    public void ShowUpgradeConfirmationBox(FeatureUpgradeNode node)
+    {
+        GM.ShowUpgradeConfirmationBox(node);
+    }
 }

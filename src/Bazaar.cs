@@ -8,7 +8,7 @@ using System.Linq;
 /// that disposals give, and whether spending points needs a confirmation.
 /// </summary>
 [Serializable]
-public partial class Bazaar
+public class Bazaar
 {
     public List<ItemStock> itemStock = new List<ItemStock>();
     /// <summary>
@@ -291,7 +291,13 @@ public partial class Bazaar
     }
 
     /// <summary>
-    /// The bazaar screen redraws the stock or the trades it shows (Bazaar.2.cs).
+    /// The bazaar screen redraws the stock or the trades it shows.
     /// </summary>
-    partial void RefreshShop(GameManager GM);
+    private void RefreshShop(GameManager GM)
+    {
+        if (GM.bazaarMgr.bazaarMode == BazaarMode.purchase)
+            GM.bazaarMgr.UpdateStoreStock();
+        else if (GM.bazaarMgr.bazaarMode == BazaarMode.trade)
+            GM.bazaarMgr.DisplayTrades();
+    }
 }

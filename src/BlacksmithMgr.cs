@@ -150,4 +150,12 @@ public class BlacksmithMgr : MonoBehaviour
             GM.PopUpMessage("You salvaged " + equip.GetData().name + " for " + DisplayConversions.Display_KMBT(amount) + " " + new Resource(salvage).DisplayName() + "!");
         GM.inventoryUI.UpdateUI(ItemType.equipment, false);
     }
+
+    /// <summary>
+    /// A grid node waiting for the player's yes goes to GameManager's confirmation box.
+    /// </summary>
+    public void ShowUpgradeConfirmationBox(FeatureUpgradeNode node)
+    {
+        GM.ShowUpgradeConfirmationBox(node);
+    }
 }

@@ -4,10 +4,9 @@ using System.Collections.Generic;
 /// <summary>
 /// The player's fortress: the buildings it holds, its foremen and workers, its building space,
 /// its upgrade grid and the points spent on it. A building it doesn't hold is not in the list,
-/// so GetBuilding returns null for it. The members that work through the fortress screen itself
-/// are in Fortress.2.cs.
+/// so GetBuilding returns null for it.
 /// </summary>
-public partial class Fortress : FeatureUpgradeGrid
+public class Fortress : FeatureUpgradeGrid
 {
     public List<Building> buildings = new List<Building>();
     public List<Foreman> foremen = new List<Foreman>();
@@ -177,5 +176,29 @@ public partial class Fortress : FeatureUpgradeGrid
         if (data == null)
             return 1;
         return GetFeatureUpgrade(id).GetValue(data);
+    }
+
+    /// <summary>
+    /// Brings every building with a slot on the screen in line with its catalogue entry (effects,
+    /// production slots) and works out what it produces.
+    /// </summary>
+    public void UpdateBuildings(FortressMgr fortressMgr)
+    {
+        foreach (Building building in buildings)
+        {
+            BuildingSlot slot = fortressMgr.GetBuildingSlot(building.id);
+            if (slot == null)
+                continue;
+            building.ConfirmAllBuildingUpgradeValues(slot.data);
+            slot.UpdateProductionValues();
+        }
+    }
+
+    /// <summary>
+    /// Sets the fortress screen's worker cap (see GetMaxWorkers).
+    /// </summary>
+    public void CalculateMaxWorkers(GameManager GM)
+    {
+        GM.fortressMgr.maxWorkers = GetMaxWorkers(GM);
     }
 }

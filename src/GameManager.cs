@@ -37,6 +37,12 @@ public class GameManager : MonoBehaviour
     public AdventureMgr adventureMgr;
     public InventoryUI inventoryUI;
     public MarketplaceMgr marketplaceMgr;
+    public ArmoryMgr armoryMgr;
+    public BazaarMgr bazaarMgr;
+    public FortressMgr fortressMgr;
+    public HeaderMgr headerMgr;
+    public MapSelectionManager mapSelectionMgr;
+    public PortalMaster portalMaster;
 
     [Header("Tabs")]
     [NonSerialized] public CanvasGroup currentTab;
@@ -104,7 +110,13 @@ public class GameManager : MonoBehaviour
         blessingMgr.SetUpOnStartUp();
         dungeonDiverMgr.SetupOnStartup();
         presitgeMgr.SetupOnStartup();
+        fortressMgr.SetUpOnStartup();
+        headerMgr.SetupOnStartup();
+        mapSelectionMgr.SetupOnStartup();
+        portalMaster.SetUpOnStartUp();
         marketplaceMgr.SetupOnStartup();
+        armoryMgr.SetupOnStartup();
+        bazaarMgr.SetupOnStartup();
         inventoryUI.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
@@ -144,6 +156,17 @@ public class GameManager : MonoBehaviour
             heroMgr.ActivateTab();
         else if (group == dojoGroup)
             dojoMgr.SetupOnStartup();
+        else if (group == fortressGroup)
+            fortressMgr.ActivateTab();
+        else if (group == mapGroup)
+            mapSelectionMgr.ActivateTab();
+        else if (group == portalRoomGroup)
+            portalMaster.ActivateTab();
+        else if (group == marketplaceGroup)
+        {
+            armoryMgr.ActivateTab();
+            bazaarMgr.ActivatePage();
+        }
     }
 
     /// <summary>
@@ -330,6 +353,26 @@ public class GameManager : MonoBehaviour
             TabSwitcher(playerOverlayPanel, true);
         }
         overlayOpen = !overlayOpen;
+    }
+
+    /// <summary>
+    /// The node waiting in the confirmation box, for any of the four grids.
+    /// </summary>
+    FeatureUpgradeNode selectedUpgNode;
+
+    public void ShowUpgradeConfirmationBox(FeatureUpgradeNode node)
+    {
+        selectedUpgNode = node;
+        upgConfirmationText.text = "Confirm upgrading\n\n<smallcaps>" + node.data.name + "</smallcaps>\n(" + node.data.desc + ")?";
+        TabSwitcher(upgConfirmationPanel, true);
+    }
+
+    public void ConfirmUpgradeConfirmation()
+    {
+        CancelUpgradeConfirmation();
+        if (selectedUpgNode != null)
+            selectedUpgNode.Upgrade();
+        selectedUpgNode = null;
     }
 
     public void CancelUpgradeConfirmation()

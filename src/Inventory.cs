@@ -6,7 +6,7 @@ using System.Collections.Generic;
 /// equipment, the adventure bag, and the metrics kept for every item id.
 /// </summary>
 [System.Serializable]
-public partial class Inventory
+public class Inventory
 {
     public List<Item> consumables = new List<Item>();
     public List<Item> materials = new List<Item>();
@@ -121,18 +121,16 @@ public partial class Inventory
         return 2 * (1 + level);
     }
 
+    /// <summary>
+    /// That upgrade's level on the fortress storage (building 60), or 0 while it isn't built.
+    /// </summary>
     private int StorageUpgradeLevel(GameManager GM, int upgradeId)
     {
-        int level = 0;
-        GetStorageUpgradeLevel(GM, upgradeId, ref level);
-        return level;
+        Building storage = GM.player.fortress.GetBuilding(60);
+        if (storage != null && storage.GetBuildingUpgrade(upgradeId) != null)
+            return storage.GetBuildingUpgrade(upgradeId).level;
+        return 0;
     }
-
-    /// <summary>
-    /// Sets level to that upgrade's level on the fortress storage (building 60); it stays 0
-    /// while the buildings' upgrades are not in the build (Inventory.2.cs).
-    /// </summary>
-    partial void GetStorageUpgradeLevel(GameManager GM, int upgradeId, ref int level);
 
     /// <summary>
     /// The metric that counts equipment found of that rarity; crappy pieces count as common.

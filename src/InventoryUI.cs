@@ -4,9 +4,10 @@ using UnityEngine;
 
 /// <summary>
 /// The inventory panel: how full each part of the inventory and the adventure bag is, and their
-/// slots (InventoryUI.2.cs).
+/// slots: one box of slots for each part of the inventory and one for the adventure bag. Slots
+/// past the part's size are hidden.
 /// </summary>
-public partial class InventoryUI : MonoBehaviour
+public class InventoryUI : MonoBehaviour
 {
     public GameManager GM;
     public TMP_Text equipmentCountText;
@@ -14,14 +15,27 @@ public partial class InventoryUI : MonoBehaviour
     public TMP_Text materialCountText;
     public TMP_Text bagCountText;
 
+    [Header("Slots")]
+    public Transform equipmentSlotBox;
+    public Transform consumableSlotBox;
+    public Transform materialSlotBox;
+    public Transform bagSlotBox;
+    private InventorySlot[] equipmentSlots, consumableSlots, materialSlots, bagSlots;
+
     /// <summary>
     /// Parts to redraw at the end of the frame (UpdateUILater).
     /// </summary>
     private readonly List<(ItemType type, bool bag)> pending = new List<(ItemType, bool)>();
 
+    /// <summary>
+    /// The slots follow their boxes' child order, all collected before any is hidden.
+    /// </summary>
     private void Awake()
     {
-        CollectSlots();
+        equipmentSlots = equipmentSlotBox.GetComponentsInChildren<InventorySlot>();
+        consumableSlots = consumableSlotBox.GetComponentsInChildren<InventorySlot>();
+        materialSlots = materialSlotBox.GetComponentsInChildren<InventorySlot>();
+        bagSlots = bagSlotBox.GetComponentsInChildren<InventorySlot>();
     }
 
     private void Update()
@@ -61,19 +75,39 @@ public partial class InventoryUI : MonoBehaviour
         Inventory inv = GM.player.inv;
         InventoryMgr mgr = GM.inventoryMgr;
         if (bag)
+        {
             bagCountText.text = inv.advBag.Count + " / " + mgr.invBagSize;
+            Fill(bagSlots, inv.advBag, mgr.invBagSize);
+        }
         else if (type == ItemType.equipment)
+        {
             equipmentCountText.text = inv.equipment.Count + " / " + mgr.invEquipSize;
+            Fill(equipmentSlots, inv.equipment.ConvertAll(e => (Item)e), mgr.invEquipSize);
+        }
         else if (type == ItemType.item || type == ItemType.consumable)
+        {
             consumableCountText.text = inv.consumables.Count + " / " + mgr.invConsumableSize;
+            Fill(consumableSlots, inv.consumables, mgr.invConsumableSize);
+        }
         else
+        {
             materialCountText.text = inv.materials.Count + " / " + mgr.invMaterialSize;
-        UpdateSlots(type, bag);
+            Fill(materialSlots, inv.materials, mgr.invMaterialSize);
+        }
     }
 
-    /// <summary>
-    /// The slots are collected from their boxes and drawn in InventoryUI.2.cs, with the slot type.
-    /// </summary>
-    partial void CollectSlots();
-    partial void UpdateSlots(ItemType type, bool bag);
+    private static void Fill(InventorySlot[] slots, List<Item> items, int size)
+    {
+        for (int i = 0; i < slots.Length; i++)
+        {
+            slots[i].gameObject.SetActive(i < size);
+            if (i < items.Count)
+            {
+                slots[i].AddItem(items[i]);
+                slots[i].UpdateCooldown();
+            }
+            else
+                slots[i].ClearSlot();
+        }
+    }
 }

@@ -25,4 +25,15 @@ public class MarketplaceMgr : MonoBehaviour
             GM.player.fortress.buildings.Add(marketBuilding);
         }
     }
+
+    /// <summary>
+    /// The marketplace building is finished: the marketplace opens with its armory and bazaar.
+    /// </summary>
+    public void UnlockMarket()
+    {
+        GM.player.GetFeature(Feature.marketplace).Unlock(GM);
+        GM.player.GetFeature(Feature.armory).Unlock(GM);
+        GM.player.GetFeature(Feature.bazaar).Unlock(GM);
+        SetupOnStartup();
+    }
 }

@@ -63,4 +63,12 @@ public class RelicMgr : MonoBehaviour
     {
         overlayBonusText.text = "Relic Power: " + DisplayConversions.Xmult(relicPowerBonus, 2) + "\nRelics Found: " + GM.player.reliquary.relics.Count;
     }
+
+    /// <summary>
+    /// A grid node waiting for the player's yes goes to GameManager's confirmation box.
+    /// </summary>
+    public void ShowUpgradeConfirmationBox(FeatureUpgradeNode node)
+    {
+        GM.ShowUpgradeConfirmationBox(node);
+    }
 }

@@ -5,9 +5,9 @@ using UnityEngine.UI;
 /// <summary>
 /// A shop tile: a piece of the armory's stock (loaded with its equipment) or a material the bazaar
 /// sells or takes for ooze (loaded with its data, amount and price). Clicking it selects it in its
-/// shop (StoreSellSlot.2.cs).
+/// shop.
 /// </summary>
-public partial class StoreSellSlot : MonoBehaviour
+public class StoreSellSlot : MonoBehaviour
 {
     public GameManager GM;
     public Image icon;
@@ -130,8 +130,9 @@ public partial class StoreSellSlot : MonoBehaviour
         if (data == null)
             return;
         selectItemButton.interactable = false;
-        SelectInShop(keepQty);
+        if (item != null)
+            GM.armoryMgr.SelectItem(this);
+        else
+            GM.bazaarMgr.SelectItem(this, keepQty);
     }
-
-    partial void SelectInShop(bool keepQty);
 }

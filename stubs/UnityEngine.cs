@@ -187,13 +187,15 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
         {
             var found = new List<T>();
+            // Below an active object, a child is active in the hierarchy when it is active itself.
             void Walk(GameObject go)
             {
-                if (!includeInactive && !go.activeInHierarchy) return;
+                if (!includeInactive && !go.active) return;
                 foreach (Component c in go.comps) if (c is T t) found.Add(t);
                 foreach (Transform child in go.transform.children) Walk(child.gameObject);
             }
-            Walk(this);
+            if (includeInactive || activeInHierarchy)
+                Walk(this);
             return found.ToArray();
         }
 

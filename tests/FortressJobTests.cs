@@ -226,6 +226,10 @@ public class FortressJobTests
         Assert.Equal(scene.GM.tavernGroup, scene.GM.currentTab);
         scene.Click("FortressMgr.RandomFortressName");
         Assert.NotEqual("Castle Mulletmore", scene.GM.player.fortress.fortressName);
+        scene.Click("FortressMgr.ShowClearTunnelsWindow");
+        Assert.Equal(scene.GM.mapGroup, scene.GM.currentTab);
+        Assert.Equal(1f, scene.Get<MapSelectionManager>().tunnelNodeHolder.alpha);
+        Assert.True(scene.Get<MapSelectionManager>().gameObject.activeSelf);
         scene.Get<AdventureMgr>().curMap = scene.GM.player.maps.overworlds[0];
         scene.Click("FortressMgr.ShowClearTunnelsWindow");
         Assert.Equal("Cannot Start a Tunnel", scene.GM.popUpBoxTitle.text);

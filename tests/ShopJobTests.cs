@@ -268,6 +268,8 @@ public class ShopJobTests
         scene.Run(2.1);
         Assert.DoesNotContain(first, player.armorer.equipmentForSale);
         Assert.Equal(6, player.armorer.equipmentForSale.Count);
+        Assert.All(player.armorer.equipmentForSale, e => Assert.True(e.properties.Count <= e.propertySlots && e.propertySlots <= 4));
+        Assert.Contains(player.GetFeature(Feature.armory).alerts, a => a.id == 0);
     }
 
     [Fact]
@@ -432,6 +434,7 @@ public class ShopJobTests
         Scene scene = Marketplace(Feature.bazaar);
         Player player = scene.GM.player;
         BazaarMgr bazaar = scene.Get<BazaarMgr>();
+        player.fortress.workers = 2;
         scene.Click("BazaarMgr.AdjustWorkers", "2");
         Assert.Equal("2", bazaar.workerText.text);
         Assert.Equal(1.2f, bazaar.workerEffect, 3);
@@ -448,5 +451,25 @@ public class ShopJobTests
         scene.Run(1.1);
         Assert.Equal(1, player.bazaar.tradeResets);
         Assert.Equal("1", bazaar.availableTradeResetsText.text);
+    }
+
+    [Fact]
+    public void BuildingTheMarketplaceOpensTheArmoryAndTheBazaar()
+    {
+        Scene scene = Scene.Load();
+        Player player = scene.GM.player;
+        scene.Click("GameManager.ChangeTabs", "fortressGroup");
+        scene.Click("FortressMgr.GetBuildingSlot(51).UnlockBuilding");
+        scene.Click("player.GainResource", "wood", "500");
+        scene.Click("player.GainResource", "mullets", "500");
+        scene.Click("FortressMgr.GetBuildingSlot(51).ManageBuilding");
+        scene.Click("FortressMgr.ConstructButtonPressed");
+        Assert.False(player.GetFeature(Feature.marketplace).unlocked);
+        player.fortress.GetBuilding(51).buildTimeToGo = 1;
+        scene.Run(3);
+        Assert.True(player.GetFeature(Feature.marketplace).unlocked);
+        Assert.True(player.GetFeature(Feature.armory).unlocked);
+        Assert.True(player.GetFeature(Feature.bazaar).unlocked);
+        Assert.Same(player.fortress.GetBuilding(51), scene.GM.marketplaceMgr.marketBuilding);
     }
 }

@@ -4,7 +4,7 @@ using Xunit;
 public class ShopTests
 {
     [Fact]
-    public void BazaarTimersRestockRenewTradesAndStoreResetsAtTheWorkersSpeed()
+    public void BazaarFirstStockFillsItsCapTradesGiveRarerAndStoredResetsStopAtTheMost()
     {
         Scene scene = Scene.Load();
         Player player = scene.GM.player;
@@ -16,13 +16,10 @@ public class ShopTests
         Assert.Equal(0, player.bazaar.tradeResets);
 
         player.GetFeature(Feature.bazaar).alerts.Clear();
-        player.bazaar.DecrementTimers(1800, scene.GM, 2);
-        Assert.Equal(1, player.bazaar.tradeResets);
-        Assert.Equal(3600, player.bazaar.stockResetTimer);
-        Assert.Contains(player.GetFeature(Feature.bazaar).alerts, a => a.id == 2);
         player.bazaar.tradeResets = Bazaar.maxTradeResets;
         player.bazaar.DecrementTimers(7200, scene.GM, 1);
         Assert.Equal(Bazaar.maxTradeResets, player.bazaar.tradeResets);
+        Assert.Contains(player.GetFeature(Feature.bazaar).alerts, a => a.id == 2);
     }
 
     [Fact]
@@ -114,17 +111,11 @@ public class ShopTests
     }
 
     [Fact]
-    public void ArmorerRestocksWhenItsTimerRunsOutAndStoresUpToItsSlots()
+    public void ArmorerStoresUpToItsSlotsAndReturnsWhileTheInventoryHasRoom()
     {
         Scene scene = Scene.Load();
         Player player = scene.GM.player;
         player.GetFeature(Feature.armory).Unlock(scene.GM);
-        player.armorer.DecrementStockResetTimer(scene.GM, 1);
-        Assert.Equal(6, player.armorer.equipmentForSale.Count);
-        Assert.All(player.armorer.equipmentForSale, e => Assert.True(e.properties.Count <= e.propertySlots && e.propertySlots <= 4));
-        Assert.Equal(3600, player.armorer.stockResetTimer);
-        Assert.Contains(player.GetFeature(Feature.armory).alerts, a => a.id == 0);
-
         Assert.Equal(12, player.armorer.DetermineStorageSlots(scene.GM));
         for (int i = 0; i < 13; i++)
             player.inv.equipment.Add(new Equipment(1, Rarity.common));
