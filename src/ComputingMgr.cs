@@ -9,10 +9,11 @@ using UnityEngine;
 /// </summary>
 public class ComputingMgr : MonoBehaviour
 {
+    public GameManager GM;
+
     /// <summary>Divides every part's price; 1 is no bonus.</summary>
     public double componentCostBonus = 1;
 
-    public GameManager GM;
     [NonSerialized] public GameFeature computingFeature;
     /// <summary>
     /// The foundries work once per tickPeriod of game time.
@@ -47,7 +48,7 @@ public class ComputingMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens computing with its first foundry.
+    /// Opens computing, when the Help Desk is first built, with its first foundry.
     /// </summary>
     public void UnlockComputing()
     {

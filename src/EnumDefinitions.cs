@@ -1224,6 +1224,88 @@ public enum ComponentType
 }
 
 /// <summary>
+/// What a foreman is doing. Training (0) is the idle state: a foreman not building or recovering
+/// trains one of its upgrades.
+/// </summary>
+public enum ForemanMode
+{
+    Training,
+    Building,
+    Recovery
+}
+
+/// <summary>
+/// The armory's screens: buying from its stock, selling to it, and its storage.
+/// </summary>
+public enum ArmoryMode
+{
+    purchase,
+    sell,
+    storage
+}
+
+/// <summary>
+/// The bazaar's screens; none is its start screen.
+/// </summary>
+public enum BazaarMode
+{
+    none,
+    purchase,
+    trade,
+    database,
+    emblem,
+    upgrades,
+    dispose
+}
+
+/// <summary>
+/// What clicking a piece of equipment (or a recipe) does on the blacksmith's screen; None when no
+/// mode is open.
+/// </summary>
+public enum BlacksmithMode
+{
+    None,
+    Enhance,
+    Reroll,
+    Fusion,
+    Salvage,
+    Craft,
+    Database
+}
+
+/// <summary>
+/// The apothecary's screens: brewing, distilling and its storage.
+/// </summary>
+public enum ApothecaryMode
+{
+    brew,
+    distill,
+    storage
+}
+
+/// <summary>
+/// What a quest counts.
+/// </summary>
+public enum QuestType
+{
+    marketplacePurchase,
+    disposal,
+    trade
+}
+
+/// <summary>
+/// What kind of foe an enemy is; its glow in the enemy lists follows it.
+/// </summary>
+public enum EnemyType
+{
+    normal,
+    minion,
+    miniboss,
+    boss,
+    rare
+}
+
+/// <summary>
 /// What a garden plot is doing: idle (none), growing its plant, bioengineering the next plant,
 /// replanting the same plant after a harvest, or preparing (transition) for a new plant.
 /// </summary>
