@@ -1,11 +1,12 @@
 using System;
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 
 /// <summary>
 /// The apothecary's screen: donations, its storage and the transfers in and out of it, what the
-/// player has picked in each mode, and how much room the inventory has for an item taken out of
-/// storage.
+/// player has picked in each mode, how much room the inventory has for an item taken out of
+/// storage, and the distillers.
 /// </summary>
 public class ApothecaryMgr : MonoBehaviour
 {
@@ -212,5 +213,139 @@ public class ApothecaryMgr : MonoBehaviour
     public void ShowBrewItemInfoPanel(InventorySlot slot)
     {
         selectedBrewItem = slot.data ?? slot.item?.GetData();
+    }
+
+    // THE DISTILLERS: a slot per distiller, ticked with the time that passes; loading one with the
+    // item picked to distill, and collecting what it made.
+    /// <summary>
+    /// Distilling goes this many times faster: the global distill speed bonus.
+    /// </summary>
+    [NonSerialized] public double apothecaryDistillSpeedBonus = 1;
+    /// <summary>
+    /// Each item distilled gives this many times more; 1 is no bonus.
+    /// </summary>
+    [NonSerialized] public double apothecaryDistillEffBonus = 1;
+    /// <summary>
+    /// The distillers work once per distillTickPeriod of game time.
+    /// </summary>
+    public float distillTickPeriod = 1f;
+    float distillTickTime;
+
+    [Header("Distillers")]
+    public Transform distillerSlotsBox;
+    public DistillerSlot[] distillerSlots;
+
+    void Start()
+    {
+        // Collected once, while every slot is still active; the slots without a distiller are
+        // hidden.
+        distillerSlots = distillerSlotsBox.GetComponentsInChildren<DistillerSlot>();
+    }
+
+    public void SetUpOnStartup()
+    {
+        UpdateBonuses();
+        LoadDistillers();
+    }
+
+    public void ActivateTab()
+    {
+        LoadDistillers();
+    }
+
+    void FixedUpdate()
+    {
+        if (!GM.gameIsRunning)
+            return;
+        distillTickTime += Time.fixedDeltaTime * GM.gameSpeed;
+    }
+
+    void Update()
+    {
+        if (distillTickTime >= distillTickPeriod * GM.gameSpeed)
+        {
+            foreach (DistillerSlot slot in distillerSlots)
+            {
+                if (slot.distiller != null)
+                    slot.Distill(distillTickTime);
+            }
+            distillTickTime = 0f;
+        }
+    }
+
+    public void UpdateBonuses()
+    {
+        apothecaryDistillSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.apothDistillSpeed);
+    }
+
+    /// <summary>
+    /// Loads each distiller into its slot and hides the slots left over.
+    /// </summary>
+    public void LoadDistillers()
+    {
+        List<Distiller> distillers = GM.player.apothecary.distillers;
+        for (int i = 0; i < distillerSlots.Length; i++)
+        {
+            distillerSlots[i].gameObject.SetActive(i < distillers.Count);
+            if (i < distillers.Count)
+                distillerSlots[i].LoadDistiller(distillers[i]);
+        }
+    }
+
+    /// <summary>
+    /// Puts qty of the material picked to distill, taken from the inventory, into an empty
+    /// distiller (its place from 0): to concentrate into the next material up, or dilute into the
+    /// one below, of the same level.
+    /// </summary>
+    public void LoadSelectedItemIntoDistiller(int index, bool concentrate, int qty)
+    {
+        List<Distiller> distillers = GM.player.apothecary.distillers;
+        if (index < 0 || index >= distillers.Count || !distillers[index].unlocked || distillers[index].sourceItemID > 0 || distillers[index].targetItemID > 0)
+        {
+            GM.PopUpMessage("That distiller isn't ready to be loaded!");
+            return;
+        }
+        ItemData source = selectedDistillItem;
+        if (source == null || source.type != ItemType.material || qty < 1)
+            return;
+        ItemData target = new ItemData(source.id + (concentrate ? 1 : -1));
+        if (target.type != ItemType.material || target.name == "" || target.level != source.level)
+        {
+            GM.PopUpMessage(source.name + " can't be " + (concentrate ? "concentrated" : "diluted") + " any further!");
+            return;
+        }
+        if (GM.inventoryMgr.GetItemCountFromInventory(source.id, ItemType.material, false, false) < qty)
+        {
+            GM.PopUpMessage("You don't have " + qty.ToString("n0") + " " + source.name + "!");
+            return;
+        }
+        GM.inventoryMgr.DestroyMaterial(source.id, qty, Feature.apothecary);
+        distillers[index].LoadItems(source.id, qty, target.id);
+        if (index < distillerSlots.Length)
+            distillerSlots[index].LoadDistiller(distillers[index]);
+    }
+
+    /// <summary>
+    /// Gives the player the whole items a distiller made, in the inventory or ("storage") the
+    /// apothecary's storage, and the apothecary XP for them: the source item's level each. What
+    /// the inventory has no room for stays in the distiller; an emptied distiller is ready to load.
+    /// </summary>
+    public void CollectItemFromDistiller(Distiller distiller, double level, string toWhere)
+    {
+        int qty = (int)Math.Floor(distiller.targetItemQty);
+        int left = 0;
+        if (qty > 0)
+        {
+            if (toWhere == "storage")
+                Store(distiller.targetItemID, qty);
+            else
+                left = GM.inventoryMgr.GainItem(new Item(distiller.targetItemID, qty), false, Feature.apothecary);
+            GM.player.GetFeature(Feature.apothecary).GainXP((qty - left) * level, GM);
+            GM.PopUpMessage((qty - left).ToString("n0") + " " + distiller.targetItemData.name + (toWhere == "storage" ? " sent to storage." : " collected."));
+        }
+        if (left > 0)
+            distiller.targetItemQty = left;
+        else
+            distiller.Clear();
     }
 }

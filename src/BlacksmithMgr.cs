@@ -5,7 +5,7 @@ using UnityEngine;
 
 /// <summary>
 /// The blacksmith's screen: the bonuses its crafting and fusing apply, what the player has picked in
-/// each mode, and salvaging. The speed and power bonuses are multipliers, 1 when nothing raises
+/// each mode, salvaging, and the forges. The speed and power bonuses are multipliers, 1 when nothing raises
 /// them.
 /// </summary>
 public class BlacksmithMgr : MonoBehaviour
@@ -157,5 +157,108 @@ public class BlacksmithMgr : MonoBehaviour
     public void ShowUpgradeConfirmationBox(FeatureUpgradeNode node)
     {
         GM.ShowUpgradeConfirmationBox(node);
+    }
+
+    // THE FORGES: a slot per forge; each forge works with the time that passes and gives its
+    // piece when done, once the inventory has room for it.
+    /// <summary>
+    /// The forges work once per forgeTickPeriod of game time.
+    /// </summary>
+    public float forgeTickPeriod = 1f;
+    float forgeTickTime;
+
+    [Header("Forges")]
+    public Transform forgeSlotsBox;
+    public ForgeSlot[] forgeSlots;
+
+    void Start()
+    {
+        // Collected once, while every slot is still active; the slots without a forge are hidden.
+        forgeSlots = forgeSlotsBox.GetComponentsInChildren<ForgeSlot>();
+    }
+
+    public void SetUpOnStartup()
+    {
+        UpdateBonuses();
+        LoadForges();
+    }
+
+    public void ActivateTab()
+    {
+        LoadForges();
+    }
+
+    void FixedUpdate()
+    {
+        if (!GM.gameIsRunning)
+            return;
+        forgeTickTime += Time.fixedDeltaTime * GM.gameSpeed;
+    }
+
+    void Update()
+    {
+        if (forgeTickTime >= forgeTickPeriod * GM.gameSpeed)
+        {
+            TickForges(forgeTickTime);
+            forgeTickTime = 0f;
+        }
+    }
+
+    /// <summary>
+    /// Moves every forge on by duration seconds at its speed bonus, finishes the ones done that
+    /// have room in the inventory, and shows each slot's time left.
+    /// </summary>
+    public void TickForges(float duration)
+    {
+        bool finished = false;
+        foreach (BlacksmithForge forge in GM.player.blacksmith.forges)
+        {
+            forge.Forge(duration, forge.fusionEquipment.Count == 2 ? fusionSpeedBonus : craftSpeedBonus);
+            if (forge.IsBusy() && forge.forgeTimeLeft <= 0 && GM.player.inv.HaveSpace(GM, ItemType.equipment, false, 1))
+            {
+                FinishForge(forge);
+                finished = true;
+            }
+        }
+        if (finished)
+            LoadForges();
+        foreach (ForgeSlot slot in forgeSlots)
+            slot.UpdateDurationLeft();
+    }
+
+    /// <summary>
+    /// Gives the forge's piece and leaves it idle: the crafted equipment at its own rarity, or for
+    /// a fusion a fuse-only piece one rarity above the better of the two (up to awesome).
+    /// </summary>
+    public void FinishForge(BlacksmithForge forge)
+    {
+        Equipment made;
+        if (forge.itemId > 0)
+        {
+            made = new Equipment(forge.itemId, new ItemData(forge.itemId).rarity);
+        }
+        else
+        {
+            Rarity best = (Rarity)Math.Max((int)forge.fusionEquipment[0].rarity, (int)forge.fusionEquipment[1].rarity);
+            made = new Equipment(ItemData.GetFusionEquipID(1, 1), (Rarity)Math.Min((int)best + 1, (int)Rarity.awesome));
+        }
+        forge.Clear();
+        GM.inventoryMgr.GainItem(made, false, Feature.blacksmith);
+        GM.PopUpMessage("Your forge finished " + made.GetData().name + "!");
+    }
+
+    /// <summary>
+    /// Loads each forge into its slot and hides the slots left over.
+    /// </summary>
+    public void LoadForges()
+    {
+        List<BlacksmithForge> forges = GM.player.blacksmith.forges;
+        for (int i = 0; i < forgeSlots.Length; i++)
+        {
+            if (i < forges.Count)
+                forgeSlots[i].LoadSlot(forges[i]);
+            else
+                forgeSlots[i].gameObject.SetActive(false);
+        }
     }
 }

@@ -416,8 +416,8 @@ public static class CustomFunx
 
     /// <summary>
     /// The feature that keeps its own copy of a global modifier, so must read it again when it
-    /// changes (by the modifier's name: craftingSpeed the blacksmith, gardenPrepTime the garden);
-    /// none for the modifiers read where they are used.
+    /// changes (mostly by the modifier's name: craftingSpeed the blacksmith, gardenPrepTime the
+    /// garden, buildSpeed the fortress); none for the modifiers read where they are used.
     /// </summary>
     public static Feature GetRequiredFeatureUpdate(GlobalModTypes mod)
     {
@@ -432,8 +432,16 @@ public static class CustomFunx
             return Feature.garden;
         if (name.StartsWith("dojo"))
             return Feature.dojo;
-        if (mod == GlobalModTypes.resourceCap)
-            return Feature.fortress;
+        switch (mod)
+        {
+            case GlobalModTypes.resourceCap:
+            case GlobalModTypes.buildSpeed:
+            case GlobalModTypes.buildEfficiency:
+            case GlobalModTypes.buildingSpace:
+            case GlobalModTypes.workerEffectiveness:
+            case GlobalModTypes.foremanLearnSpeed:
+                return Feature.fortress;
+        }
         return Feature.none;
     }
 

@@ -32,7 +32,7 @@ public class DistillerSlot : MonoBehaviour
 
 		// Reads the source item level; UpdateDistillerSlot runs afterward to redraw the emptied
 		// distiller.
-		GM.apothecaryMgr.CollectItemFromDistiller(distiller, distillingSourceSlot.item.GetData().level, toWhere);
+		GM.apothecaryMgr.CollectItemFromDistiller(distiller, distillingSourceSlot.data.level, toWhere);
 
 
 		UpdateDistillerSlot();
@@ -201,7 +201,7 @@ public class DistillerSlot : MonoBehaviour
 		{
 			distillingTargetSlot.gameObject.SetActive(true);
 			distillingTargetSlot.AddDistillerItem(distiller.targetItemData);
-			distillingSourceSlot.UpdateQuantity(Convert.ToInt32(distiller.targetItemQty));
+			distillingTargetSlot.UpdateQuantity(Convert.ToInt32(distiller.targetItemQty));
 		}
 		
 

@@ -1290,7 +1290,8 @@ public enum QuestType
 {
     marketplacePurchase,
     disposal,
-    trade
+    trade,
+    distill
 }
 
 /// <summary>

@@ -120,6 +120,8 @@ public class GameManager : MonoBehaviour
         inventoryUI.SetupOnStartup();
         gardenMgr.SetupOnStartup();
         computingMgr.SetUpOnStartup();
+        apothecaryMgr.SetUpOnStartup();
+        blacksmithMgr.SetUpOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -127,7 +129,7 @@ public class GameManager : MonoBehaviour
     {
         return new[] { overviewGroup, fortressGroup, tavernGroup, portalRoomGroup, blacksmithGroup, artifactsGroup,
             expeditionGroup, researchGroup, blessingsGroup, libraryGroup, gardenGroup, dojoGroup, marketplaceGroup,
-            computingGroup, dungeonDiveGroup, heroesGroup, towerGroup, mapGroup };
+            computingGroup, dungeonDiveGroup, heroesGroup, towerGroup, mapGroup, apothecaryGroup };
     }
 
     /// <summary>
@@ -173,6 +175,10 @@ public class GameManager : MonoBehaviour
             gardenMgr.ActivateTab();
         else if (group == computingGroup)
             computingMgr.ActivateTab();
+        else if (group == apothecaryGroup)
+            apothecaryMgr.ActivateTab();
+        else if (group == blacksmithGroup)
+            blacksmithMgr.ActivateTab();
     }
 
     /// <summary>
@@ -419,6 +425,10 @@ public class GameManager : MonoBehaviour
 
     // The garden, the distillers, the forges and the foundries.
     public GardenMgr gardenMgr;
+    /// <summary>
+    /// The apothecary's tab, with its distillers.
+    /// </summary>
+    public CanvasGroup apothecaryGroup;
 
     /// <summary>
     /// After a bonus source changed: the trolls' bonuses are set as sources again, every global
@@ -436,7 +446,11 @@ public class GameManager : MonoBehaviour
         switch (feature)
         {
             case Feature.fortress:
+                fortressMgr.UpdateBonuses();
                 UpdateResourceCaps();
+                break;
+            case Feature.apothecary:
+                apothecaryMgr.UpdateBonuses();
                 break;
             case Feature.blacksmith:
                 blacksmithMgr.UpdateBonuses();

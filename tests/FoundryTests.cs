@@ -25,10 +25,12 @@ public class FoundryTests
         Assert.Equal(new[] { "durationLeftText: 1m 0s" }, scene.Show("ComputingMgr.foundrySlots[0]"));
         Assert.False(scene.Get<ComputingMgr>().foundrySlots[1].gameObject.activeSelf);
 
-        scene.Run(31);
+        // Three ticks of 10.2 s.
+        scene.GM.gameSpeed = 10;
+        scene.Run(3.1);
         Assert.Equal(new[] { "durationLeftText: 29s" }, scene.Show("ComputingMgr.foundrySlots[0]"));
-        Assert.InRange(slot.animatedBar.fillImage.fillAmount, 0.5f, 0.52f);
-        scene.Run(31);
+        Assert.InRange(slot.animatedBar.targetValue, 0.5f, 0.52f);
+        scene.Run(3.1);
         Assert.Equal(1, scene.GM.player.GetResource(ResourceType.chip1).amount);
 
         scene.Click("ComputingMgr.foundrySlots[0].ShowMetrics");

@@ -229,7 +229,7 @@ public class GardenTests
         scene.Click("GardenMgr.gardenPlotBoxes[0].ShowManagePlotPanel");
         scene.Click("GardenMgr.PlantSelectedPlot", "1");
         scene.Run(2);
-        // 3600 s / 1.02 = 3529 s, less the second gone.
+        // 3600 s / 1.02 = 3529.4 s, less the first tick (1.02 s).
         Assert.Contains("durationText: 58m 48s left", scene.Show("GardenMgr.gardenPlotBoxes[0]"));
     }
 }
