@@ -52,7 +52,7 @@ public class ComputingMgr : MonoBehaviour
     /// </summary>
     public void UnlockComputing()
     {
-        computingFeature.Unlock(GM);
+        GM.player.GetFeature(Feature.computing).Unlock(GM);
         if (GM.player.computing.foundries.Count == 0)
             GM.player.computing.UnlockNextFoundry();
         LoadFoundries();
