@@ -1222,3 +1222,103 @@ public enum ComponentType
     storage,
     utility
 }
+
+/// <summary>
+/// What can follow a dungeon event choice: each outcome of a DungeonChoice lists its own.
+/// </summary>
+public enum Consequences
+{
+    none,
+    advance,
+    ambushed,
+    bigTreasure,
+    boost,
+    boss,
+    buffEnemies,
+    buffHeroes,
+    cursedChestBattle,
+    damage,
+    enemies,
+    getItem,
+    getResource,
+    halveAux,
+    miniboss,
+    payCheaperToll,
+    payToll,
+    quarterAux,
+    repelEnemies,
+    rest,
+    retreat,
+    revealMap,
+    shortcut,
+    smallTreasure,
+    spendResource,
+    statusEnemies,
+    statusHeroes,
+    surprise,
+    teleport,
+    ticket,
+    voidCost,
+    voidItem,
+    voidResource,
+    weakenEnemies
+}
+
+/// <summary>
+/// The kinds of dungeon event; each offers its own choices (DungeonEvent.GetDungeonChoice).
+/// </summary>
+public enum DungeonEventType
+{
+    bridgeCrossing,
+    crystal,
+    campsite,
+    cursedChest,
+    distractedEnemies,
+    equipmentVendor,
+    finalBoss,
+    investigateNoise,
+    lair,
+    miniBoss,
+    mysteryDude,
+    normalEnemies,
+    orb,
+    resourceTrader,
+    sarcophagus,
+    secretPassage,
+    statue,
+    teleport,
+    trap
+}
+
+/// <summary>
+/// Where a buff comes from. Event is capitalised, as event is a C# keyword.
+/// </summary>
+public enum EffectSource
+{
+    none,
+    roamer,
+    Event,
+    skill,
+    item
+}
+
+/// <summary>
+/// What dealt a hit: an attack, a skill, an item, a status effect, an event or a roamer.
+/// </summary>
+public enum DamageSource
+{
+    attack,
+    skill,
+    item,
+    status,
+    Event,
+    roamer
+}
+
+/// <summary>
+/// What a quest counts.
+/// </summary>
+public enum QuestType
+{
+    clickRoamers
+}

@@ -95,6 +95,7 @@ public class GameManager : MonoBehaviour
         heroMgr.SetUpOnStartup();
         skillMgr.SetupOnStartup();
         dojoMgr.SetupOnStartup();
+        adventureMgr.SetUpOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -133,6 +134,8 @@ public class GameManager : MonoBehaviour
             heroMgr.ActivateTab();
         else if (group == dojoGroup)
             dojoMgr.SetupOnStartup();
+        else if (group == mapGroup)
+            adventureMgr.SetWindowDisplay();
     }
 
     /// <summary>
@@ -234,4 +237,11 @@ public class GameManager : MonoBehaviour
     {
         TabSwitcher(plotBox, false);
     }
+
+    [Header("Adventure")]
+    public AdventureMgr adventureMgr;
+    public Combat combat;
+    public ExploreUI exploreUI;
+    public ResearchMgr researchMgr;
+    public CheevMgr cheevMgr;
 }

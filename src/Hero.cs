@@ -1,19 +1,19 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
 /// One of the player's heroes: who they are, what they are busy with, their class and their
-/// skills. A new hero holds its class's default skill in the first equipped slot.
+/// skills. A new hero holds its class's default skill in the first equipped slot. In a fight it is
+/// a Character (its name, status and HP are there).
 /// </summary>
-public class Hero
+public class Hero : Character
 {
     /// <summary>
     /// Counts from 1; 0 marks no hero.
     /// </summary>
     public int id;
-    public string name;
     public int avatar;
     public Activities activity = Activities.idle;
-    public CombatStatus status = CombatStatus.alive;
     /// <summary>
     /// Seconds left until a dead hero is back.
     /// </summary>
@@ -105,5 +105,74 @@ public class Hero
             loadouts.Add(loadout);
         }
         return loadout;
+    }
+
+    /// <summary>
+    /// A hero's stats before bonuses: 100 HP and 10 of every other stat, no block.
+    /// </summary>
+    public override double GetBaseStat(Stats stat)
+    {
+        switch (stat)
+        {
+            case Stats.maxHP: return 100;
+            case Stats.block: return 0;
+            default: return 10;
+        }
+    }
+
+    /// <summary>
+    /// The hero's own buffs and the player's global bonuses (the buffs for all heroes among them).
+    /// </summary>
+    public override double GetEffectiveStat(Stats stat, GameManager GM)
+    {
+        double value = base.GetEffectiveStat(stat, GM);
+        GlobalModTypes mod = StatMod(stat);
+        if (mod != GlobalModTypes.none)
+            value *= GM.GetGlobalModValue(mod);
+        if (stat != Stats.maxHP && stat != Stats.damage && stat != Stats.block)
+            value *= GM.GetGlobalModValue(GlobalModTypes.allstats);
+        return value;
+    }
+
+    public override double GetDamageMult(GameManager GM)
+    {
+        return base.GetDamageMult(GM) * GM.GetGlobalModValue(GlobalModTypes.damageAll) * GM.GetGlobalModValue(GlobalModTypes.damageRegular);
+    }
+
+    public override double GetDefenseMult(GameManager GM)
+    {
+        return base.GetDefenseMult(GM) / GM.GetGlobalModValue(GlobalModTypes.defendAll);
+    }
+
+    /// <summary>
+    /// A hero who falls waits out the rez timer, 30 seconds sped up by the rez speed bonus.
+    /// </summary>
+    public override void Die(GameManager GM)
+    {
+        base.Die(GM);
+        rezTimer = 30f / (float)GM.GetGlobalModValue(GlobalModTypes.speedRez);
+    }
+
+    /// <summary>
+    /// Back to life with full HP, no effects on it and the skills ready.
+    /// </summary>
+    public void Revive(GameManager GM)
+    {
+        status = CombatStatus.alive;
+        rezTimer = 0;
+        statusEffects.Clear();
+        UpdateMaxHP(GM);
+        currentHP = maxHP;
+        foreach (Skill skill in equippedSkills)
+            skill.cooldownLeft = 0;
+    }
+
+    /// <summary>
+    /// Takes a share (0.1 = 10%) of each equipped skill's full cooldown off what it has left.
+    /// </summary>
+    public void CooldownSkill(float amount)
+    {
+        foreach (Skill skill in equippedSkills)
+            skill.cooldownLeft = Math.Max(0, skill.cooldownLeft - amount * skill.cooldown);
     }
 }

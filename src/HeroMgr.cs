@@ -172,4 +172,13 @@ public class HeroMgr : MonoBehaviour
         party.heroes = GM.player.heroes.FindAll(h => h.activity == activity);
         return party;
     }
+
+    /// <summary>
+    /// Sets what a hero is busy with (adventuring puts it in the adventure party) and shows it.
+    /// </summary>
+    public void SetHeroActivity(Hero hero, Activities activity)
+    {
+        hero.activity = activity;
+        RepopulateHeroSlots();
+    }
 }

@@ -709,4 +709,18 @@ public partial class ItemData
         }
         return null;
     }
+
+    /// <summary>
+    /// Every consumable in the catalogue, for GetConsumableList.
+    /// </summary>
+    static readonly List<int> consumableIds = new List<int> { 1070, 1090 };
+
+    /// <summary>
+    /// The ids of the consumables whose level falls inside the given bounds (ends included), in
+    /// catalogue order.
+    /// </summary>
+    public static List<int> GetConsumableList(double levelLow, double levelHigh)
+    {
+        return consumableIds.FindAll(id => new ItemData(id).level >= levelLow && new ItemData(id).level <= levelHigh);
+    }
 }

@@ -26,4 +26,12 @@ public class MapMetrics
     {
         return GetMetric(type).value;
     }
+
+    /// <summary>
+    /// Counts amount more (one by default).
+    /// </summary>
+    public void UpdateMetric(MetricType type, double amount = 1)
+    {
+        GetMetric(type).value += amount;
+    }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -6,4 +7,37 @@ using System.Collections.Generic;
 public class Party
 {
     public List<Hero> heroes = new List<Hero>();
+
+    /// <summary>
+    /// A random hero of the party: a living one with aliveOnly, a hurt one with injuredOnly. When
+    /// none fits, any of the party; null only for an empty party.
+    /// </summary>
+    public Hero RandomPartyHero(bool aliveOnly = true, bool injuredOnly = false)
+    {
+        List<Hero> pool = heroes.FindAll(h => (!aliveOnly || h.IsAlive()) && (!injuredOnly || h.currentHP < h.maxHP));
+        if (pool.Count == 0)
+            pool = heroes;
+        if (pool.Count == 0)
+            return null;
+        return CustomFunx.GetRandomItemInList(pool);
+    }
+
+    /// <summary>
+    /// count different heroes of the party at random (living ones with aliveOnly); fewer when the
+    /// party has fewer, none for a count below 1.
+    /// </summary>
+    public List<Hero> RandomPartyHeroes(int count, bool aliveOnly)
+    {
+        List<Hero> pool = heroes.FindAll(h => !aliveOnly || h.IsAlive());
+        pool.Shuffle();
+        return pool.GetRange(0, Math.Max(0, Math.Min(count, pool.Count)));
+    }
+
+    /// <summary>
+    /// The heroes with an affliction on them.
+    /// </summary>
+    public List<Hero> WhoHasBadStatus()
+    {
+        return heroes.FindAll(h => h.HasBadStatus());
+    }
 }

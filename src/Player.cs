@@ -155,4 +155,99 @@ public class Player
         }
         return purchase;
     }
+
+    // The adventure: the wipeout, the buffs on every hero, the player's own counts and the
+    // features the roamers speed along.
+    /// <summary>
+    /// Seconds until a wiped-out party is back; 0 when it is not wiped out.
+    /// </summary>
+    public float wipeoutTimer;
+    /// <summary>
+    /// Buffs for every hero (and the player's combat rewards); they count into the global bonuses.
+    /// </summary>
+    public List<Buff> buffs = new List<Buff>();
+    public MapMetrics metrics = new MapMetrics();
+    public Expeditions expeditions = new Expeditions();
+    public Garden garden = new Garden();
+    public DungeonDivers dungeonDivers = new DungeonDivers();
+
+    /// <summary>
+    /// Adds a buff for every hero (a random one draws its kind now); updateMods counts it into the
+    /// global bonuses at once.
+    /// </summary>
+    public void AddBuff(Buff buff, bool updateMods, GameManager GM)
+    {
+        Buff own = buff.Copy();
+        if (own.buff == GlobalModTypes.random)
+            own.RandomBuff(GM, false, 1);
+        buffs.Add(own);
+        if (updateMods)
+            ApplyBuffs(GM);
+    }
+
+    /// <summary>
+    /// Time passes for the buffs that last a time; those run out are dropped from the bonuses.
+    /// </summary>
+    public void UpdateBuffs(float seconds, GameManager GM)
+    {
+        foreach (Buff b in buffs)
+        {
+            if (b.buffDuration > 0)
+                b.buffDuration -= seconds;
+        }
+        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+            ApplyBuffs(GM);
+    }
+
+    /// <summary>
+    /// A battle is over: the battle buffs count it, and those with none left are dropped.
+    /// </summary>
+    public void EndBattle(GameManager GM)
+    {
+        foreach (Buff b in buffs)
+        {
+            if (b.battlesRemaining > 0)
+                b.battlesRemaining--;
+        }
+        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+            ApplyBuffs(GM);
+    }
+
+    /// <summary>
+    /// Sets each global bonus's "buffs" source to its buffs multiplied together and works it out
+    /// again.
+    /// </summary>
+    void ApplyBuffs(GameManager GM)
+    {
+        foreach (GlobalModifier modifier in GM.globalMods)
+        {
+            double mult = 1;
+            foreach (Buff b in buffs)
+            {
+                if (b.buff == modifier.modifier)
+                    mult *= b.modAmount;
+            }
+            if (mult != 1 || modifier.multSources.ContainsKey("buffs"))
+            {
+                modifier.SetSource("buffs", mult, ModType.mult);
+                GM.GetGlobalModValue(modifier.modifier, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gains a random basic resource (mullets, ooze, wood, ore, gems, runestones, prints or
+    /// turds) and returns what was gained. Every 4 levels open the next tier (up to the sixth),
+    /// lower tiers coming more often; the amount is 10 to 20 times the level and the boost, a
+    /// quarter for each tier up.
+    /// </summary>
+    public Resource GainRandomResource(GameManager GM, int level, double boost)
+    {
+        ResourceBasicType family = (ResourceBasicType)UnityEngine.Random.Range((int)ResourceBasicType.mullets, (int)ResourceBasicType.turds + 1);
+        int maxTier = Math.Min(5, Math.Max(level - 1, 0) / 4);
+        int tier = Math.Min(maxTier, (int)Math.Floor(CustomFunx.WeightedRange(0, maxTier + 1, 2)));
+        ResourceType type = CustomFunx.GetResourceTypeTier(family, tier);
+        double amount = CustomFunx.GetRandomNumber(10, 20) * Math.Max(level, 1) * boost / Math.Pow(4, tier);
+        return new Resource(type, GainResource(type, amount, GM));
+    }
 }

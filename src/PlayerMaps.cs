@@ -10,6 +10,10 @@ public class PlayerMaps
     public List<Map> secret = new List<Map>();
     public List<Map> tunnels = new List<Map>();
     public List<Map> infinity = new List<Map>();
+    /// <summary>
+    /// The level of the map the party is in (or was last in).
+    /// </summary>
+    public int curMapLevel;
 
     /// <summary>
     /// A new game: the levels run up to the last world with an overworld, and a level gets a map
@@ -30,7 +34,13 @@ public class PlayerMaps
 
     void AddIfDefined(List<Map> list, MapType type, int level)
     {
-        if (new MapData(level, type).mapName != "")
+        if (new MapData(level, type).mapName == "")
+            return;
+        if (type == MapType.overworld)
+            list.Add(new Overworld(level));
+        else if (type == MapType.secret)
+            list.Add(new HiddenMap(level));
+        else
             list.Add(new Map(type, level));
     }
 }

@@ -18,4 +18,18 @@ public class Quester
         }
         return upgrade;
     }
+
+    /// <summary>
+    /// What each kind of quest has counted so far.
+    /// </summary>
+    public Dictionary<QuestType, double> questProgress = new Dictionary<QuestType, double>();
+
+    /// <summary>
+    /// Counts amount more towards the quests of that kind.
+    /// </summary>
+    public void ApplyQuestProgress(QuestType type, double amount = 1)
+    {
+        questProgress.TryGetValue(type, out double progress);
+        questProgress[type] = progress + amount;
+    }
 }

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 public class ResearchLab
 {
     public List<Research> researches = new List<Research>();
+    public List<ResearchTeam> researchTeams = new List<ResearchTeam>();
 
     public Research GetResearch(int id)
     {

@@ -21,6 +21,10 @@ public class Skill
     /// The full cooldown in seconds, as last set for use.
     /// </summary>
     public float cooldown;
+    /// <summary>
+    /// Seconds of combat until the skill can be used again; 0 when ready.
+    /// </summary>
+    [NonSerialized] public float cooldownLeft;
 
     [NonSerialized] SkillData data;
 

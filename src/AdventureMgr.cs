@@ -1,0 +1,474 @@
+using System;
+using System.Collections.Generic;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Runs the adventure party's trips into the maps: exploring the map being run (roamers appear
+/// and events start as time goes by), the event under way (a fight, or a dungeon event's
+/// choices), and the wipeout when the whole party has fallen. It also holds what the map screen
+/// reads: the map being run, the adventuring party, the secret areas' enemy boost and the drop
+/// chance bonuses.
+/// </summary>
+public class AdventureMgr : MonoBehaviour
+{
+    public GameManager GM;
+    /// <summary>The map the party is in; null when it is in none.</summary>
+    [NonSerialized] public Map curMap;
+    /// <summary>
+    /// How much stronger a secret area's enemies are (1 = not at all); set by the hidden map's
+    /// CalcEnemyStatIncr.
+    /// </summary>
+    [NonSerialized] public double secretEnemyStatBonus = 1;
+    /// <summary>The event under way; null while exploring.</summary>
+    [NonSerialized] public DungeonEvent activeEvent;
+
+    [Header("Windows")]
+    public CanvasGroup mapSelectionWindow;
+    public CanvasGroup adventureWindow;
+    public TMP_Text mapNameText;
+    public TMP_Text exploreText;
+    public Roamer roamer;
+
+    [Header("Explore Message")]
+    public CanvasGroup exploreMessageBox;
+    public TMP_Text exploreMessageText;
+    public Image exploreMessageIcon;
+
+    [Header("Dungeon Event")]
+    public CanvasGroup eventPanel;
+    public TMP_Text eventTitleText;
+    public TMP_Text[] choiceTexts;
+
+    [Header("Wipeout")]
+    public CanvasGroup wipeoutPanel;
+    public TMP_Text wipeoutTimerText;
+    public Transform ghostBox;
+    public GhostNinja ghostNinjaPrefab;
+    /// <summary>
+    /// Seconds a wiped-out party waits before it starts again, and between two ghosts.
+    /// </summary>
+    public float wipeoutTime = 60f;
+    public float ghostSpawnTime = 0.4f;
+
+    [Header("Timers")]
+    /// <summary>
+    /// Seconds of exploring between two events, and between two roamers, at random within these.
+    /// </summary>
+    public float minEventTime = 20f;
+    public float maxEventTime = 40f;
+    public float minRoamerTime = 10f;
+    public float maxRoamerTime = 30f;
+    [NonSerialized] public float timeToNextEvent;
+    [NonSerialized] public float timeToNextRoamer;
+    /// <summary>
+    /// Seconds of faster (double speed) exploring left.
+    /// </summary>
+    [NonSerialized] public float exploreBoostTimeLeft;
+    [NonSerialized] public bool wipedOut;
+    float messageTimeLeft;
+    float ghostTimeLeft;
+
+    /// <summary>The heroes set to adventuring.</summary>
+    public Party adventureParty
+    {
+        get { return GM.heroMgr.GetParty(Activities.adventure); }
+    }
+
+    public bool InMap()
+    {
+        return curMap != null;
+    }
+
+    /// <summary>
+    /// The multiplier on the drop chances of one kind of item: the global bonus for every drop
+    /// times the one for that kind. withLuck adds the global luck bonus (equipment finds);
+    /// recalculate works the modifiers out again first.
+    /// </summary>
+    public double GetDropChanceBonus(ItemType type, bool withLuck, bool recalculate)
+    {
+        double bonus = GM.GetGlobalModValue(GlobalModTypes.dropChanceAll, recalculate);
+        switch (type)
+        {
+            case ItemType.equipment:
+                bonus *= GM.GetGlobalModValue(GlobalModTypes.dropChanceEquip, recalculate);
+                break;
+            case ItemType.item:
+                bonus *= GM.GetGlobalModValue(GlobalModTypes.dropChanceUsable, recalculate);
+                break;
+            case ItemType.material:
+                bonus *= GM.GetGlobalModValue(GlobalModTypes.dropChanceMat, recalculate);
+                break;
+        }
+        if (withLuck)
+            bonus *= GM.GetGlobalModValue(GlobalModTypes.luck, recalculate);
+        return bonus;
+    }
+
+    /// <summary>
+    /// (Re)starts the adventure: the wipeout is over, the party is back on its feet, no fight or
+    /// event is under way and the timers start anew; in a map the party explores it again.
+    /// </summary>
+    public void SetUpOnStartup()
+    {
+        wipedOut = false;
+        GM.player.wipeoutTimer = 0;
+        GM.TabSwitcher(wipeoutPanel, false, true);
+        foreach (Transform ghost in ghostBox)
+            Destroy(ghost.gameObject);
+        GM.combat.StopCombat();
+        activeEvent = null;
+        foreach (Hero h in adventureParty.heroes)
+            h.Revive(GM);
+        roamer.StopRoamer();
+        if (InMap())
+            ResetTimers();
+        exploreBoostTimeLeft = 0;
+        messageTimeLeft = 0;
+        GM.TabSwitcher(exploreMessageBox, false, true);
+        SetWindowDisplay();
+    }
+
+    void ResetTimers()
+    {
+        timeToNextEvent = UnityEngine.Random.Range(minEventTime, maxEventTime);
+        timeToNextRoamer = UnityEngine.Random.Range(minRoamerTime, maxRoamerTime);
+    }
+
+    /// <summary>
+    /// The map screen's enter button: the party sets out into an unlocked map, when it has a hero
+    /// and isn't in a map already (the map screen tells why not).
+    /// </summary>
+    public void EnterMap(Map map)
+    {
+        if (map == null || !map.unlocked || InMap() || adventureParty.heroes.Count == 0)
+            return;
+        curMap = map;
+        GM.player.maps.curMapLevel = map.mapLevel;
+        SetUpOnStartup();
+    }
+
+    /// <summary>
+    /// Leaves the map at once, fight or event and all.
+    /// </summary>
+    public void FleeMap()
+    {
+        GM.combat.StopCombat();
+        activeEvent = null;
+        roamer.StopRoamer();
+        curMap = null;
+        SetWindowDisplay();
+    }
+
+    /// <summary>
+    /// Shows the map selection, or the adventure with the dungeon event's choices while one waits
+    /// for a pick.
+    /// </summary>
+    public void SetWindowDisplay()
+    {
+        bool inMap = InMap();
+        GM.TabSwitcher(mapSelectionWindow, !inMap);
+        GM.TabSwitcher(adventureWindow, inMap);
+        GM.TabSwitcher(eventPanel, inMap && activeEvent != null && activeEvent.isDungeonEvent && activeEvent.chosen == null);
+        mapNameText.text = inMap ? curMap.GetData().mapName : "";
+        UpdateExploreText();
+    }
+
+    void UpdateExploreText()
+    {
+        if (!InMap())
+        {
+            exploreText.text = "";
+            return;
+        }
+        exploreText.text = "Explored: " + curMap.explore.ToString("n1");
+        if (exploreBoostTimeLeft > 0)
+            exploreText.text += "\nFaster exploring: " + Math.Ceiling(exploreBoostTimeLeft) + "s";
+    }
+
+    void Update()
+    {
+        float dt = Time.deltaTime * GM.gameSpeed;
+        if (messageTimeLeft > 0)
+        {
+            messageTimeLeft -= Time.deltaTime;
+            if (messageTimeLeft <= 0)
+                GM.TabSwitcher(exploreMessageBox, false);
+        }
+        GM.player.UpdateBuffs(dt, GM);
+
+        if (wipedOut)
+        {
+            UpdateWipeout(dt);
+            return;
+        }
+        foreach (Hero h in GM.player.heroes)
+        {
+            if (!h.IsAlive())
+            {
+                h.rezTimer -= dt;
+                if (h.rezTimer <= 0)
+                    h.Revive(GM);
+            }
+        }
+        if (!InMap())
+            return;
+        List<Hero> party = adventureParty.heroes;
+        if (party.Count > 0 && !party.Exists(h => h.IsAlive()))
+        {
+            Wipeout();
+            return;
+        }
+        if (activeEvent != null)
+            return;
+
+        float speed = (float)GM.GetGlobalModValue(GlobalModTypes.adventureSpeed) * (exploreBoostTimeLeft > 0 ? 2f : 1f);
+        exploreBoostTimeLeft = Math.Max(0, exploreBoostTimeLeft - dt);
+        curMap.explore += dt * speed;
+        UpdateExploreText();
+
+        timeToNextRoamer -= dt;
+        if (timeToNextRoamer <= 0)
+        {
+            if (!roamer.gameObject.activeSelf)
+                roamer.StartRoamer(RoamerType.random);
+            timeToNextRoamer = UnityEngine.Random.Range(minRoamerTime, maxRoamerTime);
+        }
+        timeToNextEvent -= dt * speed;
+        if (timeToNextEvent <= 0)
+            StartEvent(EventType.random);
+    }
+
+    /// <summary>
+    /// Faster exploring for that many more seconds.
+    /// </summary>
+    public void CheckExploreBoost(float seconds)
+    {
+        exploreBoostTimeLeft += Math.Max(seconds, 0);
+        UpdateExploreText();
+    }
+
+    /// <summary>
+    /// Shows a message with its icon over the adventure for that many seconds.
+    /// </summary>
+    public void ExploreMessage(string message, Sprite icon, float duration)
+    {
+        exploreMessageText.text = message;
+        exploreMessageIcon.sprite = icon;
+        messageTimeLeft = duration;
+        GM.TabSwitcher(exploreMessageBox, true);
+    }
+
+    /// <summary>
+    /// Starts an event in the map (the roamer goes): a fight of that kind and strength, or for
+    /// random, a dungeon event in a dungeon or tunnel (any kind but the boss rooms) and a fight
+    /// elsewhere.
+    /// </summary>
+    public void StartEvent(EventType type, double strength = 1)
+    {
+        if (!InMap() || wipedOut)
+            return;
+        if (type == EventType.random)
+        {
+            if (curMap.mapType == MapType.dungeon || curMap.mapType == MapType.tunnel)
+            {
+                List<DungeonEventType> kinds = new List<DungeonEventType>((DungeonEventType[])Enum.GetValues(typeof(DungeonEventType)));
+                kinds.Remove(DungeonEventType.finalBoss);
+                kinds.Remove(DungeonEventType.miniBoss);
+                StartDungeonEvent(CustomFunx.GetRandomItemInList(kinds));
+                return;
+            }
+            type = EventType.enemies;
+        }
+        roamer.StopRoamer();
+        activeEvent = new DungeonEvent(type, strength);
+        GM.combat.StartCombat(type, strength);
+        SetWindowDisplay();
+    }
+
+    /// <summary>
+    /// Starts a dungeon event of that kind and shows its choices. With the skip-events setting on
+    /// the event runs itself: retreats are not offered and the first choice is taken at once.
+    /// </summary>
+    public void StartDungeonEvent(DungeonEventType type)
+    {
+        if (!InMap() || wipedOut)
+            return;
+        roamer.StopRoamer();
+        activeEvent = new DungeonEvent(EventType.random, 1);
+        bool automation = GM.player.settings.IsEnabled(SettingType.skipEvents);
+        activeEvent.OfferChoices(type, GM, automation);
+        eventTitleText.text = FormatEventName(type);
+        for (int i = 0; i < choiceTexts.Length; i++)
+        {
+            choiceTexts[i].text = i < activeEvent.choices.Count ? DescribeChoice(activeEvent.choices[i]) : "";
+        }
+        SetWindowDisplay();
+        if (automation)
+            ChooseOption(0);
+    }
+
+    static string FormatEventName(DungeonEventType type)
+    {
+        string name = type.ToString();
+        string spaced = char.ToUpper(name[0]).ToString();
+        for (int i = 1; i < name.Length; i++)
+            spaced += (char.IsUpper(name[i]) ? " " : "") + name[i];
+        return spaced;
+    }
+
+    /// <summary>
+    /// One of the choice's texts, then its stat check and chances.
+    /// </summary>
+    static string DescribeChoice(DungeonChoice choice)
+    {
+        string desc = choice.choiceDesc.Count > 0 ? CustomFunx.GetRandomItemInList(choice.choiceDesc) : "";
+        return desc + "\n(" + DisplayConversions.StatDisplayText(choice.statCheck) + " check: " +
+            DisplayConversions.Percentage(choice.successChance) + " success, " + DisplayConversions.Percentage(choice.failChance) + " failure)";
+    }
+
+    /// <summary>
+    /// A choice button of the dungeon event: rolls the outcome, shows its text and carries out
+    /// its consequences on the heroes it affects (the party when it names none): damage (a tenth
+    /// of max HP times the choice's damage value), status effects, buffs and rest (the aux value
+    /// in seconds, 120 heal fully, halved or quartered first). A fight (enemies, a miniboss or a
+    /// boss) starts at the outcome's enemy strength, with the ambush or surprise and the enemies'
+    /// buffs and status effects; without one the event is over. The consequences that act on a
+    /// dungeon's floors, prices, tickets or finds have nothing to act on here.
+    /// </summary>
+    public void ChooseOption(int index)
+    {
+        if (activeEvent == null || !activeEvent.isDungeonEvent || activeEvent.chosen != null || index < 0 || index >= activeEvent.choices.Count)
+            return;
+        List<Consequences> consequences = activeEvent.Choose(index, GM);
+        DungeonChoice choice = activeEvent.chosen;
+        List<Hero> affected = choice.affectedHeroes.Count > 0 ? choice.affectedHeroes : adventureParty.heroes;
+        EventType fight = EventType.random;
+        float ambush = 0, surprise = 0;
+        double aux = choice.auxValue;
+        foreach (Consequences consequence in consequences)
+        {
+            switch (consequence)
+            {
+                case Consequences.enemies:
+                    if (fight == EventType.random)
+                        fight = EventType.enemies;
+                    break;
+                case Consequences.miniboss:
+                case Consequences.cursedChestBattle:
+                    if (fight != EventType.boss)
+                        fight = EventType.miniboss;
+                    break;
+                case Consequences.boss:
+                    fight = EventType.boss;
+                    break;
+                case Consequences.ambushed:
+                    ambush = choice.ambushTime;
+                    break;
+                case Consequences.surprise:
+                    surprise = choice.surpriseTime;
+                    break;
+                case Consequences.halveAux:
+                    aux /= 2;
+                    break;
+                case Consequences.quarterAux:
+                    aux /= 4;
+                    break;
+                case Consequences.damage:
+                    foreach (Hero h in affected)
+                        h.TakeDamage(h.maxHP * 0.1 * choice.damageValue, DamageType.pure, DamageSource.Event, GM);
+                    break;
+                case Consequences.statusHeroes:
+                    foreach (Hero h in affected)
+                        foreach (StatusEffect effect in choice.heroStatusEffects)
+                            h.AddStatus(effect);
+                    break;
+                case Consequences.buffHeroes:
+                    foreach (Hero h in affected)
+                        foreach (Buff buff in choice.heroBuffs)
+                            h.AddBuff(buff, GM);
+                    break;
+            }
+        }
+        if (consequences.Contains(Consequences.rest))
+        {
+            foreach (Hero h in affected)
+                h.RestoreHpPercent(aux / 120);
+        }
+        ExploreMessage(activeEvent.resultText, null, 4f);
+        if (fight == EventType.random)
+        {
+            EndEvent();
+            return;
+        }
+        activeEvent.eventType = fight;
+        GM.combat.StartCombat(fight, activeEvent.strength * choice.enemyStrength[activeEvent.outcome], ambush, surprise);
+        foreach (Enemy enemy in GM.combat.enemies)
+        {
+            if (consequences.Contains(Consequences.buffEnemies))
+                foreach (Buff buff in choice.enemyBuffs)
+                    enemy.AddBuff(buff, GM);
+            if (consequences.Contains(Consequences.statusEnemies))
+                foreach (StatusEffect effect in choice.enemyStatusEffects)
+                    enemy.AddStatus(effect);
+        }
+        SetWindowDisplay();
+    }
+
+    /// <summary>
+    /// The event is over: exploring goes on, with a new wait until the next one.
+    /// </summary>
+    public void EndEvent()
+    {
+        activeEvent = null;
+        GM.combat.StopCombat();
+        timeToNextEvent = UnityEngine.Random.Range(minEventTime, maxEventTime);
+        SetWindowDisplay();
+    }
+
+    /// <summary>
+    /// The whole party has fallen: the fight ends, and the wipeout panel counts wipeoutTime down
+    /// while ghosts drift over it.
+    /// </summary>
+    public void Wipeout()
+    {
+        wipedOut = true;
+        GM.combat.StopCombat();
+        activeEvent = null;
+        roamer.StopRoamer();
+        GM.player.wipeoutTimer = wipeoutTime;
+        ghostTimeLeft = 0;
+        GM.TabSwitcher(wipeoutPanel, true);
+        UpdateWipeout(0);
+    }
+
+    /// <summary>
+    /// The wipeout's countdown at game speed and its ghosts; at 0 the panel closes and the
+    /// adventure starts again.
+    /// </summary>
+    void UpdateWipeout(float dt)
+    {
+        GM.player.wipeoutTimer -= dt;
+        wipeoutTimerText.text = "Your party has been wiped out!\nBack in " + Math.Ceiling(Math.Max(GM.player.wipeoutTimer, 0)) + "s";
+        ghostTimeLeft -= Time.deltaTime;
+        if (ghostTimeLeft <= 0)
+        {
+            SpawnGhost();
+            ghostTimeLeft = ghostSpawnTime;
+        }
+        if (GM.player.wipeoutTimer <= 0)
+        {
+            GM.TabSwitcher(wipeoutPanel, false);
+            SetUpOnStartup();
+        }
+    }
+
+    void SpawnGhost()
+    {
+        GhostNinja ghost = Instantiate(ghostNinjaPrefab, ghostBox);
+        ghost.GM = GM;
+        ghost.transform.localPosition = new Vector3(UnityEngine.Random.Range(-700f, 700f), UnityEngine.Random.Range(-300f, 0f), 0f);
+        ghost.gameObject.SetActive(true);
+    }
+}
