@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Runs the adventure party's trips into the maps: exploring the map being run (roamers appear
-/// and events start as time goes by), the event under way (a fight, or a dungeon event's
+/// Runs the adventure party's trips into the maps: exploring the map being run (the heroes heal,
+/// roamers appear and events start as time goes by), the event under way (a fight, or a dungeon event's
 /// choices), and the wipeout when the whole party has fallen. It also holds what the map screen
 /// reads: the map being run, the adventuring party, the secret areas' enemy boost and the drop
 /// chance bonuses.
@@ -60,6 +60,11 @@ public class AdventureMgr : MonoBehaviour
     public float maxEventTime = 40f;
     public float minRoamerTime = 10f;
     public float maxRoamerTime = 30f;
+    /// <summary>
+    /// Share of max HP the party's heroes regain each second of exploring (before the healing
+    /// speed bonus).
+    /// </summary>
+    public float hpRegenPerSecond = 0.02f;
     [NonSerialized] public float timeToNextEvent;
     [NonSerialized] public float timeToNextRoamer;
     /// <summary>
@@ -223,6 +228,8 @@ public class AdventureMgr : MonoBehaviour
         if (activeEvent != null)
             return;
 
+        foreach (Hero h in party)
+            h.RestoreHpPercent(hpRegenPerSecond * dt * GM.GetGlobalModValue(GlobalModTypes.speedHealing));
         float speed = (float)GM.GetGlobalModValue(GlobalModTypes.adventureSpeed) * (exploreBoostTimeLeft > 0 ? 2f : 1f);
         exploreBoostTimeLeft = Math.Max(0, exploreBoostTimeLeft - dt);
         curMap.explore += dt * speed;

@@ -34,10 +34,14 @@ public class AdventureTests
         AdventureMgr adv = scene.GM.adventureMgr;
         Assert.Contains("mapNameText: Turdtorial Area", scene.Show("AdventureMgr.adventureWindow"));
         Assert.Empty(scene.Show("AdventureMgr.mapSelectionWindow"));
+        Hero bob = scene.GM.player.heroes[0];
+        bob.currentHP = 50;
         adv.timeToNextRoamer = 1;
         adv.timeToNextEvent = 3;
         scene.Run(1.1);
         Assert.True(adv.roamer.gameObject.activeSelf);
+        // Exploring heals 2% of max HP a second.
+        Assert.Equal(52.2, bob.currentHP, 3);
         Assert.Null(adv.activeEvent);
         scene.Run(2);
         Assert.NotNull(adv.activeEvent);
