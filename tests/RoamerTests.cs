@@ -170,4 +170,32 @@ public class RoamerTests
         Assert.True(scene.GM.combat.inCombat);
         Assert.Empty(scene.Show("AdventureMgr.exploreMessageBox"));
     }
+
+    [Fact]
+    public void ItemRoamersPutTheirFindsInTheInventory()
+    {
+        Scene scene = Adventure.InMap("player.maps.overworlds[9]");
+        Roamer roamer = scene.GM.adventureMgr.roamer;
+        Inventory inv = scene.GM.player.inv;
+        MapMetrics metrics = scene.GM.adventureMgr.curMap.metrics;
+        roamer.StartRoamer(RoamerType.consumable);
+        scene.Click("AdventureMgr.roamer.ClickRoamer");
+        Assert.Equal(1, inv.consumables.Single().quantity);
+        Assert.Equal(1, metrics.GetMetricValue(MetricType.usablesDropped));
+
+        // No material of levels 8 to 10 exists yet: the highest below them drops.
+        roamer.StartRoamer(RoamerType.material);
+        scene.Click("AdventureMgr.roamer.ClickRoamer");
+        Item material = inv.materials.Single();
+        Assert.Equal(1, material.GetData().level);
+        Assert.Equal(material.quantity, metrics.GetMetricValue(MetricType.matsDropped));
+        Assert.Equal(material.GetData().image.name, scene.GM.adventureMgr.exploreMessageIcon.sprite.name);
+
+        roamer.StartRoamer(RoamerType.equipment);
+        scene.Click("AdventureMgr.roamer.ClickRoamer");
+        Equipment found = inv.equipment.Single();
+        Assert.Equal(scene.GM.adventureMgr.curMap.GetEffectiveMapLevel(), found.level);
+        Assert.StartsWith("exploreMessageText: You found a " + found.GetData().name + " floating around!", scene.Show("AdventureMgr.exploreMessageBox")[0]);
+        Assert.Equal(1, metrics.GetMetricValue(MetricType.equipmentDropped));
+    }
 }
