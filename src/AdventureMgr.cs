@@ -25,7 +25,6 @@ public class AdventureMgr : MonoBehaviour
     [NonSerialized] public DungeonEvent activeEvent;
 
     [Header("Windows")]
-    public CanvasGroup mapSelectionWindow;
     public CanvasGroup adventureWindow;
     public TMP_Text mapNameText;
     public TMP_Text exploreText;
@@ -167,13 +166,15 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Shows the map selection, or the adventure with the dungeon event's choices while one waits
-    /// for a pick.
+    /// The map tab shows one of its two windows: the exploration screen while the party is in a
+    /// map (with the dungeon event's choices while one waits for a pick), the map selection
+    /// otherwise.
     /// </summary>
     public void SetWindowDisplay()
     {
         bool inMap = InMap();
-        GM.TabSwitcher(mapSelectionWindow, !inMap);
+        GM.exploreUI.gameObject.SetActive(inMap);
+        GM.mapSelectionMgr.gameObject.SetActive(!inMap);
         GM.TabSwitcher(adventureWindow, inMap);
         GM.TabSwitcher(eventPanel, inMap && activeEvent != null && activeEvent.isDungeonEvent && activeEvent.chosen == null);
         mapNameText.text = inMap ? curMap.GetData().mapName : "";
@@ -192,8 +193,15 @@ public class AdventureMgr : MonoBehaviour
             exploreText.text += "\nFaster exploring: " + Math.Ceiling(exploreBoostTimeLeft) + "s";
     }
 
+    /// <summary>
+    /// While the game runs, the dungeons' and portals' cooldowns count down, and the adventure
+    /// goes on at game speed.
+    /// </summary>
     void Update()
     {
+        if (!GM.gameIsRunning)
+            return;
+        GM.player.maps.AdvanceCooldowns(Time.deltaTime);
         float dt = Time.deltaTime * GM.gameSpeed;
         if (messageTimeLeft > 0)
         {

@@ -1,16 +1,20 @@
 /// <summary>
-/// One of the player's artifacts: whether it is charging and the charge it has built up, in
-/// seconds of charging.
+/// An artifact the player has found; its definition is ArtifactData. charge is the charge it has
+/// built up, in seconds of charging.
 /// </summary>
 public class Artifact
 {
     public int id;
-    public bool charging;
     public float charge;
 
     public Artifact(int id)
     {
         this.id = id;
+    }
+
+    public ArtifactData GetData()
+    {
+        return new ArtifactData(id);
     }
 
     /// <summary>

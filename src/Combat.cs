@@ -129,7 +129,7 @@ public class Combat : MonoBehaviour
         Summon summon = new Summon(type, summoner, power);
         summon.actionTimeLeft = summonActionTime;
         summons.Add(summon);
-        GM.exploreUI.PopulateCombatHelpers();
+        GM.exploreUI.UpdateSummons();
     }
 
     /// <summary>
@@ -211,7 +211,7 @@ public class Combat : MonoBehaviour
             }
         }
         if (summons.RemoveAll(s => s.timeLeft <= 0) > 0)
-            GM.exploreUI.PopulateCombatHelpers();
+            GM.exploreUI.UpdateSummons();
 
         if (!enemies.Exists(e => e.IsAlive()))
             Victory();

@@ -1,11 +1,17 @@
 using System;
 
 /// <summary>
-/// A team of the expeditions feature and the expedition it is on (null when none).
+/// One of the teams that go on expeditions, and the expedition it is on (null when none).
 /// </summary>
 public class ExpeditionTeam
 {
+    public int id;
     public Expedition expedition;
+
+    public ExpeditionTeam(int id)
+    {
+        this.id = id;
+    }
 
     /// <summary>
     /// Brings the team's expedition that many seconds closer to its end.

@@ -4,23 +4,38 @@ using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// The adventure screen's party view: a line per party hero (HP and status effects) with a
-/// passing note under it (a heal, cooled skills), a line per enemy in a fight, and the combat
-/// helpers (the summons) with their time left.
+/// The exploration screen: a line per party hero (HP and status effects) with a passing note
+/// under it (a heal, cooled skills), a line per enemy in a fight, the summoned helpers with their
+/// time left, and the combat helpers the Arena provides.
 /// </summary>
 public class ExploreUI : MonoBehaviour
 {
     public GameManager GM;
+    public int combatHelpers;
     public TMP_Text[] heroTexts;
     public TMP_Text[] heroNoteTexts;
     public TMP_Text[] enemyTexts;
-    public CanvasGroup helperPanel;
-    public TMP_Text[] helperTexts;
+    public CanvasGroup summonPanel;
+    public TMP_Text[] summonTexts;
     /// <summary>
     /// Seconds a hero's note stays up.
     /// </summary>
     public float noteTime = 2f;
     float[] noteTimeLeft = new float[0];
+
+    [Header("Combat Helpers")]
+    public TMP_Text combatHelpersText;
+
+    /// <summary>
+    /// One helper per level of the Arena's Combat Helpers (upgrade 1 of building 65), once a
+    /// renovation has revealed it.
+    /// </summary>
+    public void PopulateCombatHelpers()
+    {
+        BuildingUpgrade helpers = GM.player.fortress.GetBuilding(65).GetBuildingUpgrade(1);
+        combatHelpers = helpers.level > 0 ? Convert.ToInt32(helpers.effectAmount) : 0;
+        combatHelpersText.text = combatHelpers.ToString("n0") + " combat helper" + CustomFunx.PluralOrNot(combatHelpers);
+    }
 
     void Update()
     {
@@ -49,23 +64,23 @@ public class ExploreUI : MonoBehaviour
         List<Enemy> enemies = GM.combat.inCombat ? GM.combat.enemies : new List<Enemy>();
         for (int i = 0; i < enemyTexts.Length; i++)
             enemyTexts[i].text = i < enemies.Count ? enemies[i].GetStatusLine() : "";
-        PopulateCombatHelpers();
+        UpdateSummons();
     }
 
     /// <summary>
-    /// Shows the combat helpers (the summons) and the seconds of combat each has left; the panel
-    /// hides when there is none.
+    /// Shows the summoned helpers and the seconds of combat each has left; the panel hides when
+    /// there is none.
     /// </summary>
-    public void PopulateCombatHelpers()
+    public void UpdateSummons()
     {
         List<Summon> summons = GM.combat.summons;
-        for (int i = 0; i < helperTexts.Length; i++)
+        for (int i = 0; i < summonTexts.Length; i++)
         {
-            helperTexts[i].text = i < summons.Count
+            summonTexts[i].text = i < summons.Count
                 ? summons[i].name + " (" + summons[i].summoner.name + "): " + Math.Ceiling(summons[i].timeLeft) + "s"
                 : "";
         }
-        GM.TabSwitcher(helperPanel, summons.Count > 0);
+        GM.TabSwitcher(summonPanel, summons.Count > 0);
     }
 
     /// <summary>
@@ -84,15 +99,18 @@ public class ExploreUI : MonoBehaviour
         ShowNote(hero, "-" + DisplayConversions.Percentage(amount, 1) + " cooldowns");
     }
 
+    /// <summary>
+    /// Callers may be going through the party's heroes, so the party itself is not brought up to
+    /// date here: the hero's line is found among the adventuring heroes.
+    /// </summary>
     void ShowNote(Hero hero, string note)
     {
-        int i = GM.adventureMgr.adventureParty.heroes.IndexOf(hero);
+        int i = GM.player.heroes.FindAll(h => h.activity == Activities.adventure).IndexOf(hero);
         if (i < 0 || i >= heroNoteTexts.Length)
             return;
         if (noteTimeLeft.Length != heroNoteTexts.Length)
             noteTimeLeft = new float[heroNoteTexts.Length];
         heroNoteTexts[i].text = note;
         noteTimeLeft[i] = noteTime;
-        UpdateCharacters();
     }
 }

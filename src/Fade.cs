@@ -1,34 +1,42 @@
+using TMPro;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
-/// Fades its object out: once fading is set and fadingDelayLeft has run out, every graphic under
-/// it loses its opacity over timeToFade seconds, and then the object is destroyed.
+/// A floating text that waits fadingDelayLeft seconds, then fades out over timeToFade seconds
+/// while rising (and growing, when grow is set, up to growStop times its size), and is then
+/// destroyed.
 /// </summary>
 public class Fade : MonoBehaviour
 {
+    public TMP_Text fadingText;
     public bool fading;
     public float fadingDelayLeft;
     public float timeToFade = 1f;
-    float opacity = 1f;
+    public bool grow;
+    public float growShrinkRate;
+    public float growStop = 1f;
+    public float riseSpeed = 20f;
 
     void Update()
     {
         if (!fading)
             return;
+        float step = Time.deltaTime;
+        transform.localPosition = transform.localPosition + new Vector3(0f, riseSpeed * step, 0f);
+        if (grow && transform.localScale.x < growStop)
+        {
+            float scale = Mathf.Min(growStop, transform.localScale.x + growShrinkRate * step);
+            transform.localScale = new Vector3(scale, scale, 1f);
+        }
         if (fadingDelayLeft > 0)
         {
-            fadingDelayLeft -= Time.deltaTime;
+            fadingDelayLeft -= step;
             return;
         }
-        opacity -= Time.deltaTime / timeToFade;
-        foreach (Graphic graphic in GetComponentsInChildren<Graphic>())
-        {
-            Color color = graphic.color;
-            color.a = Mathf.Min(color.a, Mathf.Max(opacity, 0));
-            graphic.color = color;
-        }
-        if (opacity <= 0)
+        Color color = fadingText.color;
+        color.a -= step / timeToFade;
+        fadingText.color = color;
+        if (color.a <= 0)
             Destroy(gameObject);
     }
 }

@@ -1,7 +1,27 @@
+using System.Collections.Generic;
+
 /// <summary>
-/// The player's garden: the highest plant it grows so far (1 is the first).
+/// The player's garden: its plots, and the highest plant it grows so far (1 is the first).
 /// </summary>
 public class Garden
 {
+    public List<GardenPlot> gardenPlots = new List<GardenPlot>();
     public int highestUnlockedPlant = 1;
+
+    /// <summary>
+    /// Opens the garden with its first plot.
+    /// </summary>
+    public void UnlockGarden(GameManager GM)
+    {
+        GM.player.GetFeature(Feature.garden).Unlock(GM);
+        if (gardenPlots.Count == 0)
+            UnlockNextPlot(GM);
+    }
+
+    public GardenPlot UnlockNextPlot(GameManager GM)
+    {
+        GardenPlot plot = new GardenPlot(gardenPlots.Count + 1);
+        gardenPlots.Add(plot);
+        return plot;
+    }
 }

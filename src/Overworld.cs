@@ -1,8 +1,9 @@
 /// <summary>
-/// An overworld area. While the party resupplies, resupplyTimeLeft counts the seconds left.
+/// A world's overworld: the area the adventure party explores in waves.
 /// </summary>
 public class Overworld : Map
 {
+    /// <summary>While the party resupplies, the seconds left.</summary>
     public float resupplyTimeLeft;
 
     public Overworld(int mapLevel) : base(MapType.overworld, mapLevel)

@@ -20,16 +20,21 @@ public class Quester
     }
 
     /// <summary>
-    /// What each kind of quest has counted so far.
+    /// What the player has done towards the quests of each kind (purchases, disposals, trades...).
     /// </summary>
-    public Dictionary<QuestType, double> questProgress = new Dictionary<QuestType, double>();
+    public List<QuestProgress> questProgress = new List<QuestProgress>();
 
     /// <summary>
-    /// Counts amount more towards the quests of that kind.
+    /// Counts amount towards the quests of that kind.
     /// </summary>
     public void ApplyQuestProgress(QuestType type, double amount = 1)
     {
-        questProgress.TryGetValue(type, out double progress);
-        questProgress[type] = progress + amount;
+        QuestProgress progress = questProgress.Find(p => p.type == type);
+        if (progress == null)
+        {
+            progress = new QuestProgress(type);
+            questProgress.Add(progress);
+        }
+        progress.amount += amount;
     }
 }

@@ -33,7 +33,8 @@ public class AdventureTests
         Scene scene = Adventure.InMap();
         AdventureMgr adv = scene.GM.adventureMgr;
         Assert.Contains("mapNameText: Turdtorial Area", scene.Show("AdventureMgr.adventureWindow"));
-        Assert.Empty(scene.Show("AdventureMgr.mapSelectionWindow"));
+        Assert.False(scene.Get<MapSelectionManager>().gameObject.activeSelf);
+        Assert.True(scene.GM.exploreUI.gameObject.activeSelf);
         Hero bob = scene.GM.player.heroes[0];
         bob.currentHP = 50;
         adv.timeToNextRoamer = 1;

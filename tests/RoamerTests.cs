@@ -70,13 +70,15 @@ public class RoamerTests
         Assert.False(roamer.gameObject.activeSelf);
         Assert.True(roamer.clicked);
         Assert.Equal(1, scene.GM.player.metrics.GetMetricValue(MetricType.roamers));
-        Assert.Equal(1, scene.GM.player.quester.questProgress[QuestType.clickRoamers]);
+        Assert.Equal(1, scene.GM.player.quester.questProgress.Find(q => q.type == QuestType.clickRoamers).amount);
         Assert.True(scene.GM.player.GetPlotProgress(101).unlocked);
 
-        scene.GM.player.artifactory.artifacts.Add(new Artifact(1) { charging = true });
+        scene.Click("player.artifactory.UnlockArtifactory");
+        Artifact artifact = scene.GM.player.artifactory.artifacts[0];
+        scene.GM.player.artifactory.chargers[0].artifactId = artifact.id;
         roamer.StartRoamer(RoamerType.artifactCharge);
         scene.Click("AdventureMgr.roamer.ClickRoamer");
-        Assert.InRange(scene.GM.player.artifactory.artifacts[0].charge, 120, 180);
+        Assert.InRange(artifact.charge, 120, 180);
         Assert.Same(roamer.chargeArtifact, scene.GM.adventureMgr.exploreMessageIcon.sprite);
     }
 
@@ -150,7 +152,7 @@ public class RoamerTests
         Roamer roamer = scene.GM.adventureMgr.roamer;
         roamer.StartRoamer(RoamerType.turret);
         scene.Click("AdventureMgr.roamer.ClickRoamer");
-        Assert.Contains("helperTexts0: Turret (Bob): 30s", scene.Show("ExploreUI.helperPanel"));
+        Assert.Contains("summonTexts0: Turret (Bob): 30s", scene.Show("ExploreUI.summonPanel"));
         scene.Click("AdventureMgr.StartEvent", "enemies");
         List<Enemy> enemies = scene.GM.combat.enemies;
         scene.GM.player.heroes[0].actionTimeLeft = 1000;
