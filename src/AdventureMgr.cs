@@ -29,6 +29,7 @@ public class AdventureMgr : MonoBehaviour
     public TMP_Text mapNameText;
     public TMP_Text exploreText;
     public Roamer roamer;
+    public SettingsBox autoClickRoamersToggle;
 
     [Header("Explore Message")]
     public CanvasGroup exploreMessageBox;
@@ -131,6 +132,7 @@ public class AdventureMgr : MonoBehaviour
         exploreBoostTimeLeft = 0;
         messageTimeLeft = 0;
         GM.TabSwitcher(exploreMessageBox, false, true);
+        autoClickRoamersToggle.LoadSetting();
         SetWindowDisplay();
     }
 
@@ -151,6 +153,16 @@ public class AdventureMgr : MonoBehaviour
         curMap = map;
         GM.player.maps.curMapLevel = map.mapLevel;
         SetUpOnStartup();
+    }
+
+    /// <summary>
+    /// The map screen's enter button (while it can be pressed): the party sets out into the map
+    /// selected there.
+    /// </summary>
+    public void EnterSelectedMap()
+    {
+        if (GM.mapSelectionMgr.enterAreaButton.interactable)
+            EnterMap(GM.mapSelectionMgr.selectedMap);
     }
 
     /// <summary>

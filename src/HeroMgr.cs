@@ -197,11 +197,14 @@ public class HeroMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets what a hero is busy with (adventuring puts it in the adventure party) and shows it.
+    /// Sets what a hero is busy with (adventuring puts it in the adventure party), brings the
+    /// parties up to date and shows it.
     /// </summary>
     public void SetHeroActivity(Hero hero, Activities activity)
     {
         hero.activity = activity;
+        foreach (Party party in parties)
+            party.Refresh(GM);
         RepopulateHeroSlots();
     }
 }

@@ -52,6 +52,25 @@ public class AdventureTests
     }
 
     [Fact]
+    public void TheMapScreensEnterButtonSetsThePartyOutOnlyWhenItCanBePressed()
+    {
+        Scene scene = Scene.Load();
+        scene.Click("GameManager.ChangeTabs", "mapGroup");
+        scene.Click("MapSelectionManager.mapNode.SelectMap", "1");
+        scene.Click("AdventureMgr.EnterSelectedMap");
+        Assert.False(scene.GM.adventureMgr.InMap());
+        scene.Click("HeroMgr.SetHeroActivity", "player.heroes[0]", "adventure");
+        scene.Click("MapSelectionManager.mapNode.SelectMap", "1");
+        scene.Click("AdventureMgr.EnterSelectedMap");
+        Assert.Same(scene.GM.player.maps.overworlds[0], scene.GM.adventureMgr.curMap);
+        Assert.Equal(1, scene.GM.player.maps.curMapLevel);
+        scene.Click("AdventureMgr.FleeMap");
+        Assert.False(scene.GM.adventureMgr.InMap());
+        Assert.True(scene.Get<MapSelectionManager>().gameObject.activeSelf);
+        Assert.Empty(scene.Show("AdventureMgr.adventureWindow"));
+    }
+
+    [Fact]
     public void EachDungeonEventOffersChoicesTestingNewStats()
     {
         Scene scene = Adventure.InMap();
