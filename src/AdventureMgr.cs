@@ -143,8 +143,8 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// The map screen's enter button: the party sets out into an unlocked map, when it has a hero
-    /// and isn't in a map already (the map screen tells why not).
+    /// The party sets out into an unlocked map, when it has a hero and isn't in a map already (the
+    /// map screen tells why not).
     /// </summary>
     public void EnterMap(Map map)
     {
