@@ -95,6 +95,7 @@ public class GameManager : MonoBehaviour
         heroMgr.SetUpOnStartup();
         skillMgr.SetupOnStartup();
         dojoMgr.SetupOnStartup();
+        dungeonDiverMgr.SetupOnStartup();
         ChangeTabs(overviewGroup);
     }
 
@@ -133,6 +134,8 @@ public class GameManager : MonoBehaviour
             heroMgr.ActivateTab();
         else if (group == dojoGroup)
             dojoMgr.SetupOnStartup();
+        else if (group == dungeonDiveGroup)
+            dungeonDiverMgr.ActivateTab();
     }
 
     /// <summary>
@@ -234,4 +237,7 @@ public class GameManager : MonoBehaviour
     {
         TabSwitcher(plotBox, false);
     }
+
+    [Header("Dungeon Diving")]
+    public DungeonDiverMgr dungeonDiverMgr;
 }

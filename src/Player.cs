@@ -24,6 +24,7 @@ public class Player
     public List<Purchase> purchases = new List<Purchase>();
     public Inventory inv = new Inventory();
     public Apothecary apothecary = new Apothecary();
+    public DungeonDivers dungeonDivers = new DungeonDivers();
 
     /// <summary>
     /// A new game: none of each resource, every feature locked but the fortress, the story not

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using TMPro;
+
+/// <summary>
+/// The dungeon diving tab: a slot per running dive, advanced with the time that passes, the
+/// dungeon picker, the dive metrics of each dungeon, and the diver tree bought with the points
+/// that dive completions earn.
+/// </summary>
+public class DungeonDiverMgr : MonoBehaviour
+{
+    public GameManager GM;
+    /// <summary>
+    /// The dive whose dungeon the picker changes; null when the picker starts a new dive.
+    /// </summary>
+    [NonSerialized] public DiveInstance selectedInstance;
+    [NonSerialized] public int availableUpgPoints;
+    [NonSerialized] public int maxDivers = 1;
+    /// <summary>
+    /// Whether the last node click buys one level, or upgradePerClick levels.
+    /// </summary>
+    [NonSerialized] public bool singleClick = true;
+    public int upgradePerClick = 5;
+
+    [Header("Divers")]
+    public TMP_Text diversText;
+    public Transform diverSlotContainer;
+    [NonSerialized] public DiverSlot[] diverSlots;
+
+    [Header("Dungeon Selection")]
+    public CanvasGroup dungeonSelectionPanel;
+    public TMP_Text dungeonSelectionTitle;
+    public TMP_Text dungeonListText;
+    [NonSerialized] public Hero selectedHero;
+
+    [Header("Upgrades")]
+    public TMP_Text pointsText;
+    public Image pointsImage;
+    public TMP_Text bonusesText;
+
+    [Header("Upgrade Confirmation")]
+    public CanvasGroup upgConfirmationPanel;
+    public TMP_Text upgConfirmationText;
+
+    [Header("Metrics")]
+    public Transform diveMetricContainer;
+    [NonSerialized] public DiveMetricBox[] diveMetricBoxes;
+
+    void Start()
+    {
+        // Collected once, while every slot and box is still active; they hide themselves later.
+        diverSlots = diverSlotContainer.GetComponentsInChildren<DiverSlot>();
+        diveMetricBoxes = diveMetricContainer.GetComponentsInChildren<DiveMetricBox>();
+        GM.TabSwitcher(dungeonSelectionPanel, false, true);
+        GM.TabSwitcher(upgConfirmationPanel, false, true);
+    }
+
+    public void SetupOnStartup()
+    {
+        GM.player.dungeonDivers.CalculateSpentUpgradePoints(GM);
+        UpdateBonuses();
+        GM.player.dungeonDivers.CalculateMaxDivers(GM);
+        LoadDiverSlots();
+        LoadDiveMetrics();
+        UpdatePointsAvailable();
+        UpdateUpgradeTip();
+    }
+
+    public void ActivateTab()
+    {
+        SetupOnStartup();
+    }
+
+    /// <summary>
+    /// The dives go on with the time that passes, on the tab or not. A finished dive earns points.
+    /// </summary>
+    void Update()
+    {
+        if (!GM.gameIsRunning)
+            return;
+        List<DiveInstance> dives = GM.player.dungeonDivers.dives;
+        int finished = 0;
+        for (int i = 0; i < dives.Count; i++)
+        {
+            if (i < diverSlots.Length)
+            {
+                if (diverSlots[i].diveInstance != dives[i])
+                    diverSlots[i].LoadInstance(dives[i]);
+                finished += diverSlots[i].AdvanceProgress(Time.deltaTime);
+            }
+            else
+            {
+                finished += dives[i].AdvanceProgress(Time.deltaTime, GM);
+            }
+        }
+        if (finished > 0)
+        {
+            LoadDiveMetrics();
+            UpdatePointsAvailable();
+            UpdateUpgradeTip();
+        }
+    }
+
+    /// <summary>
+    /// A slot per running dive; the spare slots are hidden.
+    /// </summary>
+    public void LoadDiverSlots()
+    {
+        List<DiveInstance> dives = GM.player.dungeonDivers.dives;
+        for (int i = 0; i < diverSlots.Length; i++)
+        {
+            if (i < dives.Count)
+                diverSlots[i].LoadInstance(dives[i]);
+            else
+                diverSlots[i].HideSlot();
+        }
+        diversText.text = "Divers: " + dives.Count + " / " + maxDivers;
+    }
+
+    /// <summary>
+    /// Opens the dungeon picker to start a new dive with that hero, while a diver place is free
+    /// and the hero isn't diving already.
+    /// </summary>
+    public void StartDive(int heroID)
+    {
+        Hero hero = GM.player.heroes.Find(h => h.id == heroID);
+        if (hero == null)
+            return;
+        if (GM.player.dungeonDivers.dives.Exists(d => d.hero == hero))
+        {
+            GM.PopUpMessage(hero.name + " is diving already");
+            return;
+        }
+        if (GM.player.dungeonDivers.dives.Count >= maxDivers)
+        {
+            GM.PopUpMessage("Every diver place is taken");
+            return;
+        }
+        selectedInstance = null;
+        ShowDungeonSelectionPanel(hero);
+    }
+
+    /// <summary>
+    /// Lists the unlocked dungeons with their dive times for the hero.
+    /// </summary>
+    public void ShowDungeonSelectionPanel(Hero hero)
+    {
+        selectedHero = hero;
+        dungeonSelectionTitle.text = "Choose a dungeon for " + hero.name;
+        string list = "";
+        foreach (Map dungeon in GM.player.maps.dungeons)
+        {
+            if (dungeon.unlocked)
+                list += "D" + dungeon.mapLevel + ": " + dungeon.GetData().mapName + " ("
+                    + DisplayConversions.FormatTime_D_H_M_S(dungeon.GetData().baseDiveTime / DiveInstance.GetSpeed(GM), 2) + ")\n";
+        }
+        dungeonListText.text = list == "" ? "No dungeon unlocked yet" : list.TrimEnd('\n');
+        GM.TabSwitcher(dungeonSelectionPanel, true);
+    }
+
+    /// <summary>
+    /// The picker's choice: the selected dive starts over in that dungeon, or a new dive starts
+    /// there with the selected hero.
+    /// </summary>
+    public void SelectDungeon(int dungeonLevel)
+    {
+        Map dungeon = GM.player.maps.dungeons.Find(m => m.mapLevel == dungeonLevel);
+        if (dungeon == null || !dungeon.unlocked)
+        {
+            GM.PopUpMessage("That dungeon isn't unlocked yet");
+            return;
+        }
+        if (selectedInstance != null)
+            selectedInstance.SetDungeon(dungeonLevel, GM);
+        else if (selectedHero != null && GM.player.dungeonDivers.dives.Count < maxDivers)
+            GM.player.dungeonDivers.dives.Add(new DiveInstance(selectedHero, dungeonLevel, GM));
+        CloseDungeonSelectionPanel();
+        LoadDiverSlots();
+    }
+
+    public void CloseDungeonSelectionPanel()
+    {
+        selectedInstance = null;
+        selectedHero = null;
+        GM.TabSwitcher(dungeonSelectionPanel, false);
+    }
+
+    /// <summary>
+    /// A metric box per dungeon, in level order; the spare boxes are hidden.
+    /// </summary>
+    public void LoadDiveMetrics()
+    {
+        List<Map> dungeons = GM.player.maps.dungeons;
+        for (int i = 0; i < diveMetricBoxes.Length; i++)
+        {
+            if (i < dungeons.Count)
+                diveMetricBoxes[i].LoadDungeon(dungeons[i], GM);
+            diveMetricBoxes[i].UpdateMetric();
+        }
+    }
+
+    /// <summary>
+    /// The points earned by dive completions less the points spent in the tree.
+    /// </summary>
+    public void UpdatePointsAvailable()
+    {
+        DungeonDivers divers = GM.player.dungeonDivers;
+        availableUpgPoints = divers.CalculateEarnedUpgradePoints(GM) - divers.spentUpgradePoints;
+        pointsText.text = availableUpgPoints.ToString("n0");
+    }
+
+    /// <summary>
+    /// The points' tooltip: where they come from and how many are spent.
+    /// </summary>
+    public void UpdateUpgradeTip()
+    {
+        DungeonDivers divers = GM.player.dungeonDivers;
+        GM.tooltipPopup.tooltips[pointsImage.name] = "Each dive completion earns upgrade points for the diver tree"
+            + "\n\nEarned: " + divers.CalculateEarnedUpgradePoints(GM).ToString("n0")
+            + "\nSpent: " + divers.spentUpgradePoints.ToString("n0")
+            + "\nAvailable: " + availableUpgPoints.ToString("n0");
+    }
+
+    /// <summary>
+    /// Applies the tree's bonuses and shows the diving ones on the banner.
+    /// </summary>
+    public void UpdateBonuses()
+    {
+        GM.player.dungeonDivers.ApplyBonuses(GM);
+        bonusesText.text = "Dive speed: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveSpeed))
+            + "\nDive rewards: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveNormalRewards))
+            + "\nUnique dive rewards: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveSpecialRewards))
+            + "\nTotal diving boost: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveBoost));
+    }
+}

@@ -1,0 +1,98 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The player's dungeon diving: the running dives and the levels bought in the diver tree. Dive
+/// completions earn the tree's upgrade points.
+/// </summary>
+public class DungeonDivers
+{
+    public List<DiveInstance> dives = new List<DiveInstance>();
+    public List<DiverUpgrade> upgrades = new List<DiverUpgrade>();
+    /// <summary>
+    /// Buying a node's levels asks through the confirmation box first.
+    /// </summary>
+    public bool confirmUpgrades;
+    public int spentUpgradePoints;
+
+    /// <summary>
+    /// Every node id has an entry: one not yet looked up is added at level 0.
+    /// </summary>
+    public DiverUpgrade GetDiverUpgrade(int id)
+    {
+        DiverUpgrade upgrade = upgrades.Find(u => u.id == id);
+        if (upgrade == null)
+        {
+            upgrade = new DiverUpgrade(id);
+            upgrades.Add(upgrade);
+        }
+        return upgrade;
+    }
+
+    /// <summary>
+    /// Each dungeon's dive completions times its points per completion, one more per completion
+    /// with purchase 197.
+    /// </summary>
+    public int CalculateEarnedUpgradePoints(GameManager GM)
+    {
+        int bonus = GM.player.GetPurchase(197).purchased > 0 ? 1 : 0;
+        int points = 0;
+        foreach (Map dungeon in GM.player.maps.dungeons)
+        {
+            int dives = (int)dungeon.metrics.GetMetricValue(MetricType.diveCompletions);
+            points += dives * (dungeon.GetData().pointsPerCompletion + bonus);
+        }
+        return points;
+    }
+
+    /// <summary>
+    /// The price of every level bought so far, each at its own level's cost.
+    /// </summary>
+    public int CalculateSpentUpgradePoints(GameManager GM)
+    {
+        spentUpgradePoints = 0;
+        foreach (DiverUpgrade upgrade in upgrades)
+        {
+            if (upgrade.GetData() != null)
+                spentUpgradePoints += upgrade.GetData().CalcCostForMultipleLevels(0, upgrade.level);
+        }
+        return spentUpgradePoints;
+    }
+
+    /// <summary>
+    /// One diver plus the max divers bonus; the diving manager takes the result.
+    /// </summary>
+    public int CalculateMaxDivers(GameManager GM)
+    {
+        int maxDivers = 1 + (int)GM.GetGlobalModValue(GlobalModTypes.numDivers, true, ModType.flat);
+        GM.dungeonDiverMgr.maxDivers = maxDivers;
+        return maxDivers;
+    }
+
+    /// <summary>
+    /// A random running dive, or null when there is none.
+    /// </summary>
+    public DiveInstance GetRandomDive()
+    {
+        if (dives.Count == 0)
+            return null;
+        return CustomFunx.GetRandomItemInList(dives);
+    }
+
+    /// <summary>
+    /// Sets each bought node's value as its source on the node's global modifier and works the
+    /// modifier out again. Nodes that only lock, unlock or grant once give no modifier.
+    /// </summary>
+    public void ApplyBonuses(GameManager GM)
+    {
+        foreach (DiverUpgrade upgrade in upgrades)
+        {
+            DiverUpgradeData data = upgrade.GetData();
+            if (data == null || upgrade.level == 0 || data.upgradeType == GlobalModTypes.none
+                || data.upgradeType == GlobalModTypes.nodelock || data.upgradeType == GlobalModTypes.unlock)
+                continue;
+            GlobalModifier modifier = GM.globalMods.Find(m => m.modifier == data.upgradeType);
+            modifier.SetSource("Diver upgrade " + upgrade.id, upgrade.GetValue(), data.modType);
+            GM.GetGlobalModValue(data.upgradeType, true, data.modType);
+        }
+    }
+}
