@@ -84,4 +84,20 @@ public class DivingTests
         Assert.Contains(mgr.diveMetricBoxes[0].dungeonImage.name + " tooltip: Dungeon 1\nTurdtorial Dungeon", shown);
         Assert.Equal(4, mgr.availableUpgPoints);
     }
+
+    [Fact]
+    public void DiveSpeedShortensTheTimeAndLeftoverTimeGoesIntoTheNextDive()
+    {
+        Scene scene = Scene.Load();
+        scene.GM.player.maps.dungeons[0].unlocked = true;
+        scene.GM.globalMods.Find(m => m.modifier == GlobalModTypes.diveSpeed).SetSource("test", 2, ModType.mult);
+        scene.GM.GetGlobalModValue(GlobalModTypes.diveSpeed, true);
+        scene.Click("DungeonDiverMgr.StartDive", "1");
+        scene.Click("DungeonDiverMgr.SelectDungeon", "1");
+        Assert.Contains("durationText: 1h 30m", scene.Show("DungeonDiverMgr.diverSlotContainer"));
+        Assert.Equal(1, scene.Click("DungeonDiverMgr.diverSlots[0].AdvanceProgress", "5460"));
+        DiveInstance dive = scene.GM.player.dungeonDivers.dives[0];
+        Assert.Equal(10800f - 120f, dive.durationLeft);
+        Assert.Contains("durationText: 1h 29m", scene.Show("DungeonDiverMgr.diverSlotContainer"));
+    }
 }
