@@ -259,7 +259,7 @@ public class DiverUpgradeData
                 return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.fusionQuality, modType = ModType.mult, name = "Fantastic Fusion", desc = "+1% " + CustomFunx.GetGlobalModDescription(GlobalModTypes.fusionQuality), valuePerLevel = .01f, maxLevel = 20, baseCost = 10, costIncPerLevel = 5, unlockNodeRequired = new List<int>() { 1020 }, unlockLevelsRequired = new List<int>() { 3 } };
 
             case 1027:
-                return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.fusionQuality, modType = ModType.mult, name = "Fleet Fusion", desc = "+2% " + CustomFunx.GetGlobalModDescription(GlobalModTypes.fusionSpeed), valuePerLevel = .02f, maxLevel = 25, baseCost = 10, costIncPerLevel = 5, unlockNodeRequired = new List<int>() { 1026 }, unlockLevelsRequired = new List<int>() { 3 } };
+                return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.fusionSpeed, modType = ModType.mult, name = "Fleet Fusion", desc = "+2% " + CustomFunx.GetGlobalModDescription(GlobalModTypes.fusionSpeed), valuePerLevel = .02f, maxLevel = 25, baseCost = 10, costIncPerLevel = 5, unlockNodeRequired = new List<int>() { 1026 }, unlockLevelsRequired = new List<int>() { 3 } };
 
             case 1028:
                 return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.fusionCost, modType = ModType.mult, name = "Frugal Fusion", desc = "-2% " + CustomFunx.GetGlobalModDescription(GlobalModTypes.fusionCost), valuePerLevel = .02f, maxLevel = 25, baseCost = 10, costIncPerLevel = 5, unlockNodeRequired = new List<int>() { 1027 }, unlockLevelsRequired = new List<int>() { 3 } };
@@ -507,7 +507,7 @@ public class DiverUpgradeData
                 return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.relicTriggerTime, modType = ModType.mult, name = "Chrono Triggered", desc = "-1% " + CustomFunx.GetGlobalModDescription(GlobalModTypes.relicTriggerTime), valuePerLevel = .01f, maxLevel = 20, baseCost = 100, costIncPerLevel = 25, unlockNodeRequired = new List<int>() { 1094 }, unlockLevelsRequired = new List<int>() { 5 } };
 
             case 1096:
-                return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.relicUpgPoints, modType = ModType.mult, name = "Pompous Points", desc = "+1 " + CustomFunx.GetGlobalModDescription(GlobalModTypes.relicUpgPoints), valuePerLevel = 1f, maxLevel = 10, baseCost = 100, costIncPerLevel = 25, unlockNodeRequired = new List<int>() { 1095 }, unlockLevelsRequired = new List<int>() { 5 } };
+                return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.relicUpgPoints, modType = ModType.flat, name = "Pompous Points", desc = "+1 " + CustomFunx.GetGlobalModDescription(GlobalModTypes.relicUpgPoints), valuePerLevel = 1f, maxLevel = 10, baseCost = 100, costIncPerLevel = 25, unlockNodeRequired = new List<int>() { 1095 }, unlockLevelsRequired = new List<int>() { 5 } };
 
             case 1110:
                 return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.dojoTrainSpeed, modType = ModType.mult, name = "Battered and Baked", desc = "+2% " + CustomFunx.GetGlobalModDescription(GlobalModTypes.dojoTrainSpeed), valuePerLevel = .02f, maxLevel = 25, baseCost = 50, costIncPerLevel = 10, unlockNodeRequired = new List<int>() { 1994 }, unlockLevelsRequired = new List<int>() { 1 } };

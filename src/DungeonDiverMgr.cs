@@ -17,6 +17,7 @@ public class DungeonDiverMgr : MonoBehaviour
     /// </summary>
     [NonSerialized] public DiveInstance selectedInstance;
     [NonSerialized] public int availableUpgPoints;
+    [NonSerialized] public int earnedUpgPoints;
     [NonSerialized] public int maxDivers = 1;
     /// <summary>
     /// Whether the last node click buys one level, or upgradePerClick levels.
@@ -81,21 +82,21 @@ public class DungeonDiverMgr : MonoBehaviour
         if (!GM.gameIsRunning)
             return;
         List<DiveInstance> dives = GM.player.dungeonDivers.dives;
-        int finished = 0;
         for (int i = 0; i < dives.Count; i++)
         {
             if (i < diverSlots.Length)
             {
                 if (diverSlots[i].diveInstance != dives[i])
                     diverSlots[i].LoadInstance(dives[i]);
-                finished += diverSlots[i].AdvanceProgress(Time.deltaTime);
+                diverSlots[i].AdvanceProgress(Time.deltaTime);
             }
             else
             {
-                finished += dives[i].AdvanceProgress(Time.deltaTime, GM);
+                dives[i].AdvanceProgress(Time.deltaTime, GM);
             }
         }
-        if (finished > 0)
+        // Dives also finish outside this loop (a roamer speeds one along), so the points tell.
+        if (GM.player.dungeonDivers.CalculateEarnedUpgradePoints(GM) != earnedUpgPoints)
         {
             LoadDiveMetrics();
             UpdatePointsAvailable();
@@ -207,7 +208,8 @@ public class DungeonDiverMgr : MonoBehaviour
     public void UpdatePointsAvailable()
     {
         DungeonDivers divers = GM.player.dungeonDivers;
-        availableUpgPoints = divers.CalculateEarnedUpgradePoints(GM) - divers.spentUpgradePoints;
+        earnedUpgPoints = divers.CalculateEarnedUpgradePoints(GM);
+        availableUpgPoints = earnedUpgPoints - divers.spentUpgradePoints;
         pointsText.text = availableUpgPoints.ToString("n0");
     }
 
@@ -218,7 +220,7 @@ public class DungeonDiverMgr : MonoBehaviour
     {
         DungeonDivers divers = GM.player.dungeonDivers;
         GM.tooltipPopup.tooltips[pointsImage.name] = "Each dive completion earns upgrade points for the diver tree"
-            + "\n\nEarned: " + divers.CalculateEarnedUpgradePoints(GM).ToString("n0")
+            + "\n\nEarned: " + earnedUpgPoints.ToString("n0")
             + "\nSpent: " + divers.spentUpgradePoints.ToString("n0")
             + "\nAvailable: " + availableUpgPoints.ToString("n0");
     }
