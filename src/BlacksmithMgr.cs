@@ -1,9 +1,12 @@
 using System;
+using TMPro;
+using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The blacksmith's screen: for now, the bonuses its crafting and fusing apply. The speed and power
-/// bonuses are multipliers, 1 when nothing raises them.
+/// The blacksmith's screen: the bonuses its crafting and fusing apply, what the player has picked in
+/// each mode, and salvaging. The speed and power bonuses are multipliers, 1 when nothing raises
+/// them.
 /// </summary>
 public class BlacksmithMgr : MonoBehaviour
 {
@@ -34,5 +37,125 @@ public class BlacksmithMgr : MonoBehaviour
         if (includeQuality)
             bonus *= GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult);
         return bonus;
+    }
+
+    public int availableUpgPoints;
+
+    [Header("Upgrade Overlay")]
+    public TMP_Text upgradePointsText;
+    public TMP_Text overlayBonusText;
+
+    /// <summary>
+    /// Unlocks the grid nodes whose requirements the upgrade of that id has just met.
+    /// </summary>
+    public void CheckForUnlocks(int id)
+    {
+        foreach (FeatureUpgradeData data in GM.player.blacksmith.UnlockReadyNodes(Feature.blacksmith))
+            GM.PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.blacksmith, "Icons/UI/exclamation");
+    }
+
+    /// <summary>
+    /// Crafting and fusion speed and equipment power: the global bonuses, times the blacksmith's
+    /// Bellows (upgrade 0) and Quenching Vats (upgrade 2) for the speeds.
+    /// </summary>
+    public void UpdateBonuses()
+    {
+        Building smithy = GM.player.fortress.GetBuilding(20);
+        craftSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.craftingSpeed) * smithy.GetUpgradeAmount(0, false);
+        fusionSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.fusionSpeed) * smithy.GetUpgradeAmount(2, false);
+        equipPowerBonus = GM.GetGlobalModValue(GlobalModTypes.blacksmithBoost);
+    }
+
+    /// <summary>
+    /// A point for each blacksmith level above the first, plus the flat blacksmith point bonuses,
+    /// less the points spent on the grid.
+    /// </summary>
+    public void UpdateBlacksmithUpgradePoints()
+    {
+        int total = Math.Max(0, GM.player.GetFeature(Feature.blacksmith).level - 1)
+            + (int)GM.GetGlobalModValue(GlobalModTypes.blacksmithUpgPoints, false, ModType.flat);
+        availableUpgPoints = total - GM.player.blacksmith.GetSpentPoints();
+        upgradePointsText.text = availableUpgPoints.ToString("n0");
+    }
+
+    public void UpdateOverlayBonuses()
+    {
+        overlayBonusText.text = "Crafting Speed: " + DisplayConversions.Xmult(craftSpeedBonus, 2) + "\nFusion Speed: " + DisplayConversions.Xmult(fusionSpeedBonus, 2)
+            + "\nEquipment Power: " + DisplayConversions.Xmult(equipPowerBonus, 2);
+    }
+
+    /// <summary>
+    /// What clicking equipment or a recipe on the blacksmith's screen does.
+    /// </summary>
+    public BlacksmithMode blacksmithMode = BlacksmithMode.None;
+    /// <summary>
+    /// The piece picked to enhance, reroll or salvage; the pieces picked to fuse (two at most);
+    /// the recipe picked to craft; the entry open in the equipment database.
+    /// </summary>
+    [NonSerialized] public Equipment selectedEquipment;
+    [NonSerialized] public List<Equipment> fuseItems = new List<Equipment>();
+    [NonSerialized] public ItemData selectedCraftItem;
+    [NonSerialized] public ItemData selectedDatabaseItem;
+
+    public void SelectItem(Equipment equip)
+    {
+        selectedEquipment = equip;
+    }
+
+    /// <summary>
+    /// Picks a piece for fusion, or drops it when it is already picked; a third piece replaces the
+    /// first one picked.
+    /// </summary>
+    public void SelectFuseItem(Equipment equip)
+    {
+        if (equip == null)
+            return;
+        if (fuseItems.Remove(equip))
+            return;
+        if (fuseItems.Count >= 2)
+            fuseItems.RemoveAt(0);
+        fuseItems.Add(equip);
+    }
+
+    public void SelectCraftItem(ItemData data)
+    {
+        selectedCraftItem = data;
+    }
+
+    public void ShowItemDatabaseEntry(ItemData data)
+    {
+        selectedDatabaseItem = data;
+    }
+
+    /// <summary>
+    /// Breaks a piece of equipment (the one given, or else the selected one) down into salvage of
+    /// its level's tier (salvage1 up to level 10, one tier more every 10 levels, up to salvage15):
+    /// its rarity's stat factor times the square root of its level, rounded up. Locked pieces are
+    /// never salvaged. Unless auto, the player is told what it gave.
+    /// </summary>
+    public void SalvageItem(bool auto, Equipment equip)
+    {
+        if (equip == null)
+            equip = selectedEquipment;
+        if (equip == null || equip.locked || !GM.player.inv.equipment.Remove(equip))
+            return;
+        int tier = Math.Min(15, 1 + (int)Math.Floor((equip.level - 1) / 10));
+        ResourceType salvage = ResourceType.salvage1 + (tier - 1);
+        double amount = Math.Ceiling(CustomFunx.GetEquipStatPropRarityMod(equip.rarity) * Math.Sqrt(equip.level));
+        amount = GM.player.GainResource(salvage, amount, GM);
+        if (equip == selectedEquipment)
+            selectedEquipment = null;
+        fuseItems.Remove(equip);
+        if (!auto)
+            GM.PopUpMessage("You salvaged " + equip.GetData().name + " for " + DisplayConversions.Display_KMBT(amount) + " " + new Resource(salvage).DisplayName() + "!");
+        GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+    }
+
+    /// <summary>
+    /// A grid node waiting for the player's yes goes to GameManager's confirmation box.
+    /// </summary>
+    public void ShowUpgradeConfirmationBox(FeatureUpgradeNode node)
+    {
+        GM.ShowUpgradeConfirmationBox(node);
     }
 }

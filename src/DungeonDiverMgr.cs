@@ -18,7 +18,7 @@ public class DungeonDiverMgr : MonoBehaviour
     [NonSerialized] public DiveInstance selectedInstance;
     [NonSerialized] public int availableUpgPoints;
     [NonSerialized] public int earnedUpgPoints;
-    [NonSerialized] public int maxDivers = 1;
+    public int maxDivers;
     /// <summary>
     /// Whether the last node click buys one level, or upgradePerClick levels.
     /// </summary>

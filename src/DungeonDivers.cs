@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 /// <summary>
@@ -59,11 +60,14 @@ public class DungeonDivers
     }
 
     /// <summary>
-    /// One diver plus the max divers bonus; the diving manager takes the result.
+    /// The divers follow the Den's Diving Boards (upgrade 0 of building 67) once it is built,
+    /// plus the flat numDivers bonuses; the diving manager takes the result.
     /// </summary>
     public int CalculateMaxDivers(GameManager GM)
     {
-        int maxDivers = 1 + (int)GM.GetGlobalModValue(GlobalModTypes.numDivers, true, ModType.flat);
+        Building den = GM.player.fortress.GetBuilding(67);
+        double divers = den.level > 0 ? den.GetUpgradeAmount(0, false) : 0;
+        int maxDivers = Convert.ToInt32(divers + GM.GetGlobalModValue(GlobalModTypes.numDivers, false, ModType.flat));
         GM.dungeonDiverMgr.maxDivers = maxDivers;
         return maxDivers;
     }

@@ -3,12 +3,20 @@ using Xunit;
 
 public class DivingTests
 {
-    static Scene DiveInDungeon1(params int[] unlocked)
+    /// <summary>A new game with the Den built and those dungeons open, on the diving tab.</summary>
+    static Scene WithDungeons(params int[] unlocked)
     {
         Scene scene = Scene.Load();
+        scene.GM.player.fortress.GetBuilding(67).level = 1;
         foreach (int level in unlocked)
             scene.GM.player.maps.dungeons[level - 1].unlocked = true;
         scene.Click("GameManager.ChangeTabs", "dungeonDiveGroup");
+        return scene;
+    }
+
+    static Scene DiveInDungeon1(params int[] unlocked)
+    {
+        Scene scene = WithDungeons(unlocked);
         scene.Click("DungeonDiverMgr.StartDive", "1");
         scene.Click("DungeonDiverMgr.SelectDungeon", "1");
         return scene;
@@ -88,8 +96,7 @@ public class DivingTests
     [Fact]
     public void DiveSpeedShortensTheTimeAndLeftoverTimeGoesIntoTheNextDive()
     {
-        Scene scene = Scene.Load();
-        scene.GM.player.maps.dungeons[0].unlocked = true;
+        Scene scene = WithDungeons(1);
         scene.GM.globalMods.Find(m => m.modifier == GlobalModTypes.diveSpeed).SetSource("test", 2, ModType.mult);
         scene.GM.GetGlobalModValue(GlobalModTypes.diveSpeed, true);
         scene.Click("DungeonDiverMgr.StartDive", "1");
