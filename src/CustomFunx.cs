@@ -413,4 +413,27 @@ public static class CustomFunx
     {
         return Resources.Load<Sprite>("Icons/UI/Glows/" + rarity.ToString());
     }
+
+    /// <summary>
+    /// The feature that keeps its own copy of a global modifier, so must read it again when it
+    /// changes (by the modifier's name: craftingSpeed the blacksmith, gardenPrepTime the garden);
+    /// none for the modifiers read where they are used.
+    /// </summary>
+    public static Feature GetRequiredFeatureUpdate(GlobalModTypes mod)
+    {
+        string name = mod.ToString();
+        if (name.StartsWith("craft") || name.StartsWith("fusion") || name.StartsWith("blacksmith"))
+            return Feature.blacksmith;
+        if (name.StartsWith("apoth"))
+            return Feature.apothecary;
+        if (name.StartsWith("comp"))
+            return Feature.computing;
+        if (name.StartsWith("garden"))
+            return Feature.garden;
+        if (name.StartsWith("dojo"))
+            return Feature.dojo;
+        if (mod == GlobalModTypes.resourceCap)
+            return Feature.fortress;
+        return Feature.none;
+    }
 }

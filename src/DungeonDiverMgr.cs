@@ -40,10 +40,13 @@ public class DungeonDiverMgr : MonoBehaviour
     public TMP_Text pointsText;
     public Image pointsImage;
     public TMP_Text bonusesText;
+    public Transform upgradeNodeContainer;
+    [NonSerialized] public DiverUpgradeNode[] upgradeNodes;
 
     [Header("Upgrade Confirmation")]
     public CanvasGroup upgConfirmationPanel;
     public TMP_Text upgConfirmationText;
+    [NonSerialized] public DiverUpgradeNode nodeToConfirm;
 
     [Header("Metrics")]
     public Transform diveMetricContainer;
@@ -54,6 +57,7 @@ public class DungeonDiverMgr : MonoBehaviour
         // Collected once, while every slot and box is still active; they hide themselves later.
         diverSlots = diverSlotContainer.GetComponentsInChildren<DiverSlot>();
         diveMetricBoxes = diveMetricContainer.GetComponentsInChildren<DiveMetricBox>();
+        upgradeNodes = upgradeNodeContainer.GetComponentsInChildren<DiverUpgradeNode>();
         GM.TabSwitcher(dungeonSelectionPanel, false, true);
         GM.TabSwitcher(upgConfirmationPanel, false, true);
     }
@@ -67,6 +71,8 @@ public class DungeonDiverMgr : MonoBehaviour
         LoadDiveMetrics();
         UpdatePointsAvailable();
         UpdateUpgradeTip();
+        foreach (DiverUpgradeNode node in upgradeNodes)
+            node.LoadUpgrade();
     }
 
     public void ActivateTab()
@@ -101,6 +107,7 @@ public class DungeonDiverMgr : MonoBehaviour
             LoadDiveMetrics();
             UpdatePointsAvailable();
             UpdateUpgradeTip();
+            UpdateAffordability();
         }
     }
 
@@ -226,14 +233,78 @@ public class DungeonDiverMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Applies the tree's bonuses and shows the diving ones on the banner.
+    /// Shows the diving bonuses on the banner.
     /// </summary>
     public void UpdateBonuses()
     {
-        GM.player.dungeonDivers.ApplyBonuses(GM);
         bonusesText.text = "Dive speed: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveSpeed))
             + "\nDive rewards: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveNormalRewards))
             + "\nUnique dive rewards: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveSpecialRewards))
             + "\nTotal diving boost: " + DisplayConversions.FormatImprovementPercentage(GM.GetGlobalModValue(GlobalModTypes.diveBoost));
+    }
+
+    /// <summary>
+    /// Loads each locked node again, which unlocks it once its required nodes reach their levels.
+    /// </summary>
+    public void CheckForUnlocks()
+    {
+        foreach (DiverUpgradeNode node in upgradeNodes)
+        {
+            if (node.upgrade != null && !node.upgrade.unlocked)
+                node.LoadUpgrade();
+        }
+    }
+
+    /// <summary>
+    /// Shows each shown node as affordable or not with the points now available.
+    /// </summary>
+    public void UpdateAffordability()
+    {
+        foreach (DiverUpgradeNode node in upgradeNodes)
+        {
+            if (node.upgrade != null && node.gameObject.activeSelf)
+                node.UpdateStatus();
+        }
+    }
+
+    /// <summary>
+    /// Asks before buying one level of the node, or upgradePerClick levels (fewer near the cap).
+    /// </summary>
+    public void ShowConfirmationBox(DiverUpgradeNode node, bool single)
+    {
+        nodeToConfirm = node;
+        int levels = Math.Min(single ? 1 : upgradePerClick, node.data.maxLevel - node.upgrade.level);
+        int cost = node.data.CalcCostForMultipleLevels(node.upgrade.level, levels);
+        upgConfirmationText.text = "Buy " + levels + " level" + CustomFunx.PluralOrNot(levels) + " of <smallcaps>" + node.data.name
+            + "</smallcaps> for " + cost.ToString("n0") + " point" + CustomFunx.PluralOrNot(cost) + "?";
+        GM.TabSwitcher(upgConfirmationPanel, true);
+    }
+
+    /// <summary>
+    /// The confirmation box's yes: buys the levels asked for, stopping when the points run short.
+    /// </summary>
+    public void ConfirmUpgrade()
+    {
+        int levels = singleClick ? 1 : upgradePerClick;
+        for (int i = 0; i < levels; i++)
+        {
+            if (!nodeToConfirm.Upgrade())
+                break;
+        }
+        CancelUpgrade();
+    }
+
+    public void CancelUpgrade()
+    {
+        nodeToConfirm = null;
+        GM.TabSwitcher(upgConfirmationPanel, false);
+    }
+
+    /// <summary>
+    /// The setting that makes buying a node's levels ask through the confirmation box first.
+    /// </summary>
+    public void ToggleUpgradeConfirmation()
+    {
+        GM.player.dungeonDivers.confirmUpgrades = !GM.player.dungeonDivers.confirmUpgrades;
     }
 }

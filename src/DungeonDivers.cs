@@ -83,20 +83,24 @@ public class DungeonDivers
     }
 
     /// <summary>
-    /// Sets each bought node's value as its source on the node's global modifier and works the
-    /// modifier out again. Nodes that only lock, unlock or grant once give no modifier.
+    /// What the bought nodes add to one global modifier: the product of their multipliers, or the
+    /// sum of their flat amounts.
     /// </summary>
-    public void ApplyBonuses(GameManager GM)
+    public double GetModValue(GlobalModTypes type, ModType modType)
     {
+        double value = modType == ModType.mult ? 1 : 0;
         foreach (DiverUpgrade upgrade in upgrades)
         {
-            DiverUpgradeData data = upgrade.GetData();
-            if (data == null || upgrade.level == 0 || data.upgradeType == GlobalModTypes.none
-                || data.upgradeType == GlobalModTypes.nodelock || data.upgradeType == GlobalModTypes.unlock)
+            if (upgrade.level <= 0)
                 continue;
-            GlobalModifier modifier = GM.globalMods.Find(m => m.modifier == data.upgradeType);
-            modifier.SetSource("Diver upgrade " + upgrade.id, upgrade.GetValue(), data.modType);
-            GM.GetGlobalModValue(data.upgradeType, true, data.modType);
+            DiverUpgradeData data = upgrade.GetData();
+            if (data == null || data.upgradeType != type || data.modType != modType)
+                continue;
+            if (modType == ModType.mult)
+                value *= upgrade.GetValue();
+            else
+                value += upgrade.GetValue();
         }
+        return value;
     }
 }

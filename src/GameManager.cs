@@ -412,4 +412,31 @@ public class GameManager : MonoBehaviour
             return storage.GetUpgradeAmount(1, false);
         return baseResourceCap;
     }
+
+    // Dungeon diving: the bonuses a feature keeps its own copy of.
+
+    /// <summary>
+    /// After a bonus source changed: every global modifier is worked out again, and the feature
+    /// that keeps its own copy of the bonuses reads them again.
+    /// </summary>
+    public void UpdateFeatureBonuses(Feature feature)
+    {
+        foreach (GlobalModifier mod in globalMods)
+        {
+            mod.GetMultValue(true, this);
+            mod.GetAddValue(true, this);
+        }
+        switch (feature)
+        {
+            case Feature.fortress:
+                UpdateResourceCaps();
+                break;
+            case Feature.blacksmith:
+                blacksmithMgr.UpdateBonuses();
+                break;
+            case Feature.dojo:
+                dojoMgr.SetupOnStartup();
+                break;
+        }
+    }
 }

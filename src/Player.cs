@@ -193,7 +193,7 @@ public class Player
     }
 
     /// <summary>
-    /// What the player's upgrade grids add to one global modifier: the product of their
+    /// What the player's upgrade grids (the diver tree too) add to one global modifier: the product of their
     /// multipliers, or the sum of their flat amounts.
     /// </summary>
     public double GetUpgradeGridModValue(GlobalModTypes type, ModType modType)
@@ -203,9 +203,10 @@ public class Player
         double artifactValue = artifactory.GetModValue(Feature.artifacts, type, modType);
         double relicValue = reliquary.GetModValue(Feature.relics, type, modType);
         double playerValue = playerUpgrades.GetModValue(Feature.none, type, modType);
+        double diverValue = dungeonDivers.GetModValue(type, modType);
         if (modType == ModType.mult)
-            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue;
-        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue;
+            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue * diverValue;
+        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue + diverValue;
     }
 
     /// <summary>
