@@ -286,7 +286,7 @@ public class DungeonDiverMgr : MonoBehaviour
     public void ConfirmUpgrade()
     {
         int levels = singleClick ? 1 : upgradePerClick;
-        for (int i = 0; i < levels; i++)
+        for (int i = 0; nodeToConfirm != null && i < levels; i++)
         {
             if (!nodeToConfirm.Upgrade())
                 break;

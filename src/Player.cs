@@ -193,8 +193,8 @@ public class Player
     }
 
     /// <summary>
-    /// What the player's upgrade grids (the diver tree too) add to one global modifier: the product of their
-    /// multipliers, or the sum of their flat amounts.
+    /// What the player's upgrade grids (the diver tree too) add to one global modifier: the
+    /// product of their multipliers, or the sum of their flat amounts.
     /// </summary>
     public double GetUpgradeGridModValue(GlobalModTypes type, ModType modType)
     {
