@@ -24,6 +24,7 @@ public class Player
     public List<Purchase> purchases = new List<Purchase>();
     public Inventory inv = new Inventory();
     public Apothecary apothecary = new Apothecary();
+    public DungeonDivers dungeonDivers = new DungeonDivers();
 
     /// <summary>
     /// A new game: none of each resource, every feature locked but the fortress, the story not
@@ -192,8 +193,8 @@ public class Player
     }
 
     /// <summary>
-    /// What the player's upgrade grids add to one global modifier: the product of their
-    /// multipliers, or the sum of their flat amounts.
+    /// What the player's upgrade grids (the diver tree too) add to one global modifier: the
+    /// product of their multipliers, or the sum of their flat amounts.
     /// </summary>
     public double GetUpgradeGridModValue(GlobalModTypes type, ModType modType)
     {
@@ -202,9 +203,10 @@ public class Player
         double artifactValue = artifactory.GetModValue(Feature.artifacts, type, modType);
         double relicValue = reliquary.GetModValue(Feature.relics, type, modType);
         double playerValue = playerUpgrades.GetModValue(Feature.none, type, modType);
+        double diverValue = dungeonDivers.GetModValue(type, modType);
         if (modType == ModType.mult)
-            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue;
-        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue;
+            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue * diverValue;
+        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue + diverValue;
     }
 
     /// <summary>
@@ -262,8 +264,7 @@ public class Player
         return GM.inventoryMgr.GetItemCountFromInventory(cost.id, cost.GetData().type, false, false) >= needed;
     }
 
-    // The adventure: the wipeout, the buffs on every hero, the player's own counts and the dives
-    // the roamers speed along.
+    // The adventure: the wipeout, the buffs on every hero and the player's own counts.
     /// <summary>
     /// Seconds until a wiped-out party is back; 0 when it is not wiped out.
     /// </summary>
@@ -273,7 +274,6 @@ public class Player
     /// </summary>
     public List<Buff> buffs = new List<Buff>();
     public MapMetrics metrics = new MapMetrics();
-    public DungeonDivers dungeonDivers = new DungeonDivers();
 
     /// <summary>
     /// Adds a buff for every hero (a random one draws its kind now); updateMods counts it into the
