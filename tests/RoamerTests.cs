@@ -80,6 +80,13 @@ public class RoamerTests
         scene.Click("AdventureMgr.roamer.ClickRoamer");
         Assert.InRange(artifact.charge, 120, 180);
         Assert.Same(roamer.chargeArtifact, scene.GM.adventureMgr.exploreMessageIcon.sprite);
+
+        DiveInstance dive = new DiveInstance(scene.GM.player.heroes[0], 1, scene.GM);
+        scene.GM.player.dungeonDivers.dives.Add(dive);
+        roamer.StartRoamer(RoamerType.diver);
+        scene.Click("AdventureMgr.roamer.ClickRoamer");
+        Assert.InRange(dive.durationTotal - dive.durationLeft, 120, 180);
+        Assert.StartsWith("exploreMessageText: You sped Bob's dive along a little bit!", scene.Show("AdventureMgr.exploreMessageBox")[0]);
     }
 
     [Fact]
