@@ -45,4 +45,15 @@ public class Artifactory : FeatureUpgradeGrid
         }
         return null;
     }
+
+    /// <summary>
+    /// A random artifact that sits in a charger, or null when none does.
+    /// </summary>
+    public Artifact GetRandomChargingArtifact()
+    {
+        List<Artifact> charging = artifacts.FindAll(a => chargers.Exists(c => c.artifactId == a.id));
+        if (charging.Count == 0)
+            return null;
+        return CustomFunx.GetRandomItemInList(charging);
+    }
 }

@@ -28,4 +28,14 @@ public class Expeditions
         Building hall = GM.player.fortress.GetBuilding(30);
         numAvailableExpeditions = Convert.ToInt32(hall.GetUpgradeAmount(0, false));
     }
+
+    /// <summary>
+    /// A random team; with no team, a new one on no expedition.
+    /// </summary>
+    public ExpeditionTeam GetRandomTeam()
+    {
+        if (expeditionTeams.Count == 0)
+            return new ExpeditionTeam(0);
+        return CustomFunx.GetRandomItemInList(expeditionTeams);
+    }
 }

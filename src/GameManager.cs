@@ -118,6 +118,7 @@ public class GameManager : MonoBehaviour
         armoryMgr.SetupOnStartup();
         bazaarMgr.SetupOnStartup();
         inventoryUI.SetupOnStartup();
+        adventureMgr.SetUpOnStartup();
         gardenMgr.SetupOnStartup();
         computingMgr.SetUpOnStartup();
         apothecaryMgr.SetUpOnStartup();
@@ -163,7 +164,10 @@ public class GameManager : MonoBehaviour
         else if (group == fortressGroup)
             fortressMgr.ActivateTab();
         else if (group == mapGroup)
+        {
             mapSelectionMgr.ActivateTab();
+            adventureMgr.SetWindowDisplay();
+        }
         else if (group == portalRoomGroup)
             portalMaster.ActivateTab();
         else if (group == marketplaceGroup)
@@ -171,6 +175,8 @@ public class GameManager : MonoBehaviour
             armoryMgr.ActivateTab();
             bazaarMgr.ActivatePage();
         }
+        else if (group == dungeonDiveGroup)
+            dungeonDiverMgr.ActivateTab();
         else if (group == gardenGroup)
             gardenMgr.ActivateTab();
         else if (group == computingGroup)
@@ -423,7 +429,8 @@ public class GameManager : MonoBehaviour
         return baseResourceCap;
     }
 
-    // The garden, the distillers, the forges and the foundries.
+    // Dungeon diving, the garden, the distillers, the forges and the foundries: the bonuses a
+    // feature keeps its own copy of, the garden's manager and the apothecary's tab.
     public GardenMgr gardenMgr;
     /// <summary>
     /// The apothecary's tab, with its distillers.
@@ -463,4 +470,8 @@ public class GameManager : MonoBehaviour
                 break;
         }
     }
+
+    [Header("Adventure")]
+    public Combat combat;
+    public ResearchMgr researchMgr;
 }

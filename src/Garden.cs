@@ -2,15 +2,16 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// The player's garden: its plots, the plants bioengineered so far and the trolls fed with them.
+/// The player's garden: its plots, the highest plant it grows so far (1 is the first), the
+/// bioengineering of the next and the trolls fed with the plants.
 /// </summary>
 public class Garden
 {
     public List<GardenPlot> gardenPlots = new List<GardenPlot>();
     /// <summary>
-    /// The plants 1 to this one can be planted; 0 while the garden is locked.
+    /// The plants 1 to this one can be planted.
     /// </summary>
-    public int highestUnlockedPlant;
+    public int highestUnlockedPlant = 1;
     /// <summary>
     /// When set, feeding a troll asks for a confirmation first.
     /// </summary>
@@ -35,7 +36,6 @@ public class Garden
     public void UnlockGarden(GameManager GM)
     {
         GM.player.GetFeature(Feature.garden).Unlock(GM);
-        highestUnlockedPlant = Math.Max(highestUnlockedPlant, 1);
         UnlockTrolls();
         if (gardenPlots.Count == 0)
             UnlockNextPlot(GM);

@@ -195,4 +195,16 @@ public class HeroMgr : MonoBehaviour
         Building barracks = GM.player.fortress.GetBuilding(55);
         maxHeroes = baseMaxHeroes + (barracks.level > 0 ? Convert.ToInt32(barracks.GetUpgradeAmount(0, false)) : 0);
     }
+
+    /// <summary>
+    /// Sets what a hero is busy with (adventuring puts it in the adventure party), brings the
+    /// parties up to date and shows it.
+    /// </summary>
+    public void SetHeroActivity(Hero hero, Activities activity)
+    {
+        hero.activity = activity;
+        foreach (Party party in parties)
+            party.Refresh(GM);
+        RepopulateHeroSlots();
+    }
 }

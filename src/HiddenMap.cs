@@ -8,6 +8,8 @@ public class HiddenMap : Map
 {
     /// <summary>Each completion makes the enemies this much stronger, compounding.</summary>
     public const double enemyStatIncrPerCompletion = 0.1;
+    /// <summary>While the party resupplies, the seconds left.</summary>
+    public float resupplyTimeLeft;
 
     public HiddenMap(int mapLevel) : base(MapType.secret, mapLevel)
     {

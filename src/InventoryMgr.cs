@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -359,5 +360,57 @@ public class InventoryMgr : MonoBehaviour
         GM.inventoryUI.UpdateUI(ItemType.item, false);
         GM.inventoryUI.UpdateUI(ItemType.material, false);
         GM.inventoryUI.UpdateUI(ItemType.item, true);
+    }
+
+    /// <summary>
+    /// A random consumable of a level from levelLow to levelHigh; when there is none, one of the
+    /// highest level below levelHigh (the first of the catalogue as a last resort).
+    /// </summary>
+    public ItemData GetRandomConsumable(int levelHigh, int levelLow)
+    {
+        List<int> ids = ItemData.GetConsumableList(levelLow, levelHigh);
+        if (ids.Count == 0)
+        {
+            List<int> below = ItemData.GetConsumableList(double.MinValue, levelHigh);
+            if (below.Count == 0)
+                below = ItemData.GetConsumableList(double.MinValue, double.MaxValue);
+            double top = below.Max(id => new ItemData(id).level);
+            ids = below.FindAll(id => new ItemData(id).level == top);
+        }
+        return new ItemData(CustomFunx.GetRandomItemInList(ids));
+    }
+
+    /// <summary>
+    /// A random material of a level from levelLow to levelHigh (when there is none, of the
+    /// highest level below levelHigh), the rarer ones less often: common comes twice as often as
+    /// uncommon, and so on; a boost above 1 evens the odds (all even from 2 up).
+    /// </summary>
+    public ItemData GetRandomMaterial(int levelLow, int levelHigh, double boost)
+    {
+        List<int> ids = ItemData.GetMaterialList(levelLow, levelHigh, Rarity.crappy, Rarity.awesome, false, false);
+        if (ids.Count == 0)
+        {
+            List<int> below = ItemData.GetMaterialList(int.MinValue, levelHigh, Rarity.crappy, Rarity.awesome, false, false);
+            if (below.Count == 0)
+                below = ItemData.GetMaterialList(int.MinValue, int.MaxValue, Rarity.crappy, Rarity.awesome, false, false);
+            double top = below.Max(id => new ItemData(id).level);
+            ids = below.FindAll(id => new ItemData(id).level == top);
+        }
+        double total = 0;
+        foreach (int id in ids)
+            total += Weight(id, boost);
+        double roll = CustomFunx.GetRandomNumber(0, total);
+        foreach (int id in ids)
+        {
+            roll -= Weight(id, boost);
+            if (roll < 0)
+                return new ItemData(id);
+        }
+        return new ItemData(ids[ids.Count - 1]);
+    }
+
+    static double Weight(int id, double boost)
+    {
+        return Math.Pow(Math.Max(2 / Math.Max(boost, 1), 1), -(int)new ItemData(id).rarity);
     }
 }

@@ -191,4 +191,33 @@ public class Map
     {
         return (InfinityPortal)this;
     }
+
+    /// <summary>The map as the overworld it is.</summary>
+    public Overworld ConvertToOverworld()
+    {
+        return (Overworld)this;
+    }
+
+    /// <summary>
+    /// What the current run in this area has gained, one entry per resource type.
+    /// </summary>
+    public List<Resource> resourceRewards = new List<Resource>();
+
+    public void AddToResourceRewards(Resource reward)
+    {
+        Resource held = resourceRewards.Find(r => r.type == reward.type);
+        if (held == null)
+            resourceRewards.Add(new Resource(reward.type, reward.amount));
+        else
+            held.amount += reward.amount;
+    }
+
+    /// <summary>
+    /// The level its enemies and finds count as: the area's event level (raised for the harder
+    /// kinds of area), rounded, at least 1.
+    /// </summary>
+    public int GetEffectiveMapLevel()
+    {
+        return Math.Max(1, (int)Math.Round(GetData().GetEventLevel()));
+    }
 }

@@ -3,6 +3,9 @@
 /// </summary>
 public class Overworld : Map
 {
+    /// <summary>While the party resupplies, the seconds left.</summary>
+    public float resupplyTimeLeft;
+
     public Overworld(int mapLevel) : base(MapType.overworld, mapLevel)
     {
     }

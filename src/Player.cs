@@ -24,6 +24,7 @@ public class Player
     public List<Purchase> purchases = new List<Purchase>();
     public Inventory inv = new Inventory();
     public Apothecary apothecary = new Apothecary();
+    public DungeonDivers dungeonDivers = new DungeonDivers();
 
     /// <summary>
     /// A new game: none of each resource, every feature locked but the fortress, the story not
@@ -192,8 +193,8 @@ public class Player
     }
 
     /// <summary>
-    /// What the player's upgrade grids add to one global modifier: the product of their
-    /// multipliers, or the sum of their flat amounts.
+    /// What the player's upgrade grids (the diver tree too) add to one global modifier: the
+    /// product of their multipliers, or the sum of their flat amounts.
     /// </summary>
     public double GetUpgradeGridModValue(GlobalModTypes type, ModType modType)
     {
@@ -202,9 +203,10 @@ public class Player
         double artifactValue = artifactory.GetModValue(Feature.artifacts, type, modType);
         double relicValue = reliquary.GetModValue(Feature.relics, type, modType);
         double playerValue = playerUpgrades.GetModValue(Feature.none, type, modType);
+        double diverValue = dungeonDivers.GetModValue(type, modType);
         if (modType == ModType.mult)
-            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue;
-        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue;
+            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue * diverValue;
+        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue + diverValue;
     }
 
     /// <summary>
@@ -260,5 +262,96 @@ public class Player
     {
         int needed = (int)Math.Ceiling(cost.quantity * multiplier);
         return GM.inventoryMgr.GetItemCountFromInventory(cost.id, cost.GetData().type, false, false) >= needed;
+    }
+
+    // The adventure: the wipeout, the buffs on every hero and the player's own counts.
+    /// <summary>
+    /// Seconds until a wiped-out party is back; 0 when it is not wiped out.
+    /// </summary>
+    public float wipeoutTimer;
+    /// <summary>
+    /// Buffs for every hero (and the player's combat rewards); they count into the global bonuses.
+    /// </summary>
+    public List<Buff> buffs = new List<Buff>();
+    public MapMetrics metrics = new MapMetrics();
+
+    /// <summary>
+    /// Adds a buff for every hero (a random one draws its kind now); updateMods counts it into the
+    /// global bonuses at once.
+    /// </summary>
+    public void AddBuff(Buff buff, bool updateMods, GameManager GM)
+    {
+        Buff own = buff.Copy();
+        if (own.buff == GlobalModTypes.random)
+            own.RandomBuff(GM, false, 1);
+        buffs.Add(own);
+        if (updateMods)
+            ApplyBuffs(GM);
+    }
+
+    /// <summary>
+    /// Time passes for the buffs that last a time; those run out are dropped from the bonuses.
+    /// </summary>
+    public void UpdateBuffs(float seconds, GameManager GM)
+    {
+        foreach (Buff b in buffs)
+        {
+            if (b.buffDuration > 0)
+                b.buffDuration -= seconds;
+        }
+        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+            ApplyBuffs(GM);
+    }
+
+    /// <summary>
+    /// A battle is over: the battle buffs count it, and those with none left are dropped.
+    /// </summary>
+    public void EndBattle(GameManager GM)
+    {
+        foreach (Buff b in buffs)
+        {
+            if (b.battlesRemaining > 0)
+                b.battlesRemaining--;
+        }
+        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+            ApplyBuffs(GM);
+    }
+
+    /// <summary>
+    /// Sets each global bonus's "buffs" source to its buffs multiplied together and works it out
+    /// again.
+    /// </summary>
+    void ApplyBuffs(GameManager GM)
+    {
+        foreach (GlobalModifier modifier in GM.globalMods)
+        {
+            double mult = 1;
+            foreach (Buff b in buffs)
+            {
+                if (b.buff == modifier.modifier)
+                    mult *= b.modAmount;
+            }
+            if (mult != 1 || modifier.multSources.ContainsKey("buffs"))
+            {
+                modifier.SetSource("buffs", mult, ModType.mult);
+                GM.GetGlobalModValue(modifier.modifier, true);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Gains a random basic resource (mullets, ooze, wood, ore, gems, runestones, prints or
+    /// turds) and returns what was gained. Every 4 levels open the next tier (up to the sixth),
+    /// lower tiers coming more often; the amount is 10 to 20 times the level and the boost, a
+    /// quarter for each tier up.
+    /// </summary>
+    public Resource GainRandomResource(GameManager GM, int level, double boost)
+    {
+        ResourceBasicType family = (ResourceBasicType)UnityEngine.Random.Range((int)ResourceBasicType.mullets, (int)ResourceBasicType.turds + 1);
+        int maxTier = Math.Min(5, Math.Max(level - 1, 0) / 4);
+        int tier = Math.Min(maxTier, (int)Math.Floor(CustomFunx.WeightedRange(0, maxTier + 1, 2)));
+        ResourceType type = CustomFunx.GetResourceTypeTier(family, tier);
+        double amount = CustomFunx.GetRandomNumber(10, 20) * Math.Max(level, 1) * boost / Math.Pow(4, tier);
+        return new Resource(type, GainResource(type, amount, GM));
     }
 }
