@@ -58,6 +58,44 @@ public class Buff
     }
 
     /// <summary>
+    /// The holder's own copy of a buff; a random one draws its bonus now.
+    /// </summary>
+    public Buff CopyFor(GameManager GM)
+    {
+        Buff own = Copy();
+        if (own.buff == GlobalModTypes.random)
+            own.RandomBuff(GM, false, 1);
+        return own;
+    }
+
+    /// <summary>
+    /// Time passes for the buffs that last a time; those run out are dropped. True when any were.
+    /// </summary>
+    public static bool PassTime(List<Buff> buffs, float seconds)
+    {
+        foreach (Buff b in buffs)
+        {
+            if (b.buffDuration > 0)
+                b.buffDuration -= seconds;
+        }
+        return buffs.RemoveAll(b => b.IsExpired()) > 0;
+    }
+
+    /// <summary>
+    /// A battle is over: the battle buffs count it, and those with none left are dropped. True when
+    /// any were.
+    /// </summary>
+    public static bool PassBattle(List<Buff> buffs)
+    {
+        foreach (Buff b in buffs)
+        {
+            if (b.battlesRemaining > 0)
+                b.battlesRemaining--;
+        }
+        return buffs.RemoveAll(b => b.IsExpired()) > 0;
+    }
+
+    /// <summary>
     /// Spent once no battles and no time are left.
     /// </summary>
     public bool IsExpired()

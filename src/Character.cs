@@ -138,10 +138,7 @@ public abstract class Character
     /// </summary>
     public void AddBuff(Buff buff, GameManager GM)
     {
-        Buff own = buff.Copy();
-        if (own.buff == GlobalModTypes.random)
-            own.RandomBuff(GM, false, 1);
-        buffs.Add(own);
+        buffs.Add(buff.CopyFor(GM));
         UpdateMaxHP(GM);
     }
 
@@ -150,12 +147,7 @@ public abstract class Character
     /// </summary>
     public void UpdateBuffs(float seconds, GameManager GM)
     {
-        foreach (Buff b in buffs)
-        {
-            if (b.buffDuration > 0)
-                b.buffDuration -= seconds;
-        }
-        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+        if (Buff.PassTime(buffs, seconds))
             UpdateMaxHP(GM);
     }
 
@@ -164,12 +156,7 @@ public abstract class Character
     /// </summary>
     public void EndBattle(GameManager GM)
     {
-        foreach (Buff b in buffs)
-        {
-            if (b.battlesRemaining > 0)
-                b.battlesRemaining--;
-        }
-        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+        if (Buff.PassBattle(buffs))
             UpdateMaxHP(GM);
     }
 

@@ -281,10 +281,7 @@ public class Player
     /// </summary>
     public void AddBuff(Buff buff, bool updateMods, GameManager GM)
     {
-        Buff own = buff.Copy();
-        if (own.buff == GlobalModTypes.random)
-            own.RandomBuff(GM, false, 1);
-        buffs.Add(own);
+        buffs.Add(buff.CopyFor(GM));
         if (updateMods)
             ApplyBuffs(GM);
     }
@@ -294,12 +291,7 @@ public class Player
     /// </summary>
     public void UpdateBuffs(float seconds, GameManager GM)
     {
-        foreach (Buff b in buffs)
-        {
-            if (b.buffDuration > 0)
-                b.buffDuration -= seconds;
-        }
-        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+        if (Buff.PassTime(buffs, seconds))
             ApplyBuffs(GM);
     }
 
@@ -308,12 +300,7 @@ public class Player
     /// </summary>
     public void EndBattle(GameManager GM)
     {
-        foreach (Buff b in buffs)
-        {
-            if (b.battlesRemaining > 0)
-                b.battlesRemaining--;
-        }
-        if (buffs.RemoveAll(b => b.IsExpired()) > 0)
+        if (Buff.PassBattle(buffs))
             ApplyBuffs(GM);
     }
 

@@ -8,7 +8,7 @@ public class PopupTests
     {
         Scene scene = Scene.Load();
         // The fortress writes its startup steps to borkIndexText; nothing else shows yet.
-        Assert.Empty(scene.Show("GameManager").Where(line => !line.StartsWith("borkIndexText")));
+        Assert.DoesNotContain(scene.Show("GameManager"), line => !line.StartsWith("borkIndexText"));
         scene.Click("GameManager.PopUpBox", "Sold", "You sold it", "1", "bazaar");
         scene.Click("GameManager.PopUpMessage", "Ding!");
         scene.Click("GameManager.GenHintBox", "left", "10", "20", "Click the tavern", "Look\nHere");
