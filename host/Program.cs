@@ -41,7 +41,7 @@ public static class HostProgram
                 scene.Run(double.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
                 return "ran " + rest + " s";
             case "click":
-                List<string> words = Words(rest);
+                List<string> words = Scene.Split(rest, ' ').Where(w => w != "").ToList();
                 object result = scene.Click(words[0], words.Skip(1).ToArray());
                 return "ok" + (result == null ? "" : ": " + Describe(result));
             case "show":
@@ -56,26 +56,5 @@ public static class HostProgram
         if (value is string || !(value is IEnumerable list))
             return value.ToString();
         return "[" + string.Join(", ", list.Cast<object>()) + "]";
-    }
-
-    /// <summary>Splits on spaces, keeping "quoted strings" and (call arguments) whole.</summary>
-    static List<string> Words(string text)
-    {
-        List<string> words = new List<string>();
-        int depth = 0, start = 0;
-        bool quoted = false;
-        for (int i = 0; i <= text.Length; i++)
-        {
-            if (i == text.Length || (text[i] == ' ' && !quoted && depth == 0))
-            {
-                if (i > start)
-                    words.Add(text.Substring(start, i - start));
-                start = i + 1;
-            }
-            else if (text[i] == '"') quoted = !quoted;
-            else if (!quoted && (text[i] == '(' || text[i] == '[')) depth++;
-            else if (!quoted && (text[i] == ')' || text[i] == ']')) depth--;
-        }
-        return words;
     }
 }

@@ -26,23 +26,9 @@ public class ApothecaryMgr : MonoBehaviour
     public void CalculateInventorySpaceAvailable(int itemID)
     {
         ItemType type = new ItemData(itemID).type;
-        List<Item> stacks;
-        int slots, stackSize;
-        if (type == ItemType.item || type == ItemType.consumable)
-        {
-            stacks = GM.player.inv.consumables;
-            slots = GM.inventoryMgr.invConsumableSize;
-            stackSize = GM.inventoryMgr.maxConsumeStackSize;
-        }
-        else
-        {
-            stacks = GM.player.inv.materials;
-            slots = GM.inventoryMgr.invMaterialSize;
-            stackSize = GM.inventoryMgr.maxMatStackSize;
-        }
-        int emptySlots = slots - stacks.Count;
-        if (emptySlots < 0)
-            emptySlots = 0;
+        List<Item> stacks = GM.player.inv.GetList(type);
+        int stackSize = GM.inventoryMgr.GetMaxStackSize(type, false);
+        int emptySlots = Math.Max(0, GM.inventoryMgr.GetInventorySize(type) - stacks.Count);
         howMuchRoomForNewItems = emptySlots * stackSize;
         foreach (Item stack in stacks)
         {

@@ -19,10 +19,6 @@ public class Armorer
     /// How long a stock lasts, in seconds.
     /// </summary>
     public double stockResetTime = 3600;
-    /// <summary>
-    /// Set by GetMaxStockAmount, with the talent bonus the armory gave it.
-    /// </summary>
-    [NonSerialized] public int maxStockAmount;
     [NonSerialized] public double stockBonus = 1;
 
     /// <summary>
@@ -32,9 +28,9 @@ public class Armorer
     public int GetMaxStockAmount(GameManager GM, double devBonus)
     {
         stockBonus = devBonus;
-        maxStockAmount = (int)Math.Floor((4 + 2 * GM.player.GetFeature(Feature.armory).level) * devBonus);
-        GM.armoryMgr.maxStockAmount = maxStockAmount;
-        return maxStockAmount;
+        int max = (int)Math.Floor((4 + 2 * GM.player.GetFeature(Feature.armory).level) * devBonus);
+        GM.armoryMgr.maxStockAmount = max;
+        return max;
     }
 
     /// <summary>
@@ -45,10 +41,10 @@ public class Armorer
     public void ResetStoreStock(GameManager GM)
     {
         int level = GM.player.GetFeature(Feature.armory).level;
-        GetMaxStockAmount(GM, stockBonus);
+        int max = GetMaxStockAmount(GM, stockBonus);
         List<int> ids = ItemData.GetEquipIdList(1, 1 + level / 2d).FindAll(id => new ItemData(id).name != "");
         equipmentForSale.Clear();
-        for (int i = 0; i < maxStockAmount && ids.Count > 0; i++)
+        for (int i = 0; i < max && ids.Count > 0; i++)
             equipmentForSale.Add(NewPiece(GM, CustomFunx.GetRandomItemInList(ids), level));
         stockResetTimer = stockResetTime;
         GM.armoryMgr.ChangePage(0);

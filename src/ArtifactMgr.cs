@@ -43,8 +43,7 @@ public class ArtifactMgr : MonoBehaviour
     /// </summary>
     public void CheckForUnlocks(int id)
     {
-        foreach (FeatureUpgradeData data in GM.player.artifactory.UnlockReadyNodes(Feature.artifacts))
-            GM.PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.artifacts, "Icons/UI/exclamation");
+        GM.UnlockGridNodes(GM.player.artifactory, Feature.artifacts);
     }
 
     /// <summary>

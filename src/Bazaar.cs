@@ -186,9 +186,10 @@ public class Bazaar
     private TradeOption NewTrade(GameManager GM, int excludeId)
     {
         List<ItemData> mats = MaterialsInReach(GM);
-        List<ItemData> received = mats.FindAll(m => m.rarity > mats.Min(n => n.rarity) && m.id != excludeId);
+        Rarity lowest = mats.Min(n => n.rarity);
+        List<ItemData> received = mats.FindAll(m => m.rarity > lowest && m.id != excludeId);
         if (received.Count == 0)
-            received = mats.FindAll(m => m.rarity > mats.Min(n => n.rarity));
+            received = mats.FindAll(m => m.rarity > lowest);
         ItemData get = CustomFunx.GetRandomItemInList(received);
         ItemData give = CustomFunx.GetRandomItemInList(mats.FindAll(m => m.rarity < get.rarity));
         int giveQty = (int)Math.Round(CustomFunx.GetRandomNumber(3, 10) * Math.Pow(2, get.rarity - give.rarity - 1));

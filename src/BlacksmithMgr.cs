@@ -50,8 +50,7 @@ public class BlacksmithMgr : MonoBehaviour
     /// </summary>
     public void CheckForUnlocks(int id)
     {
-        foreach (FeatureUpgradeData data in GM.player.blacksmith.UnlockReadyNodes(Feature.blacksmith))
-            GM.PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.blacksmith, "Icons/UI/exclamation");
+        GM.UnlockGridNodes(GM.player.blacksmith, Feature.blacksmith);
     }
 
     /// <summary>

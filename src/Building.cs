@@ -64,8 +64,16 @@ public class Building
     public BuildingData GetData()
     {
         if (data == null)
-            data = id < 13 ? BuildingDB.GetBuildingData(id) : BuildingDB2.GetBuildingData(id);
+            data = LookUpData(id);
         return data;
+    }
+
+    /// <summary>
+    /// The catalogue entry of a building id: BuildingDB holds the ids below 13, BuildingDB2 the rest.
+    /// </summary>
+    public static BuildingData LookUpData(int id)
+    {
+        return id < 13 ? BuildingDB.GetBuildingData(id) : BuildingDB2.GetBuildingData(id);
     }
 
     /// <summary>

@@ -255,11 +255,7 @@ public class BuildingSlot : MonoBehaviour
                 double amount = data.GetBaseGainAmount(tier) * rate;
                 foreach (GlobalModTypes mod in CustomFunx.GetResourceGlobalMods(type))
                     amount *= GM.GetGlobalModValue(mod);
-                Resource gain = building.gainPerSecond.Find(r => r.type == type);
-                if (gain == null)
-                    building.gainPerSecond.Add(new Resource(type, amount));
-                else
-                    gain.amount += amount;
+                CustomFunx.FindOrAdd(building.gainPerSecond, r => r.type == type, () => new Resource(type)).amount += amount;
             }
         }
         UpdateProductionDisplayNumbers();

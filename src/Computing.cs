@@ -15,15 +15,7 @@ public class Computing
     /// </summary>
     public Component GetComponent(int id)
     {
-        foreach (Component component in components)
-        {
-            if (component.id == id)
-                return component;
-        }
-
-        Component made = new Component(id, 0);
-        components.Add(made);
-        return made;
+        return CustomFunx.FindOrAdd(components, c => c.id == id, () => new Component(id, 0));
     }
 
     public Foundry UnlockNextFoundry()

@@ -24,6 +24,20 @@ public static class CustomFunx
     }
 
     /// <summary>
+    /// The first entry that matches; with none, a new one is made, added and returned.
+    /// </summary>
+    public static T FindOrAdd<T>(List<T> list, Predicate<T> match, Func<T> make) where T : class
+    {
+        T found = list.Find(match);
+        if (found == null)
+        {
+            found = make();
+            list.Add(found);
+        }
+        return found;
+    }
+
+    /// <summary>
     /// A random number from min to max, weighted towards min: the higher the weight, the rarer the
     /// values near max (a weight of 1 is even).
     /// </summary>

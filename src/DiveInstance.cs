@@ -48,7 +48,7 @@ public class DiveInstance
 
     public Map GetDungeon(GameManager GM)
     {
-        return GM.player.maps.dungeons.Find(m => m.mapLevel == dungeonID);
+        return GM.player.maps.GetMap(MapType.dungeon, dungeonID);
     }
 
     /// <summary>
@@ -109,8 +109,7 @@ public class DiveInstance
         int next = dungeonID;
         if (continueUpwards)
         {
-            Map above = GM.player.maps.dungeons.Find(m => m.mapLevel == dungeonID + 1);
-            if (above != null && above.unlocked)
+            if (GM.player.maps.GetMap(MapType.dungeon, dungeonID + 1).unlocked)
                 next = dungeonID + 1;
         }
         SetDungeon(next, GM);

@@ -174,8 +174,7 @@ public class DungeonDiverMgr : MonoBehaviour
     /// </summary>
     public void SelectDungeon(int dungeonLevel)
     {
-        Map dungeon = GM.player.maps.dungeons.Find(m => m.mapLevel == dungeonLevel);
-        if (dungeon == null || !dungeon.unlocked)
+        if (!GM.player.maps.GetMap(MapType.dungeon, dungeonLevel).unlocked)
         {
             GM.PopUpMessage("That dungeon isn't unlocked yet");
             return;

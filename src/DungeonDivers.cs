@@ -20,13 +20,7 @@ public class DungeonDivers
     /// </summary>
     public DiverUpgrade GetDiverUpgrade(int id)
     {
-        DiverUpgrade upgrade = upgrades.Find(u => u.id == id);
-        if (upgrade == null)
-        {
-            upgrade = new DiverUpgrade(id);
-            upgrades.Add(upgrade);
-        }
-        return upgrade;
+        return CustomFunx.FindOrAdd(upgrades, u => u.id == id, () => new DiverUpgrade(id));
     }
 
     /// <summary>

@@ -9,13 +9,7 @@ public class FeatureUpgradeGrid
 
     public FeatureUpgrade GetFeatureUpgrade(int id)
     {
-        FeatureUpgrade upgrade = featureUpgrades.Find(u => u.id == id);
-        if (upgrade == null)
-        {
-            upgrade = new FeatureUpgrade(id);
-            featureUpgrades.Add(upgrade);
-        }
-        return upgrade;
+        return CustomFunx.FindOrAdd(featureUpgrades, u => u.id == id, () => new FeatureUpgrade(id));
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ public class Foreman
     /// </summary>
     public string GetBuildingName()
     {
-        BuildingData data = buildingId < 13 ? BuildingDB.GetBuildingData(buildingId) : BuildingDB2.GetBuildingData(buildingId);
+        BuildingData data = Building.LookUpData(buildingId);
         return data == null ? "" : data.buildingName;
     }
 

@@ -188,13 +188,21 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
+    /// The global modifier of that type, or null.
+    /// </summary>
+    public GlobalModifier GetGlobalMod(GlobalModTypes type)
+    {
+        return globalMods.Find(m => m.modifier == type);
+    }
+
+    /// <summary>
     /// The value of a global modifier: its multiplier (1 when nothing raises it) or, for
     /// ModType.flat, its flat amount (0 when nothing adds to it). recalculate works it out again
     /// from the modifier's sources; otherwise the last worked-out value is given.
     /// </summary>
     public double GetGlobalModValue(GlobalModTypes type, bool recalculate = false, ModType modType = ModType.mult)
     {
-        GlobalModifier modifier = globalMods.Find(m => m.modifier == type);
+        GlobalModifier modifier = GetGlobalMod(type);
         if (modifier == null)
             return modType == ModType.mult ? 1 : 0;
         return modType == ModType.mult ? modifier.GetMultValue(recalculate, this) : modifier.GetAddValue(recalculate, this);
@@ -350,8 +358,16 @@ public class GameManager : MonoBehaviour
     /// </summary>
     public void CheckForUnlocks(int id)
     {
-        foreach (FeatureUpgradeData data in player.playerUpgrades.UnlockReadyNodes(Feature.none))
-            PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.none, "Icons/UI/exclamation");
+        UnlockGridNodes(player.playerUpgrades, Feature.none);
+    }
+
+    /// <summary>
+    /// Unlocks a grid's nodes whose requirements are met, with a popup for each.
+    /// </summary>
+    public void UnlockGridNodes(FeatureUpgradeGrid grid, Feature feature)
+    {
+        foreach (FeatureUpgradeData data in grid.UnlockReadyNodes(feature))
+            PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, feature, "Icons/UI/exclamation");
     }
 
     /// <summary>
@@ -446,10 +462,7 @@ public class GameManager : MonoBehaviour
     {
         player.garden.SetTrollSources(this);
         foreach (GlobalModifier mod in globalMods)
-        {
-            mod.GetMultValue(true, this);
-            mod.GetAddValue(true, this);
-        }
+            mod.Recalculate();
         switch (feature)
         {
             case Feature.fortress:

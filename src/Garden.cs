@@ -109,7 +109,7 @@ public class Garden
         foreach (GardenUpgrade troll in trollUpgrades)
         {
             GardenUpgradeData data = troll.GetData();
-            GlobalModifier mod = GM.globalMods.Find(m => m.modifier == data.upgradeType);
+            GlobalModifier mod = GM.GetGlobalMod(data.upgradeType);
             if (mod == null || data.upgradeType == GlobalModTypes.unlock)
                 continue;
             mod.SetSource("Troll " + data.id, troll.GetBonusValue(), data.ModType);

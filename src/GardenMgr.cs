@@ -155,7 +155,7 @@ public class GardenMgr : MonoBehaviour
     /// </summary>
     public void UpdateBonuses()
     {
-        GM.globalMods.Find(m => m.modifier == GlobalModTypes.gardenHarvestAmount)
+        GM.GetGlobalMod(GlobalModTypes.gardenHarvestAmount)
             .SetSource("Bioengineering", 1 + 0.01 * GM.player.garden.bonusEngineeringLevel, ModType.mult);
         GM.GetGlobalModValue(GlobalModTypes.gardenHarvestAmount, true);
         regrowRedutionMult = GM.GetGlobalModValue(GlobalModTypes.gardenReplantTime, true);

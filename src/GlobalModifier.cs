@@ -34,23 +34,38 @@ public class GlobalModifier
     public double GetMultValue(bool recalculate, GameManager GM)
     {
         if (recalculate)
-        {
-            multValue = 1;
-            foreach (double mult in multSources.Values)
-                multValue *= mult;
-        }
+            RecalculateMult();
         return multValue * GridValue(GM, ModType.mult);
     }
 
     public double GetAddValue(bool recalculate, GameManager GM)
     {
         if (recalculate)
-        {
-            addValue = 0;
-            foreach (double add in addSources.Values)
-                addValue += add;
-        }
+            RecalculateAdd();
         return addValue + GridValue(GM, ModType.flat);
+    }
+
+    /// <summary>
+    /// Works the cached values out again from the sources.
+    /// </summary>
+    public void Recalculate()
+    {
+        RecalculateMult();
+        RecalculateAdd();
+    }
+
+    void RecalculateMult()
+    {
+        multValue = 1;
+        foreach (double mult in multSources.Values)
+            multValue *= mult;
+    }
+
+    void RecalculateAdd()
+    {
+        addValue = 0;
+        foreach (double add in addSources.Values)
+            addValue += add;
     }
 
     /// <summary>

@@ -98,13 +98,7 @@ public class Hero : Character
     /// </summary>
     public SkillLoadout GetSkillLoadout(int slot)
     {
-        SkillLoadout loadout = loadouts.Find(l => l.id == slot);
-        if (loadout == null)
-        {
-            loadout = new SkillLoadout(slot);
-            loadouts.Add(loadout);
-        }
-        return loadout;
+        return CustomFunx.FindOrAdd(loadouts, l => l.id == slot, () => new SkillLoadout(slot));
     }
 
     // Talents and activity levels, for the fortress's bonuses.
@@ -120,13 +114,7 @@ public class Hero : Character
     /// </summary>
     public Talent GetTalent(int talentId)
     {
-        Talent talent = talents.Find(t => t.id == talentId);
-        if (talent == null)
-        {
-            talent = new Talent(talentId);
-            talents.Add(talent);
-        }
-        return talent;
+        return CustomFunx.FindOrAdd(talents, t => t.id == talentId, () => new Talent(talentId));
     }
 
     /// <summary>

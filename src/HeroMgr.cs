@@ -169,12 +169,7 @@ public class HeroMgr : MonoBehaviour
     /// </summary>
     public Party GetParty(Activities activity)
     {
-        Party party = parties.Find(p => p.activity == activity);
-        if (party == null)
-        {
-            party = new Party(activity);
-            parties.Add(party);
-        }
+        Party party = CustomFunx.FindOrAdd(parties, p => p.activity == activity, () => new Party(activity));
         party.Refresh(GM);
         return party;
     }

@@ -19,13 +19,7 @@ public class Inventory
     /// </summary>
     public ItemMetrics GetItemMetrics(int id)
     {
-        ItemMetrics metrics = itemMetrics.Find(m => m.itemID == id);
-        if (metrics == null)
-        {
-            metrics = new ItemMetrics(id);
-            itemMetrics.Add(metrics);
-        }
-        return metrics;
+        return CustomFunx.FindOrAdd(itemMetrics, m => m.itemID == id, () => new ItemMetrics(id));
     }
 
     /// <summary>

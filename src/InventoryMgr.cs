@@ -34,16 +34,9 @@ public class InventoryMgr : MonoBehaviour
     /// </summary>
     public Item GetSpecificItemFromInventory(int id, ItemType type)
     {
-        switch (type)
-        {
-            case ItemType.equipment:
-                return GM.player.inv.equipment.Find(e => e.id == id);
-            case ItemType.item:
-            case ItemType.consumable:
-                return GM.player.inv.consumables.Find(i => i.id == id);
-            default:
-                return GM.player.inv.materials.Find(i => i.id == id);
-        }
+        if (type == ItemType.equipment)
+            return GM.player.inv.equipment.Find(e => e.id == id);
+        return GM.player.inv.GetList(type).Find(i => i.id == id);
     }
 
     /// <summary>
@@ -186,8 +179,9 @@ public class InventoryMgr : MonoBehaviour
     /// </summary>
     public void Destroy(int id, int qty, Feature source)
     {
-        DestroyFromList(GM.player.inv.GetList(new ItemData(id).type), id, qty);
-        GM.inventoryUI.UpdateUI(new ItemData(id).type, false);
+        ItemType type = new ItemData(id).type;
+        DestroyFromList(GM.player.inv.GetList(type), id, qty);
+        GM.inventoryUI.UpdateUI(type, false);
     }
 
     public void DestroyMaterial(int id, int qty, Feature source)
@@ -224,18 +218,7 @@ public class InventoryMgr : MonoBehaviour
     /// </summary>
     public void MoveItemFromInventoryToBag(Item item)
     {
-        if (item == null || !GM.player.inv.consumables.Contains(item))
-            return;
-        int left = GainItem(new Item(item.id, item.quantity), true, Feature.inventory, false);
-        if (left == item.quantity)
-        {
-            GM.PopUpMessage("Your adventure bag is full!");
-            return;
-        }
-        item.quantity = left;
-        if (left <= 0)
-            GM.player.inv.consumables.Remove(item);
-        GM.inventoryUI.UpdateUI(ItemType.item, false);
+        MoveStack(item, GM.player.inv.consumables, true, "Your adventure bag is full!");
     }
 
     /// <summary>
@@ -244,18 +227,27 @@ public class InventoryMgr : MonoBehaviour
     /// </summary>
     public void MoveItemFromBagToInventory(Item item)
     {
-        if (item == null || !GM.player.inv.advBag.Contains(item))
+        MoveStack(item, GM.player.inv.advBag, false, "Your inventory is full!");
+    }
+
+    /// <summary>
+    /// Moves a consumable stack between the inventory and the bag, as much of it as fits there; the
+    /// rest stays where it was.
+    /// </summary>
+    void MoveStack(Item item, List<Item> from, bool toBag, string fullText)
+    {
+        if (item == null || !from.Contains(item))
             return;
-        int left = GainItem(new Item(item.id, item.quantity), false, Feature.inventory, false);
+        int left = GainItem(new Item(item.id, item.quantity), toBag, Feature.inventory, false);
         if (left == item.quantity)
         {
-            GM.PopUpMessage("Your inventory is full!");
+            GM.PopUpMessage(fullText);
             return;
         }
         item.quantity = left;
         if (left <= 0)
-            GM.player.inv.advBag.Remove(item);
-        GM.inventoryUI.UpdateUI(ItemType.item, true);
+            from.Remove(item);
+        GM.inventoryUI.UpdateUI(ItemType.item, !toBag);
     }
 
     /// <summary>

@@ -36,12 +36,7 @@ public class ItemMetrics
 
     public void SetMetricValue(MetricType type, double value)
     {
-        Metric metric = metrics.Find(m => m.type == type);
-        if (metric == null)
-        {
-            metric = new Metric(type);
-            metrics.Add(metric);
-        }
+        Metric metric = CustomFunx.FindOrAdd(metrics, m => m.type == type, () => new Metric(type));
         metric.value = value;
     }
 

@@ -205,11 +205,7 @@ public class Map
 
     public void AddToResourceRewards(Resource reward)
     {
-        Resource held = resourceRewards.Find(r => r.type == reward.type);
-        if (held == null)
-            resourceRewards.Add(new Resource(reward.type, reward.amount));
-        else
-            held.amount += reward.amount;
+        CustomFunx.FindOrAdd(resourceRewards, r => r.type == reward.type, () => new Resource(reward.type)).amount += reward.amount;
     }
 
     /// <summary>

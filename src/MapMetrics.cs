@@ -13,13 +13,7 @@ public class MapMetrics
     /// </summary>
     public Metric GetMetric(MetricType type)
     {
-        Metric metric = metrics.Find(m => m.type == type);
-        if (metric == null)
-        {
-            metric = new Metric(type);
-            metrics.Add(metric);
-        }
-        return metric;
+        return CustomFunx.FindOrAdd(metrics, m => m.type == type, () => new Metric(type));
     }
 
     public double GetMetricValue(MetricType type)

@@ -120,13 +120,7 @@ public class Player
     /// </summary>
     public Hint GetHint(int id)
     {
-        Hint hint = hints.Find(h => h.id == id);
-        if (hint == null)
-        {
-            hint = new Hint(id);
-            hints.Add(hint);
-        }
-        return hint;
+        return CustomFunx.FindOrAdd(hints, h => h.id == id, () => new Hint(id));
     }
 
     /// <summary>
@@ -134,13 +128,7 @@ public class Player
     /// </summary>
     public PlotProgress GetPlotProgress(int id)
     {
-        PlotProgress plot = plotProgress.Find(p => p.id == id);
-        if (plot == null)
-        {
-            plot = new PlotProgress(id);
-            plotProgress.Add(plot);
-        }
-        return plot;
+        return CustomFunx.FindOrAdd(plotProgress, p => p.id == id, () => new PlotProgress(id));
     }
 
     /// <summary>
@@ -148,13 +136,7 @@ public class Player
     /// </summary>
     public Purchase GetPurchase(int id)
     {
-        Purchase purchase = purchases.Find(p => p.id == id);
-        if (purchase == null)
-        {
-            purchase = new Purchase(id);
-            purchases.Add(purchase);
-        }
-        return purchase;
+        return CustomFunx.FindOrAdd(purchases, p => p.id == id, () => new Purchase(id));
     }
 
     // The fortress's features, the player's own upgrade grid, faction and achievements.
@@ -183,13 +165,7 @@ public class Player
     /// </summary>
     public Cheev GetCheev(int id)
     {
-        Cheev cheev = cheevs.Find(c => c.id == id);
-        if (cheev == null)
-        {
-            cheev = new Cheev(id);
-            cheevs.Add(cheev);
-        }
-        return cheev;
+        return CustomFunx.FindOrAdd(cheevs, c => c.id == id, () => new Cheev(id));
     }
 
     /// <summary>
@@ -246,13 +222,7 @@ public class Player
     /// </summary>
     public BeastiaryEntry GetBeastiaryEntry(int id, GameManager GM)
     {
-        BeastiaryEntry entry = beastiary.Find(e => e.id == id);
-        if (entry == null)
-        {
-            entry = new BeastiaryEntry(id);
-            beastiary.Add(entry);
-        }
-        return entry;
+        return CustomFunx.FindOrAdd(beastiary, e => e.id == id, () => new BeastiaryEntry(id));
     }
 
     /// <summary>
@@ -321,7 +291,7 @@ public class Player
             if (mult != 1 || modifier.multSources.ContainsKey("buffs"))
             {
                 modifier.SetSource("buffs", mult, ModType.mult);
-                GM.GetGlobalModValue(modifier.modifier, true);
+                modifier.GetMultValue(true, GM);
             }
         }
     }

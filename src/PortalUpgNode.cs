@@ -113,7 +113,7 @@ public class PortalUpgNode : MonoBehaviour
     /// </summary>
     void ApplyBonus()
     {
-        GlobalModifier modifier = GM.globalMods.Find(m => m.modifier == data.upgradeType);
+        GlobalModifier modifier = GM.GetGlobalMod(data.upgradeType);
         if (modifier == null)
             return;
         modifier.SetSource("Portal Room: " + data.name, data.GetValue(upgrade.level), ModType.mult);

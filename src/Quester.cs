@@ -10,13 +10,7 @@ public class Quester
 
     public QuestUpgrade GetQuestUpgrade(int id)
     {
-        QuestUpgrade upgrade = questUpgrades.Find(u => u.id == id);
-        if (upgrade == null)
-        {
-            upgrade = new QuestUpgrade(id);
-            questUpgrades.Add(upgrade);
-        }
-        return upgrade;
+        return CustomFunx.FindOrAdd(questUpgrades, u => u.id == id, () => new QuestUpgrade(id));
     }
 
     /// <summary>
@@ -29,12 +23,7 @@ public class Quester
     /// </summary>
     public void ApplyQuestProgress(QuestType type, double amount = 1)
     {
-        QuestProgress progress = questProgress.Find(p => p.type == type);
-        if (progress == null)
-        {
-            progress = new QuestProgress(type);
-            questProgress.Add(progress);
-        }
+        QuestProgress progress = CustomFunx.FindOrAdd(questProgress, p => p.type == type, () => new QuestProgress(type));
         progress.amount += amount;
     }
 }

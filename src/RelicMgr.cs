@@ -35,8 +35,7 @@ public class RelicMgr : MonoBehaviour
     /// </summary>
     public void CheckForUnlocks(int id)
     {
-        foreach (FeatureUpgradeData data in GM.player.reliquary.UnlockReadyNodes(Feature.relics))
-            GM.PopUpBox("Upgrade Unlocked", "<smallcaps>" + data.name + "</smallcaps> has been unlocked!", 2, Feature.relics, "Icons/UI/exclamation");
+        GM.UnlockGridNodes(GM.player.reliquary, Feature.relics);
     }
 
     /// <summary>

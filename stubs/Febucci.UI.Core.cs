@@ -7,6 +7,5 @@ namespace Febucci.UI.Core
     public class TAnimCore : MonoBehaviour
     {
         public string text = "";
-        public void SetText(string value) => text = value;
     }
 }

@@ -235,13 +235,19 @@ namespace UnityEngine
         public bool CallMessage(string method)
         {
             if (method == "Awake") awoken = true;
-            for (Type t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+            if (!messages.TryGetValue((GetType(), method), out MethodInfo m))
             {
-                MethodInfo m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null) { m.Invoke(this, null); return true; }
+                for (Type t = GetType(); t != typeof(MonoBehaviour) && m == null; t = t.BaseType)
+                    m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                messages[(GetType(), method)] = m;
             }
-            return false;
+            if (m == null) return false;
+            m.Invoke(this, null);
+            return true;
         }
+
+        // The method found for each type and name: the lookup runs every frame.
+        static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
     }
 
     public class ScriptableObject : Object { }
@@ -273,7 +279,6 @@ namespace UnityEngine
             set => localRotation = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value;
         }
 
-        public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) =>
             localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle);
@@ -289,13 +294,6 @@ namespace UnityEngine
         }
 
         public int GetSiblingIndex() => parentT == null ? 0 : parentT.children.IndexOf(this);
-
-        public void SetSiblingIndex(int index)
-        {
-            if (parentT == null) return;
-            parentT.children.Remove(this);
-            parentT.children.Insert(Math.Clamp(index, 0, parentT.children.Count), this);
-        }
     }
 
     public class CanvasGroup : Behaviour
@@ -305,12 +303,7 @@ namespace UnityEngine
         public bool blocksRaycasts = true;
     }
 
-    public class Texture2D : Object { }
-
-    public class Sprite : Object
-    {
-        public Texture2D texture;
-    }
+    public class Sprite : Object { }
 
     public static class Resources
     {
@@ -332,8 +325,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.Error.WriteLine(message);
-        public static void LogWarning(object message) => Console.Error.WriteLine("Warning: " + message);
-        public static void LogError(object message) => Console.Error.WriteLine("Error: " + message);
     }
 
     public static class Random
@@ -426,7 +417,6 @@ namespace UnityEngine
         public static Vector3 one => new Vector3(1f, 1f, 1f);
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
 
-        public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
@@ -461,21 +451,8 @@ namespace UnityEngine
             return Axis(y, 0, 1, 0) * Axis(x, 1, 0, 0) * Axis(z, 0, 0, 1);
         }
 
-        public static Quaternion Euler(Vector3 euler) => Euler(euler.x, euler.y, euler.z);
-
         public static Quaternion Inverse(Quaternion q) => new Quaternion(-q.x, -q.y, -q.z, q.w);
 
-        public Vector3 eulerAngles
-        {
-            get
-            {
-                float Deg(double rad) { float d = (float)(rad * 180.0 / Math.PI) % 360f; return d < 0 ? d + 360f : d; }
-                double sx = Math.Clamp(-2.0 * (y * z - w * x), -1.0, 1.0);
-                return new Vector3(Deg(Math.Asin(sx)),
-                    Deg(Math.Atan2(2.0 * (x * z + w * y), 1.0 - 2.0 * (x * x + y * y))),
-                    Deg(Math.Atan2(2.0 * (x * y + w * z), 1.0 - 2.0 * (x * x + z * z))));
-            }
-        }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
