@@ -42,11 +42,7 @@ public class CostBoxSimple : MonoBehaviour
         gameObject.SetActive(true);
         costResource = null;
         ItemData data = item.GetData();
-        int owned = GM.player.inv.equipment.FindAll(e => e.id == item.id).Count;
-        foreach (Item stack in GM.player.inv.consumables.FindAll(i => i.id == item.id))
-            owned += stack.quantity;
-        foreach (Item stack in GM.player.inv.materials.FindAll(i => i.id == item.id))
-            owned += stack.quantity;
+        int owned = GM.inventoryMgr.GetItemCountFromInventory(item.id, data.type, false, false);
         bool affordable = owned >= item.quantity;
         costImage.sprite = data.image;
         ShowAmount(item.quantity.ToString("n0"), affordable);

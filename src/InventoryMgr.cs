@@ -69,6 +69,8 @@ public class InventoryMgr : MonoBehaviour
     /// </summary>
     public int GetItemCountFromInventory(int id, ItemType type, bool includeBag, bool includeStorage)
     {
+        if (type == ItemType.equipment)
+            return GM.player.inv.equipment.FindAll(e => e.id == id).Count;
         int count = 0;
         foreach (Item stack in GM.player.inv.GetList(type))
         {
