@@ -122,11 +122,9 @@ public class AdventureMgr : MonoBehaviour
         GM.TabSwitcher(wipeoutPanel, false, true);
         foreach (Transform ghost in ghostBox)
             Destroy(ghost.gameObject);
-        GM.combat.StopCombat();
-        activeEvent = null;
+        StopEncounter();
         foreach (Hero h in adventureParty.heroes)
             h.Revive(GM);
-        roamer.StopRoamer();
         if (InMap())
             ResetTimers();
         exploreBoostTimeLeft = 0;
@@ -166,13 +164,21 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaves the map at once, fight or event and all.
+    /// Ends what is going on in the map: the fight, the event and the roamer.
     /// </summary>
-    public void FleeMap()
+    void StopEncounter()
     {
         GM.combat.StopCombat();
         activeEvent = null;
         roamer.StopRoamer();
+    }
+
+    /// <summary>
+    /// Leaves the map at once, fight or event and all.
+    /// </summary>
+    public void FleeMap()
+    {
+        StopEncounter();
         curMap = null;
         SetWindowDisplay();
     }
@@ -461,9 +467,7 @@ public class AdventureMgr : MonoBehaviour
     public void Wipeout()
     {
         wipedOut = true;
-        GM.combat.StopCombat();
-        activeEvent = null;
-        roamer.StopRoamer();
+        StopEncounter();
         GM.player.wipeoutTimer = wipeoutTime;
         ghostTimeLeft = 0;
         GM.TabSwitcher(wipeoutPanel, true);
@@ -485,10 +489,7 @@ public class AdventureMgr : MonoBehaviour
             ghostTimeLeft = ghostSpawnTime;
         }
         if (GM.player.wipeoutTimer <= 0)
-        {
-            GM.TabSwitcher(wipeoutPanel, false);
             SetUpOnStartup();
-        }
     }
 
     void SpawnGhost()

@@ -170,11 +170,7 @@ public class Combat : MonoBehaviour
         {
             rewardsTimerLeft -= dt;
             if (rewardsTimerLeft <= 0)
-            {
-                rewardsTimerLeft = 0;
-                inCombat = false;
                 GM.adventureMgr.EndEvent();
-            }
             return;
         }
 
@@ -216,10 +212,7 @@ public class Combat : MonoBehaviour
         if (!enemies.Exists(e => e.IsAlive()))
             Victory();
         else if (!heroes.Exists(h => h.IsAlive()))
-        {
-            StopCombat();
             GM.adventureMgr.Wipeout();
-        }
     }
 
     /// <summary>
