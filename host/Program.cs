@@ -1,5 +1,5 @@
 // The host's console: it loads the scene, then reads commands from standard input, one a line:
-// run SECONDS | click TARGET.METHOD [ARGS] | show TARGET | quit
+// run SECONDS | click TARGET.METHOD [ARGS] | show TARGET | hover TARGET | leave TARGET | quit
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ public static class HostProgram
     public static void Main()
     {
         Scene scene = Scene.Load();
-        Console.WriteLine("scene loaded; commands: run SECONDS, click TARGET.METHOD [ARGS], show TARGET, quit");
+        Console.WriteLine("scene loaded; commands: run SECONDS, click TARGET.METHOD [ARGS], show TARGET, hover TARGET, leave TARGET, quit");
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -46,6 +46,9 @@ public static class HostProgram
                 return "ok" + (result == null ? "" : ": " + Describe(result));
             case "show":
                 return string.Join(Environment.NewLine, scene.Show(rest));
+            case "hover":
+            case "leave":
+                return command + " told " + scene.Hover(rest, command == "hover") + " pointer handler(s)";
             default:
                 return "unknown command " + command;
         }

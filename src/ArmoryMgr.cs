@@ -466,7 +466,7 @@ public class ArmoryMgr : MonoBehaviour
     public void PurchaseItem()
     {
         // The cost reduction bonus divides the price. A bonus of 1 leaves it unchanged, and 1.25
-        // makes the affordability check use 80% of the value.
+        // makes the piece cost 80% of its value.
         var trueCost = Convert.ToDouble(selectedSlot.item.ConvertToEquipment().GetValue()) / GM.armoryMgr.armoryCostReduxBonus;
         bool wealthy = GM.player.CanAffordResource(new Resource(ResourceType.mullets, trueCost));
         // Both a free inventory slot and enough mullets are required. The non-short-circuit &
@@ -478,7 +478,7 @@ public class ArmoryMgr : MonoBehaviour
             // Removed from the stock list before ChangePage reloads the slots, so the bought piece
             // disappears from the shop.
             GM.player.armorer.equipmentForSale.Remove(selectedSlot.item.ConvertToEquipment());
-            GM.player.SpendResource(ResourceType.mullets, selectedSlot.item.ConvertToEquipment().GetValue());
+            GM.player.SpendResource(ResourceType.mullets, trueCost);
             GM.player.GainResource(ResourceType.marketCredits, selectedSlot.item.ConvertToEquipment().level, GM);
             GainFeatureXP(selectedSlot.item.ConvertToEquipment(), true);
             GM.player.quester.ApplyQuestProgress(QuestType.marketplacePurchase);

@@ -59,6 +59,7 @@ public class ForemanMgr : MonoBehaviour
     /// </summary>
     public void AdvanceForemen(float duration)
     {
+        bool selectedTrained = false;
         foreach (Foreman foreman in GM.player.fortress.foremen)
         {
             if (!foreman.unlocked)
@@ -69,11 +70,18 @@ public class ForemanMgr : MonoBehaviour
             {
                 ForemanUpgrade upgrade = foreman.GetForemanUpgrade(trainingId);
                 GM.PopUpMessage(foreman.GetData().name + " finished training " + new ForemanUpgradeData(trainingId).name + " (level " + upgrade.level + ")!");
+                selectedTrained |= foreman == selectedForeman;
             }
         }
         CheckForNewForemen();
         if (detailsShowing && selectedForeman != null)
         {
+            // A completed level changes the foreman's values and its box's level: fill them again.
+            if (selectedTrained)
+            {
+                ShowForemanDetails(selectedForeman.id);
+                return;
+            }
             UpdateForemanStatus();
             foreach (ForemanTrainingBox box in trainingBoxes)
                 box.UpdateTimeLeft();

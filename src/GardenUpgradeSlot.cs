@@ -227,6 +227,7 @@ public class GardenUpgradeSlot : MonoBehaviour {
 			gardenUpgrade.LevelUp();
 			levelCounter++;
 		}
+		GM.UpdateFeatureBonuses(CustomFunx.GetRequiredFeatureUpdate(data.upgradeType));
 		
 		//Show message to player to indicate how many levels were bought
 		GM.PopUpMessage("That troll was fed " + levelCounter.ToString() + " time" + CustomFunx.PluralOrNot(levelCounter) + "!  Awesome!");

@@ -54,6 +54,21 @@ public class HeroMgr : MonoBehaviour
         CloseHeroDetails();
     }
 
+    /// <summary>
+    /// While the hero list is open, its slots follow their heroes: a dead hero's rez timer counts
+    /// down, and a revived one shows again.
+    /// </summary>
+    void Update()
+    {
+        if (GM.currentTab != GM.heroesGroup)
+            return;
+        foreach (HeroManagerSlot slot in heroSlots)
+        {
+            if (slot.hero != null)
+                slot.UpdateHero();
+        }
+    }
+
     public void SetUpOnStartup()
     {
         RepopulateHeroSlots();
@@ -193,13 +208,13 @@ public class HeroMgr : MonoBehaviour
 
     /// <summary>
     /// Sets what a hero is busy with (adventuring puts it in the adventure party), brings the
-    /// parties up to date and shows it.
+    /// parties up to date and shows it on its slot and the open details.
     /// </summary>
     public void SetHeroActivity(Hero hero, Activities activity)
     {
         hero.activity = activity;
         foreach (Party party in parties)
             party.Refresh(GM);
-        RepopulateHeroSlots();
+        UpdateAllHeroStats();
     }
 }

@@ -2321,7 +2321,7 @@ public partial class MapData
 				milestones = new List<MapExploreMilestone> {
 					new MapExploreMilestone(2f, ExploreMilestoneType.incCompRewards, 1.2f),
 					new MapExploreMilestone(4f, ExploreMilestoneType.unlockEquipment, 8, 0.1f, 3, 7),
-					new MapExploreMilestone(5f, ExploreMilestoneType.unlockEquipment, 8, 0.1f, 3, 7),
+					new MapExploreMilestone(5f, ExploreMilestoneType.unlockEquipment, 8f, 0.1f),
 					new MapExploreMilestone(8f, ExploreMilestoneType.unlockDropLeg, 1f),
 					new MapExploreMilestone(9f, ExploreMilestoneType.dungeonSuccess, 1.15f),
 					new MapExploreMilestone(15f, ExploreMilestoneType.portalKnowledge, 1.2f),

@@ -18,6 +18,14 @@ public class MapExploreMilestone
         this.value = value;
     }
 
+    /// <summary>An unlockEquipment milestone with no level range: its piece drops at the map's level.</summary>
+    public MapExploreMilestone(float requiredExplore, ExploreMilestoneType type, float itemID, float dropChance)
+    {
+        this.requiredExplore = requiredExplore;
+        this.type = type;
+        drop = new Drop((int)itemID, dropChance, 1);
+    }
+
     public MapExploreMilestone(float requiredExplore, ExploreMilestoneType type, int itemID, float dropChance, int levelLow, int levelHigh)
     {
         this.requiredExplore = requiredExplore;

@@ -137,6 +137,19 @@ public class FortressTests
     }
 
     [Fact]
+    public void OpenForemanDetailsShowTheLevelATrainingCompletes()
+    {
+        Scene scene = Scene.Load();
+        scene.Click("FortressMgr.ShowFormanPanel", "0");
+        scene.Click("ForemanMgr.trainingBoxes[1].StartTraining");
+        scene.Get<ForemanMgr>().foremanTraingSpeedBonus = 1000;
+        scene.Run(2);
+        Assert.Equal(1, scene.GM.player.fortress.GetForeman(0).GetForemanUpgrade(1).level);
+        Assert.Contains("upgradeLevelText: 1", scene.Show("ForemanMgr.trainingBoxes[1]"));
+        Assert.Contains("Build efficiency: 1.04", scene.Get<ForemanMgr>().foremanStatsText.text);
+    }
+
+    [Fact]
     public void ForemenTrainOverTimeAndJoinAsTheFortressGrows()
     {
         Scene scene = Scene.Load();

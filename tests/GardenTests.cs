@@ -179,6 +179,7 @@ public class GardenTests
         Assert.Equal("That troll was fed 7 times!  Awesome!", scene.GM.popUpMessageText.text);
         Assert.Equal(48, scene.GM.player.GetResource(ResourceType.garden1).amount);
         Assert.Contains("costText: <color=red>195</color>", scene.Show("GardenMgr.upgradeSlots[0]"));
+        Assert.Equal(1.07, scene.GM.GetGlobalModValue(GlobalModTypes.defendRegular), 6);
         scene.Click("GardenMgr.upgradeSlots[0].UpgradeMax");
         Assert.Equal("That troll was fed 0 times!  Awesome!", scene.GM.popUpMessageText.text);
     }

@@ -228,6 +228,22 @@ public class ShopJobTests
     }
 
     [Fact]
+    public void ArmoryCostBonusLowersWhatAPurchaseSpends()
+    {
+        Scene scene = Scene.Load();
+        scene.GM.globalMods.Find(m => m.modifier == GlobalModTypes.armorerCostRedux).SetSource("test", 1.25, ModType.mult);
+        scene.GM.player.GetFeature(Feature.armory).Unlock(scene.GM);
+        scene.Click("GameManager.ChangeTabs", "marketplaceGroup");
+        scene.Run(1.2);
+        Equipment piece = scene.GM.player.armorer.equipmentForSale[0];
+        scene.GM.player.GainResource(ResourceType.mullets, 100, scene.GM);
+        scene.Click("ArmoryMgr.armorySlots[0].SelectItem");
+        scene.Click("ArmoryMgr.PurchaseItem");
+        Assert.Same(piece, scene.GM.player.inv.equipment.Single());
+        Assert.Equal(100 - piece.GetValue() / 1.25, scene.GM.player.GetResource(ResourceType.mullets).amount, 6);
+    }
+
+    [Fact]
     public void ArmorySellsOneAndSellsAll()
     {
         Scene scene = Marketplace(Feature.armory);
