@@ -161,6 +161,8 @@ public class GameManager : MonoBehaviour
             heroMgr.ActivateTab();
         else if (group == dojoGroup)
             dojoMgr.SetupOnStartup();
+        else if (group == tavernGroup)
+            tavern.ShowHeroesToHire();
         else if (group == fortressGroup)
             fortressMgr.ActivateTab();
         else if (group == mapGroup)

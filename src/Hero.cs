@@ -161,15 +161,31 @@ public class Hero : Character
     }
 
     /// <summary>
-    /// A hero's stats before bonuses: 100 HP and 10 of every other stat, no block.
+    /// What the dojo's trainings have added to each stat.
+    /// </summary>
+    public Dictionary<Stats, double> trainedStats = new Dictionary<Stats, double>();
+
+    public void TrainStat(Stats stat, double amount)
+    {
+        trainedStats[stat] = GetTrainedStat(stat) + amount;
+    }
+
+    public double GetTrainedStat(Stats stat)
+    {
+        return trainedStats.TryGetValue(stat, out double trained) ? trained : 0;
+    }
+
+    /// <summary>
+    /// A hero's stats before bonuses: 100 HP and 10 of every other stat, no block, plus what the
+    /// dojo trained.
     /// </summary>
     public override double GetBaseStat(Stats stat)
     {
         switch (stat)
         {
-            case Stats.maxHP: return 100;
-            case Stats.block: return 0;
-            default: return 10;
+            case Stats.maxHP: return 100 + GetTrainedStat(stat);
+            case Stats.block: return GetTrainedStat(stat);
+            default: return 10 + GetTrainedStat(stat);
         }
     }
 
