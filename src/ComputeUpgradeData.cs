@@ -414,9 +414,6 @@ public class ComputeUpgradeData
                 image = CustomFunx.GetGlobalModIcon(GlobalModTypes.compComponentCost);
                 perLevelValue = 0.02f;
                 maxLevel = 25;
-                // Unlike its sibling cases 111-113, which share the same description and value,
-                // this case uses flat mod type.
-                modType = ModType.flat;
                 resCost = new Resource(ResourceType.compute, 1200f);
                 costIncreaseType = IncreaseType.multiplicative;
                 perLevelCostInc = 1.5f;
@@ -551,7 +548,6 @@ public class ComputeUpgradeData
 
                 perLevelValue = 0.01f;
                 maxLevel = 20;
-                modType = ModType.flat;
 
                 resCost = new Resource(ResourceType.compute, 4f * 1000);
                 costIncreaseType = IncreaseType.multiplicative;

@@ -4,8 +4,9 @@ using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// The computing screen's manager. It holds the bonuses that the computing data reads, and the
-/// chip foundries: a slot per foundry, ticked with the time that passes.
+/// The computing screen's manager. It holds the bonuses that the computing data reads, the chip
+/// foundries (a slot per foundry), the parts fabricated from chips and placed on the mainframe,
+/// the compute the mainframe makes, ticked with the time that passes, and the compute upgrades.
 /// </summary>
 public class ComputingMgr : MonoBehaviour
 {
@@ -29,6 +30,17 @@ public class ComputingMgr : MonoBehaviour
     public CanvasGroup foundryMetricsPanel;
     public TMP_Text foundryMetricsText;
 
+    [Header("Mainframe")]
+    /// <summary>
+    /// The mainframe's totals, worked out from its parts by CalculateMainframe: power made and
+    /// used, heat and the heat it tolerates, compute made per second, RAM (the compute per second
+    /// it handles) and storage (the compute it holds).
+    /// </summary>
+    [NonSerialized] public double powerMade, powerUsed, heat, heatThreshold, production, ram, storage;
+    public TMP_Text mainframeText;
+    public TMP_Text componentsText;
+    public TMP_Text upgradesText;
+
     void Start()
     {
         // Collected once, while every slot is still active; the slots without a foundry are hidden.
@@ -40,11 +52,22 @@ public class ComputingMgr : MonoBehaviour
     {
         computingFeature = GM.player.GetFeature(Feature.computing);
         LoadFoundries();
+        UpdateBonuses();
     }
 
     public void ActivateTab()
     {
         LoadFoundries();
+        LoadComputing();
+    }
+
+    /// <summary>
+    /// Reads the part cost bonus again and shows what changed.
+    /// </summary>
+    public void UpdateBonuses()
+    {
+        componentCostBonus = GM.GetGlobalModValue(GlobalModTypes.compComponentCost);
+        LoadComputing();
     }
 
     /// <summary>
@@ -73,6 +96,7 @@ public class ComputingMgr : MonoBehaviour
                 foundry.Produce(tickTime, GM);
             foreach (FoundrySlot slot in foundrySlots)
                 slot.UpdateBar();
+            MakeCompute(tickTime);
             tickTime = 0f;
         }
     }
@@ -119,5 +143,219 @@ public class ComputingMgr : MonoBehaviour
     public void CloseFoundryMetricsPanel()
     {
         GM.TabSwitcher(foundryMetricsPanel, false);
+    }
+
+    /// <summary>
+    /// Fabricates one part of that ComponentData id, once the computing level has reached its
+    /// unlockLevel, for its true cost in chips; refused when the chips are short.
+    /// </summary>
+    public void FabricateComponent(int id)
+    {
+        ComponentData data = new ComponentData(id);
+        if (data.effects == null || data.unlockLevel > computingFeature.level)
+        {
+            GM.PopUpMessage("That component is not unlocked yet");
+            return;
+        }
+        List<Resource> cost = data.GetTrueCost(GM);
+        if (!cost.TrueForAll(GM.player.CanAffordResource))
+        {
+            GM.PopUpMessage("Not enough chips to fabricate " + data.name);
+            return;
+        }
+        foreach (Resource chips in cost)
+            GM.player.SpendResource(chips.type, chips.amount);
+        Component component = GM.player.computing.GetComponent(id);
+        component.amount++;
+        component.created++;
+        GM.PopUpMessage(data.name + " fabricated");
+        LoadComputing();
+    }
+
+    /// <summary>
+    /// Places a fabricated part of that id on the mainframe.
+    /// </summary>
+    public void PlaceComponent(int id)
+    {
+        Component component = GM.player.computing.GetComponent(id);
+        if (component.amount < 1)
+        {
+            GM.PopUpMessage("No " + new ComponentData(id).name + " to place: fabricate one first");
+            return;
+        }
+        component.amount--;
+        GM.player.computing.mainframe.Add(id);
+        LoadComputing();
+    }
+
+    /// <summary>
+    /// Takes a part of that id off the mainframe, back to the parts held.
+    /// </summary>
+    public void RemoveComponent(int id)
+    {
+        if (GM.player.computing.mainframe.Remove(id))
+            GM.player.computing.GetComponent(id).amount++;
+        LoadComputing();
+    }
+
+    /// <summary>
+    /// Works out the mainframe's totals. Each is the sum of its placed parts' flat effects of that
+    /// type; a patterned effect acts on the mainframe as a whole, and the multipliers (Dr.
+    /// Roboto's, the Energy Eliminator's) scale the whole total of their type. Then the global
+    /// modifiers: power made, cooling, compute, RAM and storage are raised by their own and by the
+    /// component power bonus, power used is divided by its bonus, and the heat tolerated is the
+    /// flat heat threshold bonus.
+    /// </summary>
+    public void CalculateMainframe()
+    {
+        List<ComponentEffect> effects = new List<ComponentEffect>();
+        foreach (int id in GM.player.computing.mainframe)
+            effects.AddRange(new ComponentData(id).effects);
+        double Sum(ComponentType type, int sign)
+        {
+            double sum = 0;
+            foreach (ComponentEffect effect in effects)
+            {
+                if (effect.effectType == type && effect.modType == ModType.flat && Math.Sign(effect.amount) * sign >= 0)
+                    sum += effect.amount;
+            }
+            foreach (ComponentEffect effect in effects)
+            {
+                if (effect.effectType == type && effect.modType == ModType.mult)
+                    sum *= effect.amount;
+            }
+            return sum;
+        }
+        double componentPower = GM.GetGlobalModValue(GlobalModTypes.compComponentPower);
+        powerMade = Sum(ComponentType.power, 1) * GM.GetGlobalModValue(GlobalModTypes.compGlobalPowerGen) * componentPower;
+        powerUsed = -Sum(ComponentType.power, -1) / GM.GetGlobalModValue(GlobalModTypes.compGlobalPowerUse);
+        heat = Sum(ComponentType.heat, 1) + Sum(ComponentType.heat, -1) * GM.GetGlobalModValue(GlobalModTypes.compGlobalHeatCool) * componentPower;
+        heatThreshold = GM.GetGlobalModValue(GlobalModTypes.compHeatThreshold, false, ModType.flat);
+        production = Sum(ComponentType.production, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalCompute) * componentPower;
+        ram = Sum(ComponentType.ram, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalRam) * componentPower;
+        storage = Sum(ComponentType.storage, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalStorage) * componentPower;
+    }
+
+    /// <summary>
+    /// Runs the mainframe for seconds of game time. While power made covers power used and the
+    /// heat is within the threshold, compute accumulates at the production rate, no faster than
+    /// the RAM allows, up to the storage; what is past the storage is discarded. Then the tab
+    /// shows it.
+    /// </summary>
+    public void MakeCompute(float seconds)
+    {
+        CalculateMainframe();
+        if (powerMade >= powerUsed && heat <= heatThreshold)
+        {
+            double made = Math.Min(production, ram) * seconds;
+            double kept = Math.Max(0, Math.Min(made, storage - GM.player.GetResource(ResourceType.compute).amount));
+            GM.player.GainResource(ResourceType.compute, kept, GM, false, true);
+            GM.player.computing.computeDiscarded += made - kept;
+        }
+        LoadComputing();
+    }
+
+    /// <summary>
+    /// Whether the computing level has reached the upgrade's unlockLevel and its required feature
+    /// (if any) is open.
+    /// </summary>
+    bool IsUpgradeAvailable(ComputeUpgradeData data)
+    {
+        return data.unlockLevel <= computingFeature.level
+            && (data.requiredFeature == Feature.none || GM.player.GetFeature(data.requiredFeature).unlocked);
+    }
+
+    /// <summary>
+    /// Buys the next level of a compute upgrade for its cost, in a resource (compute or chips) or
+    /// in parts held; its value then feeds the global modifier (or the count) it names.
+    /// </summary>
+    public void BuyUpgrade(int id)
+    {
+        ComputeUpgrade upgrade = GM.player.computing.GetUpgrade(id);
+        ComputeUpgradeData data = upgrade.GetData();
+        if (!IsUpgradeAvailable(data) || data.name == null)
+        {
+            GM.PopUpMessage("That upgrade is not unlocked yet");
+            return;
+        }
+        if (upgrade.level >= data.maxLevel)
+        {
+            GM.PopUpMessage(data.name + " is already at its max level");
+            return;
+        }
+        double cost = upgrade.GetNextCost(GM);
+        if (data.resCost != null)
+        {
+            if (!GM.player.CanAffordResource(new Resource(data.resCost.type, cost)))
+            {
+                GM.PopUpMessage("Not enough " + new Resource(data.resCost.type).DisplayName() + " for " + data.name);
+                return;
+            }
+            GM.player.SpendResource(data.resCost.type, cost);
+        }
+        else
+        {
+            Component held = GM.player.computing.GetComponent(data.compCost.id);
+            if (held.amount < cost)
+            {
+                GM.PopUpMessage("Not enough " + new ComponentData(data.compCost.id).name + " for " + data.name);
+                return;
+            }
+            held.amount -= (int)cost;
+        }
+        upgrade.level++;
+        GM.PopUpMessage(data.name + " upgraded to level " + upgrade.level.ToString("n0"));
+        GM.heroMgr.CalculateMaxHeroes();
+        GM.UpdateFeatureBonuses(CustomFunx.GetRequiredFeatureUpdate(upgrade.GetModType()));
+        LoadComputing();
+    }
+
+    /// <summary>
+    /// Shows the mainframe's totals, the parts the computing level has unlocked (held, placed and
+    /// the next one's cost) and the compute upgrades available (level, value and next cost).
+    /// </summary>
+    public void LoadComputing()
+    {
+        Computing computing = GM.player.computing;
+        CalculateMainframe();
+        mainframeText.text = "Power: " + powerMade.Display_KMBT() + " made, " + powerUsed.Display_KMBT() + " used"
+            + "\nHeat: " + heat.Display_KMBT() + " / " + heatThreshold.Display_KMBT()
+            + "\nCompute: " + production.Display_KMBT() + "/s, RAM " + ram.Display_KMBT() + "/s"
+            + "\nStored: " + GM.player.GetResource(ResourceType.compute).amount.Display_KMBT() + " / " + storage.Display_KMBT()
+            + "\nDiscarded: " + computing.computeDiscarded.Display_KMBT()
+            + (powerMade < powerUsed ? "\n<color=red>Not enough power</color>" : heat > heatThreshold ? "\n<color=red>Overheated</color>" : "");
+
+        List<string> lines = new List<string>();
+        foreach (ComponentType type in Enum.GetValues(typeof(ComponentType)))
+        {
+            // Each group's ids run on from its hundred (100 the power parts, 200 the heat parts...).
+            for (int id = 100 * ((int)type + 1); new ComponentData(id).effects != null; id++)
+            {
+                ComponentData data = new ComponentData(id);
+                if (data.unlockLevel > computingFeature.level)
+                    continue;
+                List<string> cost = data.GetTrueCost(GM).ConvertAll(c => c.amount.ToString("n0") + " " + c.DisplayName());
+                lines.Add(data.name + " (" + id + "): held " + computing.GetComponent(id).amount
+                    + ", placed " + computing.mainframe.FindAll(placed => placed == id).Count + ", next " + string.Join(", ", cost));
+            }
+        }
+        componentsText.text = string.Join("\n", lines);
+
+        lines.Clear();
+        foreach (int id in ComputeUpgradeData.GetUpgradeList(true, true, true))
+        {
+            ComputeUpgrade upgrade = computing.GetUpgrade(id);
+            ComputeUpgradeData data = upgrade.GetData();
+            if (!IsUpgradeAvailable(data))
+                continue;
+            double value = upgrade.GetValue(GM.player);
+            string next = "maxed";
+            if (upgrade.level < data.maxLevel)
+                next = "next " + upgrade.GetNextCost(GM).ToString("n0") + " "
+                    + (data.resCost != null ? new Resource(data.resCost.type).DisplayName() : new ComponentData(data.compCost.id).name);
+            lines.Add(data.name + " (" + id + "): level " + upgrade.level + "/" + data.maxLevel + ", "
+                + (data.modType == ModType.flat ? "+" + value.ToString("0.##") : DisplayConversions.Xmult(value)) + ", " + next);
+        }
+        upgradesText.text = string.Join("\n", lines);
     }
 }

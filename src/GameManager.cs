@@ -478,6 +478,9 @@ public class GameManager : MonoBehaviour
             case Feature.garden:
                 gardenMgr.UpdateBonuses();
                 break;
+            case Feature.computing:
+                computingMgr.UpdateBonuses();
+                break;
             case Feature.dojo:
                 dojoMgr.SetupOnStartup();
                 break;

@@ -183,12 +183,14 @@ public class HeroMgr : MonoBehaviour
     public readonly int baseMaxHeroes = 2;
 
     /// <summary>
-    /// Two heroes, plus the Barracks' Bunk Beds (upgrade 0 of building 55) once it is built.
+    /// Two heroes, plus the Barracks' Bunk Beds (upgrade 0 of building 55) once it is built, plus
+    /// the hero slots of compute upgrade 1.
     /// </summary>
     public void CalculateMaxHeroes()
     {
         Building barracks = GM.player.fortress.GetBuilding(55);
-        maxHeroes = baseMaxHeroes + (barracks.level > 0 ? Convert.ToInt32(barracks.GetUpgradeAmount(0, false)) : 0);
+        maxHeroes = baseMaxHeroes + (barracks.level > 0 ? Convert.ToInt32(barracks.GetUpgradeAmount(0, false)) : 0)
+            + Convert.ToInt32(GM.player.computing.GetUpgrade(1).GetValue(GM.player));
     }
 
     /// <summary>

@@ -169,8 +169,8 @@ public class Player
     }
 
     /// <summary>
-    /// What the player's upgrade grids (the diver tree too) add to one global modifier: the
-    /// product of their multipliers, or the sum of their flat amounts.
+    /// What the player's upgrade grids (the diver tree and the compute upgrades too) add to one
+    /// global modifier: the product of their multipliers, or the sum of their flat amounts.
     /// </summary>
     public double GetUpgradeGridModValue(GlobalModTypes type, ModType modType)
     {
@@ -180,9 +180,10 @@ public class Player
         double relicValue = reliquary.GetModValue(Feature.relics, type, modType);
         double playerValue = playerUpgrades.GetModValue(Feature.none, type, modType);
         double diverValue = dungeonDivers.GetModValue(type, modType);
+        double computingValue = computing.GetModValue(type, modType, this);
         if (modType == ModType.mult)
-            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue * diverValue;
-        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue + diverValue;
+            return fortressValue * blacksmithValue * artifactValue * relicValue * playerValue * diverValue * computingValue;
+        return fortressValue + blacksmithValue + artifactValue + relicValue + playerValue + diverValue + computingValue;
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ public class FoundryTests
     /// <summary>
     /// A scene with computing open at that level, its foundries and its tab shown.
     /// </summary>
-    static Scene Computing(int level = 1, int foundries = 1)
+    internal static Scene Computing(int level = 1, int foundries = 1)
     {
         Scene scene = Scene.Load();
         scene.Click("ComputingMgr.UnlockComputing");
