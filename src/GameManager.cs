@@ -480,6 +480,9 @@ public class GameManager : MonoBehaviour
             case Feature.garden:
                 gardenMgr.UpdateBonuses();
                 break;
+            case Feature.computing:
+                computingMgr.UpdateBonuses();
+                break;
             case Feature.dojo:
                 dojoMgr.SetupOnStartup();
                 break;
