@@ -52,14 +52,16 @@ public class Armorer
 
     /// <summary>
     /// A piece for sale: its rarity leans to the low end and reaches higher with the armory's
-    /// level; its level is about the armory's (at least 1); it has its guaranteed property slots
-    /// filled (its own mandatory properties first) and may roll its optional ones, left empty.
+    /// level; its level is about the armory's (at least 1); its stats are rolled; it has its
+    /// guaranteed property slots filled (its own mandatory properties first) and may roll its
+    /// optional ones, left empty.
     /// </summary>
     private Equipment NewPiece(GameManager GM, int id, int armoryLevel)
     {
         int rarity = (int)Math.Floor(CustomFunx.WeightedRange(0, 2.5 + armoryLevel / 3d, 2));
         Equipment equip = new Equipment(id, (Rarity)Math.Min(rarity, (int)Rarity.awesome));
         equip.level = Math.Max(1, Math.Round(CustomFunx.GetRandomNumber(0.75, 1.25) * armoryLevel));
+        equip.RollStats(GM);
         ItemData data = equip.GetData();
         int filled = equip.propertySlots;
         foreach (double chance in data.optionalSlotChance)

@@ -227,7 +227,8 @@ public class BlacksmithMgr : MonoBehaviour
 
     /// <summary>
     /// Gives the forge's piece and leaves it idle: the crafted equipment at its own rarity, or for
-    /// a fusion a fuse-only piece one rarity above the better of the two (up to awesome).
+    /// a fusion a fuse-only piece one rarity above the better of the two (up to awesome); its stats
+    /// roll with the crafting bonus when crafted.
     /// </summary>
     public void FinishForge(BlacksmithForge forge)
     {
@@ -241,6 +242,7 @@ public class BlacksmithMgr : MonoBehaviour
             Rarity best = (Rarity)Math.Max((int)forge.fusionEquipment[0].rarity, (int)forge.fusionEquipment[1].rarity);
             made = new Equipment(ItemData.GetFusionEquipID(1, 1), (Rarity)Math.Min((int)best + 1, (int)Rarity.awesome));
         }
+        made.RollStats(GM, forge.itemId > 0 ? CalcCraftingBonus(made.id, false) : 1);
         forge.Clear();
         GM.inventoryMgr.GainItem(made, false, Feature.blacksmith);
         GM.PopUpMessage("Your forge finished " + made.GetData().name + "!");

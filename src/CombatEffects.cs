@@ -114,7 +114,7 @@ public class CombatEffects : MonoBehaviour
     /// <summary>
     /// The source's effective stat for the skill (strength without one) times the effect, the
     /// skill's level and the source's damage bonuses, plus the effect's flat part; the heroes'
-    /// hits are raised by the banners standing.
+    /// hits are raised by the banners standing and their worn affinity for the hit's element.
     /// </summary>
     public double GetDamage(Character source, CombatEffect effect, ItemData itemData, SkillData skillData)
     {
@@ -130,7 +130,7 @@ public class CombatEffects : MonoBehaviour
         if (itemData != null)
             power *= GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness);
         if (hero != null)
-            power *= GM.combat.GetBannerMult();
+            power *= GM.combat.GetBannerMult() * hero.GetElementalMult(skillData);
         return source.GetEffectiveStat(stat, GM) * effect.baseEffect * power * source.GetDamageMult(GM) + effect.baseEffect2;
     }
 

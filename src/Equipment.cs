@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using System.Text;
 
 /// <summary>
-/// A single piece of equipment: an item of quantity 1 with its own rarity, level, rune element and
-/// special properties.
+/// A single piece of equipment: an item of quantity 1 with its own rarity, level, rune element,
+/// base stats, elemental affinities and special properties.
 /// </summary>
 [System.Serializable]
 public class Equipment : Item
@@ -17,6 +17,15 @@ public class Equipment : Item
     /// </summary>
     public int propertySlots;
     /// <summary>
+    /// Its base stats: one for each of its item's stats that rolled (a stat whose chance failed
+    /// has none).
+    /// </summary>
+    public List<EquipMod> equipMods = new List<EquipMod>();
+    /// <summary>
+    /// Its elemental affinities, its item's own to start with.
+    /// </summary>
+    public List<ElementalProperty> elementalProperties = new List<ElementalProperty>();
+    /// <summary>
     /// What the armory offers for it, rolled the first time it is shown for sale; null until
     /// then.
     /// </summary>
@@ -27,6 +36,23 @@ public class Equipment : Item
     {
         this.rarity = rarity;
         propertySlots = GetData().guaranteedPropertySlots;
+        foreach (ElementalProperty affinity in GetData().elementalProperties)
+            elementalProperties.Add(new ElementalProperty(affinity.element, affinity.value));
+    }
+
+    /// <summary>
+    /// Rolls its base stats for its rarity: each of its item's stats whose chance comes up, the
+    /// global equipment quality (times craftingBonus, the blacksmith's, for a crafted piece)
+    /// narrowing the roll toward the top.
+    /// </summary>
+    public void RollStats(GameManager GM, double craftingBonus = 1)
+    {
+        double quality = GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult) * craftingBonus;
+        foreach (EquipModData stat in GetData().baseStats)
+        {
+            if (CustomFunx.GetRandomNumber(0, 1) < stat.chance)
+                equipMods.Add(new EquipMod(id, stat.stat, stat.type, rarity, quality));
+        }
     }
 
     /// <summary>
@@ -42,6 +68,7 @@ public class Equipment : Item
         double upChance = 0.2 * GM.GetGlobalModValue(GlobalModTypes.equipmentRarity);
         while (rarity < Rarity.awesome && CustomFunx.GetRandomNumber(0, 1) < upChance)
             rarity++;
+        RollStats(GM);
     }
 
     public double GetValue()
@@ -50,8 +77,9 @@ public class Equipment : Item
     }
 
     /// <summary>
-    /// Name, kind and level, the description, the stats a fresh piece of its rarity can roll,
-    /// its properties and empty property slots, its rune and whether it is locked.
+    /// Name, kind and level, the description, its stats (at the level of the hero who wears it,
+    /// else the selected hero's, else 1) and elemental affinities, its properties and empty
+    /// property slots, its rune and whether it is locked.
     /// </summary>
     public override string BuildItemTooltop(GameManager GM, bool showValue, bool showOwned, bool nameOnly)
     {
@@ -63,10 +91,13 @@ public class Equipment : Item
         tip.Append("\n").Append(DisplayConversions.FormatRarityString(rarity, char.ToUpper(rarity.ToString()[0]) + rarity.ToString().Substring(1)))
             .Append(" ").Append(CustomFunx.GetEquipmentSlotDescription(data.slot)).Append(" - Level ").Append(level.ToString("n0"));
         tip.Append("\n<size=14><i>").Append(data.desc).Append("</i></size>\n");
-        foreach (EquipModData stat in data.baseStats)
+        Hero hero = GM.player.heroes.Find(h => h.equipment.Contains(this)) ?? GM.heroMgr.selectedHero;
+        foreach (EquipMod mod in equipMods)
+            tip.Append("\n").Append(mod.TooltipValue(hero != null ? hero.level : 1, this, GM.blacksmithMgr.equipPowerBonus));
+        foreach (ElementalProperty affinity in elementalProperties)
         {
-            tip.Append("\n").Append(DisplayConversions.StatDisplayText(stat.stat)).Append(": ")
-                .Append(stat.GetPossibleValue(GM, rarity, 1).ToString("n1")).Append(" - ").Append(stat.GetPossibleValue(GM, rarity, 1, true).ToString("n1"));
+            tip.Append("\n").Append(DisplayConversions.FormatResistanceValue(affinity.GetActualValue(), true, false)).Append(" ")
+                .Append(DisplayConversions.FormatElementString(affinity.element)).Append(" affinity");
         }
         foreach (SpecialProperty property in properties)
             tip.Append("\n").Append(property.GenerateTipString());

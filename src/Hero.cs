@@ -13,6 +13,10 @@ public class Hero : Character
     /// </summary>
     public int id;
     public int avatar;
+    /// <summary>
+    /// The worn pieces' stats grow with it; a new hero starts at 1.
+    /// </summary>
+    public int level = 1;
     public Activities activity = Activities.idle;
     /// <summary>
     /// Seconds left until a dead hero is back.
@@ -174,17 +178,57 @@ public class Hero : Character
     }
 
     /// <summary>
-    /// The hero's own buffs and the player's global bonuses (the buffs for all heroes among them).
+    /// The hero's own buffs, then its worn pieces' stats (flat ones added, multipliers raising it
+    /// by their share), then the player's global bonuses (the buffs for all heroes among them).
     /// </summary>
     public override double GetEffectiveStat(Stats stat, GameManager GM)
     {
-        double value = base.GetEffectiveStat(stat, GM);
+        double value = (base.GetEffectiveStat(stat, GM) + GetEquipmentStat(stat, ModType.flat, GM)) * (1 + GetEquipmentStat(stat, ModType.mult, GM));
         GlobalModTypes mod = StatMod(stat);
         if (mod != GlobalModTypes.none)
             value *= GM.GetGlobalModValue(mod);
         if (stat != Stats.maxHP && stat != Stats.damage && stat != Stats.block)
             value *= GM.GetGlobalModValue(GlobalModTypes.allstats);
         return value;
+    }
+
+    /// <summary>
+    /// The worn pieces' stats of that kind added up, at the hero's level and the blacksmith's
+    /// equipment power.
+    /// </summary>
+    public double GetEquipmentStat(Stats stat, ModType type, GameManager GM)
+    {
+        double total = 0;
+        foreach (Equipment piece in equipment)
+        {
+            foreach (EquipMod mod in piece.equipMods)
+            {
+                if (mod.stat == stat && mod.type == type)
+                    total += mod.GetValue(level, piece, GM.blacksmithMgr.equipPowerBonus);
+            }
+        }
+        return total;
+    }
+
+    /// <summary>
+    /// How much harder a hit of the skill's element lands (a plain attack's element is its
+    /// weapon's default one): the worn pieces' affinities for it added to 1, as its effective
+    /// value. With no element it is 1.
+    /// </summary>
+    public double GetElementalMult(SkillData skillData)
+    {
+        Equipment weapon = GetEquipment(EquipSlot.weapon);
+        Element element = skillData != null ? skillData.element : weapon != null ? weapon.GetData().defaultElement : Element.none;
+        ElementalProperty affinity = new ElementalProperty(element, 1);
+        foreach (Equipment piece in equipment)
+        {
+            foreach (ElementalProperty worn in piece.elementalProperties)
+            {
+                if (element != Element.none && worn.element == element)
+                    affinity.AddToValue(worn.value);
+            }
+        }
+        return affinity.GetEffectiveValue();
     }
 
     public override double GetDamageMult(GameManager GM)

@@ -20,6 +20,10 @@ public class HeroMgr : MonoBehaviour
     public TMP_Text heroNameText;
     public TMP_Text heroClassText;
     public TMP_Text heroActivityText;
+    /// <summary>
+    /// The selected hero's worn equipment, one slot for each EquipSlot in its order.
+    /// </summary>
+    public InventorySlot[] equippedItemSlots;
     public CanvasGroup skillsPanel;
 
     /// <summary>
@@ -88,10 +92,15 @@ public class HeroMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Refreshes what every hero slot and the open details show.
+    /// Brings every hero's max HP up to date with its stats and refreshes what every hero slot and
+    /// the open details show.
     /// </summary>
     public void UpdateAllHeroStats()
     {
+        foreach (Hero hero in GM.player.heroes)
+        {
+            hero.UpdateMaxHP(GM);
+        }
         foreach (HeroManagerSlot slot in heroSlots)
         {
             if (slot.hero != null)
@@ -106,9 +115,9 @@ public class HeroMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Opens the selected hero's details (name, class, activity) on one view: "overview", or
-    /// "skills", which also shows the skills view and fills the skills screen with the hero's
-    /// equipped and owned skills. Any other name opens the details alone.
+    /// Opens the selected hero's details (name, class, activity, worn equipment) on one view:
+    /// "overview", or "skills", which also shows the skills view and fills the skills screen with
+    /// the hero's equipped and owned skills. Any other name opens the details alone.
     /// </summary>
     public void SwitchHeroDetailsPanel(string panel)
     {
@@ -137,6 +146,18 @@ public class HeroMgr : MonoBehaviour
         heroNameText.text = selectedHero.name;
         heroClassText.text = selectedHero.currentClassData.className;
         heroActivityText.text = DisplayConversions.ActivityName(selectedHero.activity);
+        for (int i = 0; i < equippedItemSlots.Length; i++)
+        {
+            Equipment worn = selectedHero.GetEquipment((EquipSlot)i);
+            if (worn != null)
+            {
+                equippedItemSlots[i].LoadEquippedEquipment(worn);
+            }
+            else
+            {
+                equippedItemSlots[i].ClearSlot();
+            }
+        }
     }
 
     /// <summary>

@@ -254,7 +254,7 @@ public class InventoryMgr : MonoBehaviour
 
     /// <summary>
     /// Takes the selected hero's equipment from the slot of that item's kind (weapon or shield)
-    /// back into the inventory, when the inventory has room.
+    /// back into the inventory, when the inventory has room; the heroes' stats follow.
     /// </summary>
     public void UnequipButtonPressed(ItemData data)
     {
@@ -270,11 +270,12 @@ public class InventoryMgr : MonoBehaviour
         hero.equipment.Remove(equipped);
         GM.player.inv.equipment.Add(equipped);
         GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+        GM.heroMgr.UpdateAllHeroStats();
     }
 
     /// <summary>
     /// Puts a piece of equipment from the inventory on the selected hero, in the slot of its kind;
-    /// what the hero wore there goes back to the inventory in its place.
+    /// what the hero wore there goes back to the inventory in its place; the heroes' stats follow.
     /// </summary>
     public void EquipItem(Equipment equip)
     {
@@ -295,6 +296,7 @@ public class InventoryMgr : MonoBehaviour
         hero.equipment.Add(equip);
         GM.PopUpMessage(hero.name + " equipped " + equip.GetData().name + ".");
         GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+        GM.heroMgr.UpdateAllHeroStats();
     }
 
     /// <summary>
