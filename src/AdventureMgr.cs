@@ -23,6 +23,8 @@ public class AdventureMgr : MonoBehaviour
     [NonSerialized] public double secretEnemyStatBonus = 1;
     /// <summary>The event under way; null while exploring.</summary>
     [NonSerialized] public DungeonEvent activeEvent;
+    /// <summary>The run through curMap toward its targets; null when in no map.</summary>
+    [NonSerialized] public MapRun curRun;
 
     [Header("Windows")]
     public CanvasGroup adventureWindow;
@@ -60,6 +62,10 @@ public class AdventureMgr : MonoBehaviour
     public float maxEventTime = 40f;
     public float minRoamerTime = 10f;
     public float maxRoamerTime = 30f;
+    /// <summary>
+    /// Seconds of exploring (at normal speed) a dungeon's or tunnel's cell takes.
+    /// </summary>
+    public float cellEffort = 5f;
     /// <summary>
     /// Share of max HP the party's heroes regain each second of exploring (before the healing
     /// speed bonus).
@@ -149,6 +155,7 @@ public class AdventureMgr : MonoBehaviour
         if (map == null || !map.unlocked || InMap() || adventureParty.heroes.Count == 0)
             return;
         curMap = map;
+        curRun = new MapRun(map);
         GM.player.maps.curMapLevel = map.mapLevel;
         SetUpOnStartup();
     }
@@ -180,19 +187,21 @@ public class AdventureMgr : MonoBehaviour
     {
         StopEncounter();
         curMap = null;
+        curRun = null;
         SetWindowDisplay();
     }
 
     /// <summary>
-    /// The map tab shows one of its two windows: the exploration screen while the party is in a
-    /// map (with the dungeon event's choices while one waits for a pick), the map selection
-    /// otherwise.
+    /// The map tab shows the exploration screen over the map selection while the party is in a
+    /// map (with the dungeon event's choices while one waits for a pick), and the map selection,
+    /// drawn again while the tab is open, shows why no other map can be entered.
     /// </summary>
     public void SetWindowDisplay()
     {
         bool inMap = InMap();
         GM.exploreUI.gameObject.SetActive(inMap);
-        GM.mapSelectionMgr.gameObject.SetActive(!inMap);
+        if (GM.currentTab == GM.mapGroup)
+            GM.mapSelectionMgr.ShowMapDetails();
         GM.TabSwitcher(adventureWindow, inMap);
         GM.TabSwitcher(eventPanel, inMap && activeEvent != null && activeEvent.isDungeonEvent && activeEvent.chosen == null);
         mapNameText.text = inMap ? curMap.GetData().mapName : "";
@@ -206,7 +215,7 @@ public class AdventureMgr : MonoBehaviour
             exploreText.text = "";
             return;
         }
-        exploreText.text = "Explored: " + curMap.explore.ToString("n1");
+        exploreText.text = curRun.Describe();
         if (exploreBoostTimeLeft > 0)
             exploreText.text += "\nFaster exploring: " + Math.Ceiling(exploreBoostTimeLeft) + "s";
     }
@@ -221,6 +230,11 @@ public class AdventureMgr : MonoBehaviour
             return;
         GM.player.maps.AdvanceCooldowns(Time.deltaTime);
         float dt = Time.deltaTime * GM.gameSpeed;
+        if (InMap())
+        {
+            curRun.duration += dt;
+            curMap.metrics.UpdateMetric(MetricType.durationTotal, dt);
+        }
         if (messageTimeLeft > 0)
         {
             messageTimeLeft -= Time.deltaTime;
@@ -253,13 +267,23 @@ public class AdventureMgr : MonoBehaviour
         }
         if (activeEvent != null)
             return;
+        if (curRun.TargetsMet())
+        {
+            CompleteMap();
+            return;
+        }
 
         foreach (Hero h in party)
             h.RestoreHpPercent(hpRegenPerSecond * dt * GM.GetGlobalModValue(GlobalModTypes.speedHealing));
         float speed = (float)GM.GetGlobalModValue(GlobalModTypes.adventureSpeed) * (exploreBoostTimeLeft > 0 ? 2f : 1f);
         exploreBoostTimeLeft = Math.Max(0, exploreBoostTimeLeft - dt);
-        curMap.explore += dt * speed;
+        bool waveFight = curRun.Explore(dt * speed, cellEffort);
         UpdateExploreText();
+        if (waveFight)
+        {
+            StartEvent(curRun.WaveFight(), curRun.WaveStrength());
+            return;
+        }
 
         timeToNextRoamer -= dt;
         if (timeToNextRoamer <= 0)
@@ -450,14 +474,69 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// The event is over: exploring goes on, with a new wait until the next one.
+    /// The event is over (a wave's closing fight won clears the wave): exploring goes on, with a
+    /// new wait until the next one.
     /// </summary>
     public void EndEvent()
     {
+        if (curRun.WaveEffortMade())
+            curRun.ClearWave(GM);
         activeEvent = null;
         GM.combat.StopCombat();
         timeToNextEvent = UnityEngine.Random.Range(minEventTime, maxEventTime);
         SetWindowDisplay();
+    }
+
+    /// <summary>
+    /// The run has met its map's targets: the completion counts with the run's time, the map's
+    /// explore rises by its per-completion gain (an infinity portal's counts its battles), its
+    /// completion rewards are gained (a tunnel adds its building space), the explore milestones
+    /// reached open this world's dungeon and secret area, a dungeon or infinity portal starts its
+    /// cooldown, and a popup tells of it. An overworld or secret area with its auto-run setting on
+    /// is run again; otherwise the party leaves.
+    /// </summary>
+    void CompleteMap()
+    {
+        Map map = curMap;
+        MapData data = map.GetData();
+        map.metrics.UpdateMetric(MetricType.completions);
+        map.metrics.GetMetric(MetricType.durationLast).value = curRun.duration;
+        Metric best = map.metrics.GetMetric(MetricType.durationBest);
+        if (best.value <= 0 || curRun.duration < best.value)
+            best.value = curRun.duration;
+        string text = data.mapName + " completed in " + DisplayConversions.FormatTime_D_H_M_S(curRun.duration) + "!";
+        foreach (Resource reward in map.GetCompletionRewards(GM, true))
+        {
+            reward.amount = GM.player.GainResource(reward, GM);
+            map.AddToResourceRewards(reward);
+            text += "\n+" + reward.amount.Display_KMBT() + " " + reward.DisplayName();
+        }
+        if (map.mapType == MapType.tunnel)
+        {
+            GM.GetGlobalMod(GlobalModTypes.buildingSpace).SetSource(data.mapName, data.spaceAwarded, ModType.flat);
+            GM.UpdateFeatureBonuses(Feature.fortress);
+            text += "\n+" + data.spaceAwarded + " building space";
+        }
+        if (map.mapType != MapType.infinity)
+            map.explore += (float)map.GetPerCompleteExploreGain(GM);
+        if (data.GetMilestoneUnlock(ExploreMilestoneType.unlockDungeon, map.explore))
+            GM.player.maps.GetMap(MapType.dungeon, map.mapLevel).Unlock(GM, true);
+        if (data.GetMilestoneUnlock(ExploreMilestoneType.unlockSecret, map.explore))
+            GM.player.maps.GetMap(MapType.secret, map.mapLevel).Unlock(GM, true);
+        if (map.mapType == MapType.dungeon)
+            map.ConvertToDungeon().StartCooldown(GM);
+        else if (map.mapType == MapType.infinity)
+            map.ConvertToInfinityPortal().StartCooldown(GM);
+        GM.PopUpBox("Map Complete!", text, 2, Feature.adventure, "Maps/Types/" + map.mapType);
+        if ((map.mapType == MapType.overworld && GM.player.settings.IsEnabled(SettingType.autoRunOverworld))
+            || (map.mapType == MapType.secret && GM.player.settings.IsEnabled(SettingType.autoRunSecret)))
+        {
+            curRun = new MapRun(map);
+            ResetTimers();
+            SetWindowDisplay();
+        }
+        else
+            FleeMap();
     }
 
     /// <summary>

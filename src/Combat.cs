@@ -46,32 +46,33 @@ public class Combat : MonoBehaviour
 
     /// <summary>
     /// Starts a fight against the current map's enemies: 1 to 3 of its normal ones, one of its
-    /// minibosses (times its miniboss factor) or its boss with the boss's minions, all times the
-    /// strength (and a secret area's enemy boost). An ambush holds the heroes back ambushTime
-    /// action times, a surprise the enemies surpriseTime.
+    /// minibosses (times its miniboss factor) or its boss (times its boss factor and its
+    /// strongerBosses modifier) with the boss's minions; a map without bosses sends a miniboss, one
+    /// without minibosses its normal enemies. All are times the strength, the map's
+    /// strongerEnemies modifier and a secret area's enemy boost. An ambush holds the heroes back
+    /// ambushTime action times, a surprise the enemies surpriseTime.
     /// </summary>
     public void StartCombat(EventType type, double strength, float ambushTime = 0, float surpriseTime = 0)
     {
         MapData map = GM.adventureMgr.curMap.GetData();
+        strength *= map.GetMonsterStrengthMod();
         if (GM.adventureMgr.curMap.mapType == MapType.secret)
-            strength *= GM.adventureMgr.secretEnemyStatBonus;
+            strength *= GM.adventureMgr.curMap.ConvertToHiddenMap().CalcEnemyStatIncr(GM);
         enemies = new List<Enemy>();
-        switch (type)
+        if (type == EventType.boss && map.boss.Count > 0)
         {
-            case EventType.miniboss:
-                enemies.Add(new Enemy(PickEnemy(map.miniBossesEncountered, map.enemiesEncountered), map, strength * Factor(map.minibossMultFactor, 2)));
-                break;
-            case EventType.boss:
-                int bossId = PickEnemy(map.boss, map.miniBossesEncountered);
-                enemies.Add(new Enemy(bossId, map, strength * Factor(map.bossMultFactor, 4)));
-                foreach (int minion in EnemyDB.GetEnemyData(bossId).minionID)
-                    enemies.Add(new Enemy(minion, map, strength * Factor(map.minionMultFactor, 1)));
-                break;
-            default:
-                int count = UnityEngine.Random.Range(1, 4);
-                for (int i = 0; i < count; i++)
-                    enemies.Add(new Enemy(PickEnemy(map.enemiesEncountered, map.enemiesEncountered), map, strength));
-                break;
+            int bossId = map.GetRandomBossId();
+            enemies.Add(new Enemy(bossId, map, strength * Factor(map.bossMultFactor, 4) * (1 + Math.Max(map.CheckForModifier(MapModifier.strongerBosses), 0))));
+            foreach (int minion in EnemyDB.GetEnemyData(bossId).minionID)
+                enemies.Add(new Enemy(minion, map, strength * Factor(map.minionMultFactor, 1)));
+        }
+        else if (type != EventType.enemies && map.miniBossesEncountered.Count > 0)
+            enemies.Add(new Enemy(map.GetRandomMinibossID(), map, strength * Factor(map.minibossMultFactor, 2)));
+        else
+        {
+            int count = map.enemiesEncountered.Count > 0 ? UnityEngine.Random.Range(1, 4) : 0;
+            for (int i = 0; i < count; i++)
+                enemies.Add(new Enemy(map.GetRandomEnemyID(), map, strength));
         }
         heroes = GM.adventureMgr.adventureParty.heroes.FindAll(h => h.IsAlive());
         foreach (Hero h in heroes)
@@ -91,13 +92,6 @@ public class Combat : MonoBehaviour
     static double Factor(double factor, double fallback)
     {
         return factor > 0 ? factor : fallback;
-    }
-
-    static int PickEnemy(List<int> ids, List<int> fallback)
-    {
-        if (ids.Count > 0)
-            return CustomFunx.GetRandomItemInList(ids);
-        return fallback.Count > 0 ? CustomFunx.GetRandomItemInList(fallback) : 0;
     }
 
     /// <summary>
@@ -277,8 +271,8 @@ public class Combat : MonoBehaviour
 
     /// <summary>
     /// The enemies are down: mullets and ooze by the map's event level, the enemies' number and
-    /// the combat reward bonuses, the kills counted, the battle buffs spent; the rewards window
-    /// opens.
+    /// the combat reward bonuses, the kills counted (for the map and its run), the battle buffs
+    /// spent; the rewards window opens.
     /// </summary>
     void Victory()
     {
@@ -290,12 +284,13 @@ public class Combat : MonoBehaviour
         map.AddToResourceRewards(new Resource(ResourceType.mullets, mullets));
         map.AddToResourceRewards(new Resource(ResourceType.ooze, ooze));
         map.metrics.UpdateMetric(MetricType.kills, enemies.Count);
+        DungeonEvent activeEvent = GM.adventureMgr.activeEvent;
+        GM.adventureMgr.curRun.CountKills(enemies.Count, activeEvent != null && activeEvent.eventType == EventType.boss);
         foreach (Hero h in heroes)
             h.EndBattle(GM);
         GM.player.EndBattle(GM);
 
         string message = "Victory!  +" + mullets.Display_KMBT() + " Golden Mullets, +" + ooze.Display_KMBT() + " Ooze";
-        DungeonEvent activeEvent = GM.adventureMgr.activeEvent;
         if (activeEvent != null)
         {
             activeEvent.rewardWindowActive = true;

@@ -176,7 +176,7 @@ public partial class MapData
         {
             if (mod == MapModifier.strongerEnemies)
             {
-                return modifierValue[i];
+                return 1 + modifierValue[i];
             }
             i++;
         }

@@ -1132,6 +1132,8 @@ public class MapSelectionManager : MonoBehaviour
 
     public void UpdateHeaderLabels()
     {
+        // Worlds opened during play (the portal room) count as soon as the header is drawn.
+        maxMapPage = GM.player.maps.GetHighestUnlockedOverworld().mapLevel;
         switch (currentMapTypeDisplay)
         {
             case MapType.overworld:

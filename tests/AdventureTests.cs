@@ -33,7 +33,7 @@ public class AdventureTests
         Scene scene = Adventure.InMap();
         AdventureMgr adv = scene.GM.adventureMgr;
         Assert.Contains("mapNameText: Turdtorial Area", scene.Show("AdventureMgr.adventureWindow"));
-        Assert.False(scene.Get<MapSelectionManager>().gameObject.activeSelf);
+        Assert.Equal(1f, adv.adventureWindow.alpha);
         Assert.True(scene.GM.exploreUI.gameObject.activeSelf);
         Hero bob = scene.GM.player.heroes[0];
         bob.currentHP = 50;
@@ -48,7 +48,8 @@ public class AdventureTests
         Assert.NotNull(adv.activeEvent);
         Assert.True(scene.GM.combat.inCombat);
         Assert.False(adv.roamer.gameObject.activeSelf);
-        Assert.InRange(adv.curMap.explore, 2.9f, 3.1f);
+        Assert.InRange(adv.curRun.effort, 2.9f, 3.1f);
+        Assert.Equal(0, adv.curMap.explore);
     }
 
     [Fact]

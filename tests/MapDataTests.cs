@@ -75,7 +75,7 @@ public class MapDataTests
         data.AddMapModifier(MapModifier.noBlock, 0.5);
         Assert.Equal(0.5, data.CheckForModifier(MapModifier.noBlock));
         Assert.Equal(0.4, data.CheckForModifier(MapModifier.strongerEnemies));
-        Assert.Equal(0.4, data.GetMonsterStrengthMod());
+        Assert.Equal(1.4, data.GetMonsterStrengthMod());
     }
 
     [Fact]

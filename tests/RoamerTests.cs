@@ -115,7 +115,8 @@ public class RoamerTests
     [Fact]
     public void TheAutoClickSettingClicksTheRoamer()
     {
-        Scene scene = Adventure.InMap();
+        // In a dungeon no wave's fight comes to stop the roamer.
+        Scene scene = Adventure.InMap("player.maps.dungeons[0]");
         AdventureMgr adv = scene.GM.adventureMgr;
         adv.timeToNextRoamer = 1000;
         adv.timeToNextEvent = 1000;
