@@ -173,6 +173,50 @@ public class ApothecaryMgr : MonoBehaviour
         if (qty > 0)
             GM.PopUpMessage(qty.ToString("n0") + " " + item.GetData().name + (transferFromStorage ? " taken out of storage." : " sent to storage."));
         SelectTransferItem(item.quantity > 0 ? item : null, transferFromStorage);
+        LoadSlots();
+    }
+
+    // THE MODES: the slots show the inventory's materials to brew with or distill, or the
+    // apothecary's storage; a click picks as InventorySlot.UseItem says. Beside them, a database
+    // tile for each consumable of the catalogue.
+    [Header("Modes")]
+    public Transform apothecarySlotBox;
+    public InventorySlot[] apothecarySlots;
+    public Transform consumableDatabaseBox;
+    public InventorySlot[] consumableDatabaseSlots;
+
+    /// <summary>
+    /// A mode button: brewing, distilling or storage; drops the picks and shows the mode's stacks.
+    /// </summary>
+    public void ChangeMode(ApothecaryMode mode)
+    {
+        apothecaryMode = mode;
+        SelectTransferItem(null, false);
+        selectedDistillItem = null;
+        selectedBrewItem = null;
+        LoadSlots();
+    }
+
+    /// <summary>
+    /// Fills the slots with the storage's stacks in storage mode, else the inventory's materials,
+    /// and the database tiles with the catalogue's consumables; the slots left over are hidden.
+    /// </summary>
+    public void LoadSlots()
+    {
+        List<Item> stacks = apothecaryMode == ApothecaryMode.storage ? GM.player.apothecary.storage : GM.player.inv.materials;
+        for (int i = 0; i < apothecarySlots.Length; i++)
+        {
+            apothecarySlots[i].gameObject.SetActive(i < stacks.Count);
+            if (i < stacks.Count)
+                apothecarySlots[i].AddItem(stacks[i]);
+        }
+        List<int> consumables = ItemData.GetConsumableList(double.MinValue, double.MaxValue);
+        for (int i = 0; i < consumableDatabaseSlots.Length; i++)
+        {
+            consumableDatabaseSlots[i].gameObject.SetActive(i < consumables.Count);
+            if (i < consumables.Count)
+                consumableDatabaseSlots[i].AddDatabaseConsumable(new ItemData(consumables[i]));
+        }
     }
 
     public void ShowDbEntry(ItemData data, ItemMetrics metrics)
@@ -226,6 +270,8 @@ public class ApothecaryMgr : MonoBehaviour
         // Collected once, while every slot is still active; the slots without a distiller are
         // hidden.
         distillerSlots = distillerSlotsBox.GetComponentsInChildren<DistillerSlot>();
+        apothecarySlots = apothecarySlotBox.GetComponentsInChildren<InventorySlot>();
+        consumableDatabaseSlots = consumableDatabaseBox.GetComponentsInChildren<InventorySlot>();
     }
 
     public void SetUpOnStartup()
@@ -237,6 +283,7 @@ public class ApothecaryMgr : MonoBehaviour
     public void ActivateTab()
     {
         LoadDistillers();
+        LoadSlots();
     }
 
     void FixedUpdate()
@@ -309,6 +356,7 @@ public class ApothecaryMgr : MonoBehaviour
         distillers[index].LoadItems(source.id, qty, target.id);
         if (index < distillerSlots.Length)
             distillerSlots[index].LoadDistiller(distillers[index]);
+        LoadSlots();
     }
 
     /// <summary>

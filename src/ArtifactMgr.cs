@@ -23,9 +23,37 @@ public class ArtifactMgr : MonoBehaviour
     public TMP_Text artifactsText;
 
     [Header("Upgrade Overlay")]
+    public CanvasGroup featureOverlayPanel;
     public TMP_Text upgradePointsText;
     public TMP_Text overlayBonusText;
     public TMP_Text overlayChargerText;
+    /// <summary>
+    /// The grid's nodes, one child per node of the artifactory's grid.
+    /// </summary>
+    public Transform upgradeNodeContainer;
+    FeatureUpgradeNode[] featureUpgradeNodes;
+    bool overlayOpen;
+
+    void Start()
+    {
+        featureUpgradeNodes = upgradeNodeContainer.GetComponentsInChildren<FeatureUpgradeNode>();
+        GM.TabSwitcher(featureOverlayPanel, false, true);
+    }
+
+    /// <summary>
+    /// Opens the upgrade overlay with the grid's nodes, the points left, the bonuses and the
+    /// chargers, or closes it.
+    /// </summary>
+    public void ToggleFeatureOverlay()
+    {
+        overlayOpen = GM.ToggleGridOverlay(featureOverlayPanel, overlayOpen, featureUpgradeNodes);
+        if (!overlayOpen)
+            return;
+        UpdateUpgradePoints();
+        UpdateBonuses();
+        UpdateOverlayBonuses();
+        UpdateOverlayChargerBox();
+    }
 
     /// <summary>
     /// Shows the chargers and artifacts the player has, with the current points and bonuses.
@@ -60,13 +88,15 @@ public class ArtifactMgr : MonoBehaviour
 
     /// <summary>
     /// Artifact power and charge speed: the global bonuses times the artifactory's Display Cases
-    /// (upgrade 0) and Charging Coils (upgrade 1).
+    /// (upgrade 0) and Charging Coils (upgrade 1); while the Metaphysical Page (page 31) is held,
+    /// 1.069 times the power and twice the speed.
     /// </summary>
     public void UpdateBonuses()
     {
         Building artifactory = GM.player.fortress.GetBuilding(25);
-        artifactPowerBonus = GM.GetGlobalModValue(GlobalModTypes.artifactPower) * artifactory.GetUpgradeAmount(0, false);
-        chargeSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.artSlotChargeSpeed) * artifactory.GetUpgradeAmount(1, false);
+        bool page = GM.pageMgr.IsPageUnlocked(31);
+        artifactPowerBonus = GM.GetGlobalModValue(GlobalModTypes.artifactPower) * artifactory.GetUpgradeAmount(0, false) * (page ? 1.069 : 1);
+        chargeSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.artSlotChargeSpeed) * artifactory.GetUpgradeAmount(1, false) * (page ? 2 : 1);
     }
 
     public void UpdateOverlayBonuses()

@@ -10,7 +10,7 @@ public class Artifactory : FeatureUpgradeGrid
     public List<Artifact> artifacts = new List<Artifact>();
 
     /// <summary>
-    /// Opens the artifactory with one charger and its first artifact.
+    /// Opens the artifactory with one charger, its first artifact and its grid's open nodes.
     /// </summary>
     public void UnlockArtifactory(GameManager GM)
     {
@@ -19,6 +19,7 @@ public class Artifactory : FeatureUpgradeGrid
             UnlockNextCharger(GM);
         if (artifacts.Count == 0)
             UnlockNextArtifact();
+        UnlockReadyNodes(Feature.artifacts);
     }
 
     public ArtifactCharger UnlockNextCharger(GameManager GM)

@@ -9,15 +9,20 @@ public class Blacksmith : FeatureUpgradeGrid
     public List<int> craftRecipes = new List<int>();
 
     /// <summary>
-    /// The recipes a new blacksmith knows.
+    /// The recipes a new blacksmith knows. A recipe is the id of the equipment it crafts, as
+    /// ItemData.expedOnlyRecipe lists them.
     /// </summary>
-    static readonly int[] startingRecipes = { 8000, 8001, 8002 };
+    static readonly int[] startingRecipes = { 100, 102, 106 };
 
+    /// <summary>
+    /// Opens the blacksmith with its starting recipes and its grid's open nodes.
+    /// </summary>
     public void UnlockBlacksmithFeature(GameManager GM)
     {
         GM.player.GetFeature(Feature.blacksmith).Unlock(GM);
         foreach (int recipe in startingRecipes)
             UnlockCraftRecipe(recipe, GM);
+        UnlockReadyNodes(Feature.blacksmith);
     }
 
     public void UnlockCraftRecipe(int recipeId, GameManager GM)

@@ -42,8 +42,29 @@ public class BlacksmithMgr : MonoBehaviour
     public int availableUpgPoints;
 
     [Header("Upgrade Overlay")]
+    public CanvasGroup featureOverlayPanel;
     public TMP_Text upgradePointsText;
     public TMP_Text overlayBonusText;
+    /// <summary>
+    /// The grid's nodes, one child per node of the blacksmith's grid.
+    /// </summary>
+    public Transform upgradeNodeContainer;
+    FeatureUpgradeNode[] featureUpgradeNodes;
+    bool overlayOpen;
+
+    /// <summary>
+    /// Opens the upgrade overlay with the grid's nodes, the points left and the bonuses, or
+    /// closes it.
+    /// </summary>
+    public void ToggleFeatureOverlay()
+    {
+        overlayOpen = GM.ToggleGridOverlay(featureOverlayPanel, overlayOpen, featureUpgradeNodes);
+        if (!overlayOpen)
+            return;
+        UpdateBonuses();
+        UpdateBlacksmithUpgradePoints();
+        UpdateOverlayBonuses();
+    }
 
     /// <summary>
     /// Unlocks the grid nodes whose requirements the upgrade of that id has just met.
@@ -55,14 +76,16 @@ public class BlacksmithMgr : MonoBehaviour
 
     /// <summary>
     /// Crafting and fusion speed and equipment power: the global bonuses, times the blacksmith's
-    /// Bellows (upgrade 0) and Quenching Vats (upgrade 2) for the speeds.
+    /// Bellows (upgrade 0) and Quenching Vats (upgrade 2) for the speeds, and all three times 1.69
+    /// while the Foundational Page (page 5) is held.
     /// </summary>
     public void UpdateBonuses()
     {
         Building smithy = GM.player.fortress.GetBuilding(20);
-        craftSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.craftingSpeed) * smithy.GetUpgradeAmount(0, false);
-        fusionSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.fusionSpeed) * smithy.GetUpgradeAmount(2, false);
-        equipPowerBonus = GM.GetGlobalModValue(GlobalModTypes.blacksmithBoost);
+        double page = GM.pageMgr.IsPageUnlocked(5) ? 1.69 : 1;
+        craftSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.craftingSpeed) * smithy.GetUpgradeAmount(0, false) * page;
+        fusionSpeedBonus = GM.GetGlobalModValue(GlobalModTypes.fusionSpeed) * smithy.GetUpgradeAmount(2, false) * page;
+        equipPowerBonus = GM.GetGlobalModValue(GlobalModTypes.blacksmithBoost) * page;
     }
 
     /// <summary>
@@ -96,9 +119,71 @@ public class BlacksmithMgr : MonoBehaviour
     [NonSerialized] public ItemData selectedCraftItem;
     [NonSerialized] public ItemData selectedDatabaseItem;
 
+    // THE MODES: the screen's slots show the inventory's equipment (enhance, reroll, fusion,
+    // salvage), the recipes held (craft) or the catalogue's equipment (database); a click picks as
+    // InventorySlot.UseItem says, and the mode's button acts on the pick.
+    [Header("Modes")]
+    public Transform blacksmithSlotBox;
+    public InventorySlot[] blacksmithSlots;
+    /// <summary>
+    /// The pick and what the mode's action on it costs.
+    /// </summary>
+    public TMP_Text selectionText;
+
+    [Header("Equipment Database")]
+    public TMP_Text dbItemNameText;
+    public TMP_Text dbItemDescText;
+    /// <summary>
+    /// A stat row for each base stat of the entry open.
+    /// </summary>
+    public Transform dictStatBoxContainer;
+    public DictStatBox[] dictStatBoxes;
+
+    /// <summary>
+    /// A mode button: drops the picks and shows the mode's slots.
+    /// </summary>
+    public void ChangeMode(BlacksmithMode mode)
+    {
+        blacksmithMode = mode;
+        selectedEquipment = null;
+        fuseItems.Clear();
+        selectedCraftItem = null;
+        LoadSlots();
+        ShowSelection();
+    }
+
+    /// <summary>
+    /// Fills the slots for the mode: the recipes held that the catalogue knows (craft), every
+    /// equipment of the catalogue (database), else the inventory's equipment. The slots left over
+    /// are hidden.
+    /// </summary>
+    public void LoadSlots()
+    {
+        List<ItemData> tiles = null;
+        if (blacksmithMode == BlacksmithMode.Craft)
+            tiles = GM.player.blacksmith.craftRecipes.ConvertAll(id => new ItemData(id));
+        else if (blacksmithMode == BlacksmithMode.Database)
+            tiles = ItemData.GetEquipIdList(0, 0, true).ConvertAll(id => new ItemData(id));
+        tiles?.RemoveAll(data => data.name == "");
+        int count = tiles?.Count ?? GM.player.inv.equipment.Count;
+        for (int i = 0; i < blacksmithSlots.Length; i++)
+        {
+            blacksmithSlots[i].gameObject.SetActive(i < count);
+            if (i >= count)
+                continue;
+            if (blacksmithMode == BlacksmithMode.Craft)
+                blacksmithSlots[i].AddCraftingEquipment(tiles[i], tiles[i].id == selectedCraftItem?.id);
+            else if (blacksmithMode == BlacksmithMode.Database)
+                blacksmithSlots[i].AddDatabaseEquipment(tiles[i]);
+            else
+                blacksmithSlots[i].AddItem(GM.player.inv.equipment[i]);
+        }
+    }
+
     public void SelectItem(Equipment equip)
     {
         selectedEquipment = equip;
+        ShowSelection();
     }
 
     /// <summary>
@@ -109,28 +194,231 @@ public class BlacksmithMgr : MonoBehaviour
     {
         if (equip == null)
             return;
-        if (fuseItems.Remove(equip))
-            return;
-        if (fuseItems.Count >= 2)
-            fuseItems.RemoveAt(0);
-        fuseItems.Add(equip);
+        if (!fuseItems.Remove(equip))
+        {
+            if (fuseItems.Count >= 2)
+                fuseItems.RemoveAt(0);
+            fuseItems.Add(equip);
+        }
+        ShowSelection();
     }
 
     public void SelectCraftItem(ItemData data)
     {
         selectedCraftItem = data;
-    }
-
-    public void ShowItemDatabaseEntry(ItemData data)
-    {
-        selectedDatabaseItem = data;
+        LoadSlots();
+        ShowSelection();
     }
 
     /// <summary>
-    /// Breaks a piece of equipment (the one given, or else the selected one) down into salvage of
-    /// its level's tier (salvage1 up to level 10, one tier more every 10 levels, up to salvage15):
-    /// its rarity's stat factor times the square root of its level, rounded up. Locked pieces are
-    /// never salvaged. Unless auto, the player is told what it gave.
+    /// Names the pick (the recipe with its crafting time) and what the mode's action costs.
+    /// </summary>
+    void ShowSelection()
+    {
+        string text = selectedEquipment?.GetData().name ?? "";
+        if (blacksmithMode == BlacksmithMode.Fusion)
+            text = string.Join(" + ", fuseItems.ConvertAll(piece => piece.GetData().name));
+        else if (blacksmithMode == BlacksmithMode.Craft && selectedCraftItem != null)
+            text = selectedCraftItem.name + " (" + DisplayConversions.FormatTime_D_H_M_S(selectedCraftItem.CalcCraftTime(GM, true), 2) + ")";
+        Resource cost = GetActionCost();
+        if (cost != null)
+            text += "\nCost: " + DisplayConversions.Display_KMBT(cost.amount) + " " + cost.DisplayName();
+        selectionText.text = text;
+    }
+
+    /// <summary>
+    /// What the mode's action on the pick costs, or null while there is nothing to act on (or, to
+    /// fuse, only one piece): the salvage the piece would give (the first picked of a fusion, a new
+    /// piece of the recipe to craft), divided by the blacksmith's cost bonus, and a fusion also by
+    /// the fusion cost bonus. Salvaging costs nothing.
+    /// </summary>
+    public Resource GetActionCost()
+    {
+        Equipment piece = null;
+        double discount = GM.GetGlobalModValue(GlobalModTypes.blacksmithAllCosts);
+        if (blacksmithMode == BlacksmithMode.Enhance || blacksmithMode == BlacksmithMode.Reroll)
+            piece = selectedEquipment;
+        else if (blacksmithMode == BlacksmithMode.Fusion && fuseItems.Count == 2)
+        {
+            piece = fuseItems[0];
+            discount *= GM.GetGlobalModValue(GlobalModTypes.fusionCost);
+        }
+        else if (blacksmithMode == BlacksmithMode.Craft && selectedCraftItem != null)
+            piece = new Equipment(selectedCraftItem.id, selectedCraftItem.rarity);
+        if (piece == null)
+            return null;
+        Resource cost = GetSalvage(piece);
+        cost.amount /= discount;
+        return cost;
+    }
+
+    /// <summary>
+    /// Spends the action's cost, or tells the player it can't be afforded.
+    /// </summary>
+    bool PayActionCost()
+    {
+        Resource cost = GetActionCost();
+        if (!GM.player.CanAffordResource(cost))
+        {
+            GM.PopUpMessage("You can't afford that!  " + RandGen.GetRejection());
+            return false;
+        }
+        GM.player.SpendResource(cost.type, cost.amount);
+        return true;
+    }
+
+    /// <summary>
+    /// Enhances the piece picked, with the equipment power bonus: each special property grows
+    /// toward the highest value it can have, less past it (SpecialProperty.BlacksmithEnhanceProperty),
+    /// and each elemental affinity grows (ElementalProperty.Enhance). A piece with neither is
+    /// refused.
+    /// </summary>
+    public void EnhanceItem()
+    {
+        Equipment equip = selectedEquipment;
+        if (equip == null)
+            return;
+        if (equip.properties.Count + equip.elementalProperties.Count == 0)
+        {
+            GM.PopUpMessage(equip.GetData().name + " has nothing to enhance!");
+            return;
+        }
+        if (!PayActionCost())
+            return;
+        foreach (SpecialProperty property in equip.properties)
+            property.BlacksmithEnhanceProperty(equip.GetData(), equip.rarity, equip.level, equip.timesEnhanced, equipPowerBonus);
+        foreach (ElementalProperty affinity in equip.elementalProperties)
+            affinity.Enhance((float)equipPowerBonus);
+        equip.timesEnhanced++;
+        FinishAction(equip.GetData().name + " was enhanced!");
+    }
+
+    /// <summary>
+    /// Rolls the picked piece's stats again, each within its range for the piece's rarity and
+    /// the global equipment quality.
+    /// </summary>
+    public void RerollItem()
+    {
+        Equipment equip = selectedEquipment;
+        if (equip == null || !PayActionCost())
+            return;
+        double quality = GM.GetGlobalModValue(GlobalModTypes.equipQuality, false, ModType.mult);
+        foreach (EquipMod mod in equip.equipMods)
+            mod.RollNewValue(equip.id, equip.rarity, quality);
+        FinishAction(equip.GetData().name + "'s stats were rerolled!");
+    }
+
+    /// <summary>
+    /// Puts the two pieces picked on an idle forge, out of the inventory, for the longer of their
+    /// fusion times.
+    /// </summary>
+    public void FuseItems()
+    {
+        if (fuseItems.Count < 2)
+        {
+            GM.PopUpMessage("Pick two pieces to fuse!");
+            return;
+        }
+        BlacksmithForge forge = GetIdleForge();
+        if (forge == null || !PayActionCost())
+            return;
+        Equipment first = fuseItems[0], second = fuseItems[1];
+        GM.player.inv.equipment.Remove(first);
+        GM.player.inv.equipment.Remove(second);
+        forge.StartFusion(first, second, Math.Max(first.GetData().CalcFusionTime(GM, false), second.GetData().CalcFusionTime(GM, false)));
+        fuseItems.Clear();
+        FinishAction("Your forge started fusing " + first.GetData().name + " and " + second.GetData().name + "!");
+    }
+
+    /// <summary>
+    /// Starts crafting the recipe picked on an idle forge for its crafting time; the recipe must
+    /// be held and the blacksmith at its level.
+    /// </summary>
+    public void CraftItem()
+    {
+        ItemData data = selectedCraftItem;
+        if (data == null)
+            return;
+        if (!GM.player.blacksmith.craftRecipes.Contains(data.id))
+        {
+            GM.PopUpMessage("You don't know how to craft " + data.name + "!");
+            return;
+        }
+        if (data.blacksmithLevelReq > GM.player.GetFeature(Feature.blacksmith).level)
+        {
+            GM.PopUpMessage("Blacksmith level " + data.blacksmithLevelReq + " Required!");
+            return;
+        }
+        BlacksmithForge forge = GetIdleForge();
+        if (forge == null || !PayActionCost())
+            return;
+        forge.StartCrafting(data.id, data.CalcCraftTime(GM, false));
+        FinishAction("Your forge started crafting " + data.name + "!");
+    }
+
+    /// <summary>
+    /// The first forge with nothing on it; without one the player is told.
+    /// </summary>
+    BlacksmithForge GetIdleForge()
+    {
+        BlacksmithForge forge = GM.player.blacksmith.forges.Find(f => !f.IsBusy());
+        if (forge == null)
+            GM.PopUpMessage("You have no idle forge!");
+        return forge;
+    }
+
+    void FinishAction(string message)
+    {
+        GM.PopUpMessage(message);
+        Refresh();
+    }
+
+    /// <summary>
+    /// Shows the forges, the slots, the pick and the inventory's equipment as they are now.
+    /// </summary>
+    void Refresh()
+    {
+        LoadForges();
+        LoadSlots();
+        ShowSelection();
+        GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+    }
+
+    /// <summary>
+    /// Opens the item's entry: its name and description once a piece of it was found ("??????"
+    /// before), and a stat row for each of its base stats, revealed as its discovery grows. The
+    /// rows left over are hidden.
+    /// </summary>
+    public void ShowItemDatabaseEntry(ItemData data)
+    {
+        selectedDatabaseItem = data;
+        ItemMetrics metrics = GM.player.inv.GetItemMetrics(data.id);
+        bool found = metrics.TotalAcquired(ItemType.equipment) > 0;
+        dbItemNameText.text = found ? data.name : "??????";
+        dbItemDescText.text = found ? data.desc : "??????";
+        for (int i = 0; i < dictStatBoxes.Length; i++)
+        {
+            dictStatBoxes[i].gameObject.SetActive(i < data.baseStats.Count);
+            if (i < data.baseStats.Count)
+                dictStatBoxes[i].UpdateStatBox(data.baseStats[i], data, data.rarity, metrics);
+        }
+    }
+
+    /// <summary>
+    /// The salvage a piece breaks down into: of its level's tier (salvage1 up to level 10, one tier
+    /// more every 10 levels, up to salvage15), its rarity's stat factor times the square root of
+    /// its level, rounded up.
+    /// </summary>
+    public Resource GetSalvage(Equipment equip)
+    {
+        int tier = Math.Min(15, 1 + (int)Math.Floor((equip.level - 1) / 10));
+        return new Resource(ResourceType.salvage1 + (tier - 1), Math.Ceiling(CustomFunx.GetEquipStatPropRarityMod(equip.rarity) * Math.Sqrt(equip.level)));
+    }
+
+    /// <summary>
+    /// Breaks a piece of equipment (the one given, or else the selected one) down into its
+    /// salvage (GetSalvage). Locked pieces are never salvaged. Unless auto, the player is told
+    /// what it gave.
     /// </summary>
     public void SalvageItem(bool auto, Equipment equip)
     {
@@ -138,16 +426,14 @@ public class BlacksmithMgr : MonoBehaviour
             equip = selectedEquipment;
         if (equip == null || equip.locked || !GM.player.inv.equipment.Remove(equip))
             return;
-        int tier = Math.Min(15, 1 + (int)Math.Floor((equip.level - 1) / 10));
-        ResourceType salvage = ResourceType.salvage1 + (tier - 1);
-        double amount = Math.Ceiling(CustomFunx.GetEquipStatPropRarityMod(equip.rarity) * Math.Sqrt(equip.level));
-        amount = GM.player.GainResource(salvage, amount, GM);
+        Resource salvage = GetSalvage(equip);
+        double amount = GM.player.GainResource(salvage.type, salvage.amount, GM);
         if (equip == selectedEquipment)
             selectedEquipment = null;
         fuseItems.Remove(equip);
         if (!auto)
-            GM.PopUpMessage("You salvaged " + equip.GetData().name + " for " + DisplayConversions.Display_KMBT(amount) + " " + new Resource(salvage).DisplayName() + "!");
-        GM.inventoryUI.UpdateUI(ItemType.equipment, false);
+            GM.PopUpMessage("You salvaged " + equip.GetData().name + " for " + DisplayConversions.Display_KMBT(amount) + " " + salvage.DisplayName() + "!");
+        Refresh();
     }
 
     /// <summary>
@@ -172,8 +458,13 @@ public class BlacksmithMgr : MonoBehaviour
 
     void Start()
     {
-        // Collected once, while every slot is still active; the slots without a forge are hidden.
+        // Collected once, while every slot is still active; the slots without a forge (or with
+        // nothing to show) are hidden.
         forgeSlots = forgeSlotsBox.GetComponentsInChildren<ForgeSlot>();
+        blacksmithSlots = blacksmithSlotBox.GetComponentsInChildren<InventorySlot>();
+        dictStatBoxes = dictStatBoxContainer.GetComponentsInChildren<DictStatBox>();
+        featureUpgradeNodes = upgradeNodeContainer.GetComponentsInChildren<FeatureUpgradeNode>();
+        GM.TabSwitcher(featureOverlayPanel, false, true);
     }
 
     public void SetUpOnStartup()
@@ -185,6 +476,7 @@ public class BlacksmithMgr : MonoBehaviour
     public void ActivateTab()
     {
         LoadForges();
+        LoadSlots();
     }
 
     void FixedUpdate()
@@ -220,7 +512,10 @@ public class BlacksmithMgr : MonoBehaviour
             }
         }
         if (finished)
+        {
             LoadForges();
+            LoadSlots();
+        }
         foreach (ForgeSlot slot in forgeSlots)
             slot.UpdateDurationLeft();
     }

@@ -17,6 +17,10 @@ public class Equipment : Item
     /// </summary>
     public int propertySlots;
     /// <summary>
+    /// How many times the blacksmith has enhanced it.
+    /// </summary>
+    public int timesEnhanced;
+    /// <summary>
     /// Its base stats: one for each of its item's stats that rolled (a stat whose chance failed
     /// has none).
     /// </summary>

@@ -57,6 +57,9 @@ public class FeatureUpgradeData
         {
             case Feature.fortress:
                 return new List<int>() { 100, 101, 102, 103, 104, 200, 201, 202, 203, 204, 300, 301, 302, 600, 2004, 2021 };
+            case Feature.blacksmith:
+            case Feature.artifacts:
+                return new List<int>() { 2000 };
         }
         return new List<int>();
     }
@@ -70,8 +73,26 @@ public class FeatureUpgradeData
         {
             case Feature.fortress:
                 return GetFortressUpgradeData(id);
+            case Feature.blacksmith:
+            case Feature.artifacts:
+                return id == 2000 ? GetRarePageData(feature) : null;
         }
         return null;
+    }
+
+    /// <summary>
+    /// Node 2000 of the blacksmith's grid is the Foundational Page (page 5), of the artifactory's
+    /// the Metaphysical Page (page 31): one permanent level, whose bonus the feature's manager
+    /// applies while the page is held.
+    /// </summary>
+    static FeatureUpgradeData GetRarePageData(Feature feature)
+    {
+        AtPage page = new AtPage(feature == Feature.blacksmith ? 5 : 31);
+        return new FeatureUpgradeData
+        {
+            id = 2000, feature = feature, name = page.name, desc = page.bonus,
+            upgradeType = GlobalModTypes.unlock, maxLevel = 1, permanent = true
+        };
     }
 
     static FeatureUpgradeData GetFortressUpgradeData(int id)

@@ -392,6 +392,21 @@ public class GameManager : MonoBehaviour
     }
 
     /// <summary>
+    /// Opens a feature's upgrade overlay, loading its grid's nodes, or closes it; returns whether
+    /// it is open now.
+    /// </summary>
+    public bool ToggleGridOverlay(CanvasGroup panel, bool open, FeatureUpgradeNode[] nodes)
+    {
+        TabSwitcher(panel, !open);
+        if (!open)
+        {
+            foreach (FeatureUpgradeNode node in nodes)
+                node.LoadUpgrade();
+        }
+        return !open;
+    }
+
+    /// <summary>
     /// The node waiting in the confirmation box, for any of the four grids.
     /// </summary>
     FeatureUpgradeNode selectedUpgNode;

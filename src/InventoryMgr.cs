@@ -91,10 +91,16 @@ public class InventoryMgr : MonoBehaviour
     }
 
     /// <summary>
+    /// How much more of its item (in percent) each piece of equipment found discovers.
+    /// </summary>
+    public const double discoveryPerPiece = 10;
+
+    /// <summary>
     /// Puts an item into the inventory, or the adventure bag with toBag. Equipment takes a slot of
     /// its own in the inventory (it never goes in the bag); other items first fill the stacks of the same id up to the stack size, then start
     /// new stacks in free slots. What doesn't fit is lost, and with notify the overview's
-    /// inventory-full alert says so. Equipment counts as found in its rarity's metric; other items
+    /// inventory-full alert says so. Equipment counts as found in its rarity's metric and makes its
+    /// item discoveryPerPiece percent more discovered (up to 100); other items
     /// gained in an adventure count as gained in combat, and from anywhere but the bazaar (which
     /// counts its purchases and trades itself) as gained otherwise. Returns how many didn't fit.
     /// </summary>
@@ -112,6 +118,7 @@ public class InventoryMgr : MonoBehaviour
             {
                 GM.player.inv.equipment.Add(equip);
                 metrics.UpdateMetric(Inventory.GetRarityMetric(equip.rarity), 1);
+                metrics.SetMetricValue(MetricType.percentDiscovered, Math.Min(100, metrics.GetMetricValue(MetricType.percentDiscovered) + discoveryPerPiece));
                 left = 0;
             }
         }

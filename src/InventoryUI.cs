@@ -14,6 +14,10 @@ public class InventoryUI : MonoBehaviour
     public TMP_Text consumableCountText;
     public TMP_Text materialCountText;
     public TMP_Text bagCountText;
+    /// <summary>
+    /// Names the quick action chosen for a right click.
+    /// </summary>
+    public TMP_Text quickActionText;
 
     [Header("Slots")]
     public Transform equipmentSlotBox;
@@ -64,6 +68,19 @@ public class InventoryUI : MonoBehaviour
         UpdateUI(ItemType.item, false);
         UpdateUI(ItemType.material, false);
         UpdateUI(ItemType.item, true);
+        ChangeQuickAction(GM.player.inv.rightClickItemAction);
+    }
+
+    static readonly string[] quickActionNames = { "Nothing", "Throw Away", "Donate", "Send to Storage" };
+
+    /// <summary>
+    /// The quick action choice: what a right click on an inventory or bag stack does (0 nothing,
+    /// 1 throws it away, 2 donates it, 3 sends it to storage).
+    /// </summary>
+    public void ChangeQuickAction(int action)
+    {
+        GM.player.inv.rightClickItemAction = action;
+        quickActionText.text = "Right click: " + quickActionNames[action];
     }
 
     /// <summary>
