@@ -32,6 +32,8 @@ public class AdventureMgr : MonoBehaviour
     public TMP_Text exploreText;
     public Roamer roamer;
     public SettingsBox autoClickRoamersToggle;
+    /// <summary>The setting that runs dungeon events by themselves (StartDungeonEvent).</summary>
+    public SettingsBox skipEventsToggle;
 
     [Header("Explore Message")]
     public CanvasGroup exploreMessageBox;
@@ -137,6 +139,7 @@ public class AdventureMgr : MonoBehaviour
         messageTimeLeft = 0;
         GM.TabSwitcher(exploreMessageBox, false, true);
         autoClickRoamersToggle.LoadSetting();
+        skipEventsToggle.LoadSetting();
         SetWindowDisplay();
     }
 
@@ -319,8 +322,8 @@ public class AdventureMgr : MonoBehaviour
 
     /// <summary>
     /// Starts an event in the map (the roamer goes): a fight of that kind and strength, or for
-    /// random, a dungeon event in a dungeon or tunnel (any kind but the boss rooms) and a fight
-    /// elsewhere.
+    /// random, the first dungeon event the run has left standing, else a dungeon event in a
+    /// dungeon or tunnel (any kind but the boss rooms) and a fight elsewhere.
     /// </summary>
     public void StartEvent(EventType type, double strength = 1)
     {
@@ -328,6 +331,13 @@ public class AdventureMgr : MonoBehaviour
             return;
         if (type == EventType.random)
         {
+            if (curRun.eventsKept.Count > 0)
+            {
+                DungeonEventType kept = curRun.eventsKept[0];
+                curRun.eventsKept.RemoveAt(0);
+                StartDungeonEvent(kept);
+                return;
+            }
             if (curMap.mapType == MapType.dungeon || curMap.mapType == MapType.tunnel)
             {
                 List<DungeonEventType> kinds = new List<DungeonEventType>((DungeonEventType[])Enum.GetValues(typeof(DungeonEventType)));
@@ -388,11 +398,14 @@ public class AdventureMgr : MonoBehaviour
     /// <summary>
     /// A choice button of the dungeon event: rolls the outcome, shows its text and carries out
     /// its consequences on the heroes it affects (the party when it names none): damage (a tenth
-    /// of max HP times the choice's damage value), status effects, buffs and rest (the aux value
-    /// in seconds, 120 heal fully, halved or quartered first). A fight (enemies, a miniboss or a
+    /// of max HP times the choice's damage value), status effects, buffs, a boost (a random buff
+    /// for the next battle) and rest (the aux value in seconds, 120 heal fully, halved or
+    /// quartered first); then its finds, payments and moves through the run (TakeOutcome), with
+    /// a line for each find and payment under the text. An outcome that preserves the event
+    /// leaves it standing, met again as the run's next event. A fight (enemies, a miniboss or a
     /// boss) starts at the outcome's enemy strength, with the ambush or surprise and the enemies'
-    /// buffs and status effects; without one the event is over. The consequences that act on a
-    /// dungeon's floors, prices, tickets or finds have nothing to act on here.
+    /// buffs and status effects; without one (a retreat names none) the event is over, and
+    /// repelEnemies holds the next one back the aux value in seconds.
     /// </summary>
     public void ChooseOption(int index)
     {
@@ -446,6 +459,14 @@ public class AdventureMgr : MonoBehaviour
                         foreach (Buff buff in choice.heroBuffs)
                             h.AddBuff(buff, GM);
                     break;
+                case Consequences.boost:
+                    foreach (Hero h in affected)
+                    {
+                        Buff boost = new Buff(GlobalModTypes.random, 1, 0, 1, EffectSource.Event, UpgradeDisplayType.xMultiplier);
+                        boost.RandomBuff(GM, true, 1);
+                        h.AddBuff(boost, GM);
+                    }
+                    break;
             }
         }
         if (consequences.Contains(Consequences.rest))
@@ -453,10 +474,14 @@ public class AdventureMgr : MonoBehaviour
             foreach (Hero h in affected)
                 h.RestoreHpPercent(aux / 120);
         }
-        ExploreMessage(activeEvent.resultText, null, 4f);
+        ExploreMessage(activeEvent.resultText + TakeOutcome(consequences, aux), null, 4f);
+        if (choice.preserveEvent[activeEvent.outcome])
+            curRun.eventsKept.Add(activeEvent.dungeonEventType);
         if (fight == EventType.random)
         {
             EndEvent();
+            if (consequences.Contains(Consequences.repelEnemies))
+                timeToNextEvent += (float)aux;
             return;
         }
         activeEvent.eventType = fight;
@@ -471,6 +496,111 @@ public class AdventureMgr : MonoBehaviour
                     enemy.AddStatus(effect);
         }
         SetWindowDisplay();
+    }
+
+    /// <summary>
+    /// The outcome's finds, payments and moves through the run, with a line for each find and
+    /// payment. Finds: a big or small treasure gives the aux value in percent (20 and 10 where
+    /// the choice sets none) of each of the map's completion rewards, getResource a random
+    /// resource of the map's level (as a roamer's treasure does), getItem a drop from the map's
+    /// tables (the vendor's from its equipment, the others' from its materials, or its usable
+    /// items where it drops none), a ticket one more for the run; voidResource and voidItem
+    /// cancel the resource and item finds. Payments, none with voidCost: the toll (a quarter of
+    /// the map's first completion reward, in that resource) for payToll and spendResource, the
+    /// toll times the aux value for payCheaperToll, each no more than the player holds. The
+    /// run: revealMap explores the surrounding cells of the floor (the aux value in rings around
+    /// the party), advance takes the party a floor up (across the rest of its floor; on the last
+    /// it stays), shortcut crosses half of what is left of the floor and teleport a random part
+    /// of it, and weakenEnemies makes the run's coming fights a tenth weaker.
+    /// </summary>
+    string TakeOutcome(List<Consequences> consequences, double aux)
+    {
+        string text = "";
+        List<Resource> rewards = curMap.GetData().completionRewards;
+        Resource toll = rewards.Count > 0 ? new Resource(rewards[0].type, rewards[0].amount / 4) : null;
+        bool resources = !consequences.Contains(Consequences.voidResource);
+        bool items = !consequences.Contains(Consequences.voidItem);
+        bool cost = toll != null && !consequences.Contains(Consequences.voidCost);
+        foreach (Consequences consequence in consequences)
+        {
+            switch (consequence)
+            {
+                case Consequences.bigTreasure:
+                case Consequences.smallTreasure:
+                    if (!resources)
+                        break;
+                    double share = (aux > 0 ? aux : consequence == Consequences.bigTreasure ? 20 : 10) / 100;
+                    foreach (Resource reward in curMap.GetCompletionRewards(GM, true))
+                        text += CountReward(new Resource(reward.type, GM.player.GainResource(reward.type, reward.amount * share, GM)));
+                    break;
+                case Consequences.getResource:
+                    if (resources)
+                        text += CountReward(GM.player.GainRandomResource(GM, curMap.GetEffectiveMapLevel(), 1));
+                    break;
+                case Consequences.getItem:
+                    if (items)
+                        text += FindItem();
+                    break;
+                case Consequences.ticket:
+                    curRun.tickets++;
+                    text += "\n+1 Dungeon Ticket";
+                    break;
+                case Consequences.payToll:
+                case Consequences.payCheaperToll:
+                case Consequences.spendResource:
+                    if (!cost)
+                        break;
+                    double paid = Math.Min(toll.amount * (consequence == Consequences.payCheaperToll ? aux : 1), GM.player.GetResource(toll.type).amount);
+                    GM.player.SpendResource(toll.type, paid);
+                    text += "\n-" + paid.Display_KMBT() + " " + toll.DisplayName();
+                    break;
+                case Consequences.revealMap:
+                    int side = 2 * (int)aux + 1;
+                    curRun.ExploreCells(Math.Min(side * side - 1, curRun.CellsLeftOnFloor()));
+                    break;
+                case Consequences.advance:
+                    if (curRun.floor + 1 < curRun.cellsExplored.Length)
+                        curRun.ExploreCells(curRun.CellsLeftOnFloor());
+                    break;
+                case Consequences.shortcut:
+                    curRun.ExploreCells((curRun.CellsLeftOnFloor() + 1) / 2);
+                    break;
+                case Consequences.teleport:
+                    curRun.ExploreCells(UnityEngine.Random.Range(0, curRun.CellsLeftOnFloor() + 1));
+                    break;
+                case Consequences.weakenEnemies:
+                    curRun.enemyStrength *= 0.9;
+                    break;
+            }
+        }
+        return text;
+    }
+
+    /// <summary>
+    /// A resource gained in the map counts among its run's rewards; the line that tells of it.
+    /// </summary>
+    string CountReward(Resource gained)
+    {
+        curMap.AddToResourceRewards(gained);
+        return "\n+" + gained.amount.Display_KMBT() + " " + gained.DisplayName();
+    }
+
+    /// <summary>
+    /// A drop of the map for the dungeon event goes to the inventory (equipment at the map's
+    /// level); the line that tells of it.
+    /// </summary>
+    string FindItem()
+    {
+        DropTable table = activeEvent.dungeonEventType == DungeonEventType.equipmentVendor ? curMap.GetEquipmentDroptable() : curMap.GetMatDropTable();
+        if (table.drops.Count == 0)
+            table = curMap.GetData().usableDrops;
+        if (table.drops.Count == 0)
+            return "";
+        Item item = new Item(table.GetRandomDrop(), 1);
+        if (item.GetData().type == ItemType.equipment)
+            item = new Equipment(item.id, GM, Feature.adventure, curMap.GetEffectiveMapLevel());
+        GM.inventoryMgr.GainItem(item, false, Feature.adventure);
+        return "\n+1 " + item.GetData().name;
     }
 
     /// <summary>
@@ -506,11 +636,7 @@ public class AdventureMgr : MonoBehaviour
             best.value = curRun.duration;
         string text = data.mapName + " completed in " + DisplayConversions.FormatTime_D_H_M_S(curRun.duration) + "!";
         foreach (Resource reward in map.GetCompletionRewards(GM, true))
-        {
-            reward.amount = GM.player.GainResource(reward, GM);
-            map.AddToResourceRewards(reward);
-            text += "\n+" + reward.amount.Display_KMBT() + " " + reward.DisplayName();
-        }
+            text += CountReward(new Resource(reward.type, GM.player.GainResource(reward, GM)));
         if (map.mapType == MapType.tunnel)
         {
             GM.GetGlobalMod(GlobalModTypes.buildingSpace).SetSource(data.mapName, data.spaceAwarded, ModType.flat);

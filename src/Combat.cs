@@ -49,13 +49,13 @@ public class Combat : MonoBehaviour
     /// minibosses (times its miniboss factor) or its boss (times its boss factor and its
     /// strongerBosses modifier) with the boss's minions; a map without bosses sends a miniboss, one
     /// without minibosses its normal enemies. All are times the strength, the map's
-    /// strongerEnemies modifier and a secret area's enemy boost. An ambush holds the heroes back
-    /// ambushTime action times, a surprise the enemies surpriseTime.
+    /// strongerEnemies modifier, the run's enemy strength and a secret area's enemy boost. An
+    /// ambush holds the heroes back ambushTime action times, a surprise the enemies surpriseTime.
     /// </summary>
     public void StartCombat(EventType type, double strength, float ambushTime = 0, float surpriseTime = 0)
     {
         MapData map = GM.adventureMgr.curMap.GetData();
-        strength *= map.GetMonsterStrengthMod();
+        strength *= map.GetMonsterStrengthMod() * GM.adventureMgr.curRun.enemyStrength;
         if (GM.adventureMgr.curMap.mapType == MapType.secret)
             strength *= GM.adventureMgr.curMap.ConvertToHiddenMap().CalcEnemyStatIncr(GM);
         enemies = new List<Enemy>();

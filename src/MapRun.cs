@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 
 /// <summary>
@@ -34,6 +35,12 @@ public class MapRun
     /// finds, on average, the collections required.
     /// </summary>
     public int findsLeft;
+    /// <summary>Dungeon tickets its events have given.</summary>
+    public int tickets;
+    /// <summary>How strong its coming fights are: weakened by its dungeon events.</summary>
+    public double enemyStrength = 1;
+    /// <summary>The dungeon events left standing, met again as its next events.</summary>
+    public List<DungeonEventType> eventsKept = new List<DungeonEventType>();
 
     public MapRun(Map map)
     {
@@ -64,6 +71,12 @@ public class MapRun
     public double ExploredShare()
     {
         return TotalCells() == 0 ? 1 : cellsExplored.Sum() / (double)TotalCells();
+    }
+
+    /// <summary>The cells still unexplored on the party's floor (0 past the last).</summary>
+    public int CellsLeftOnFloor()
+    {
+        return floor < cellsExplored.Length ? CellsPerFloor() - cellsExplored[floor] : 0;
     }
 
     /// <summary>
@@ -191,6 +204,8 @@ public class MapRun
             + "\nKills: " + kills + " / " + data.killsRequired + " | Collections: " + collections + " / " + data.collectionRequired;
         if (data.bossKillRequired)
             text += "\nBoss: " + (bossKilled ? "slain" : "not yet");
+        if (tickets > 0)
+            text += "\nTickets: " + tickets;
         return text;
     }
 }

@@ -126,11 +126,15 @@ public class AdventureTests
             Assert.DoesNotContain(automated, Adventure.Retreats);
         }
 
-        scene.GM.player.settings.GetSetting(SettingType.skipEvents).value = true;
-        scene.Click("AdventureMgr.StartDungeonEvent", "trap");
-        DungeonEvent taken = scene.GM.adventureMgr.activeEvent;
-        Assert.True(taken == null || taken.chosen != null);
-        Assert.Empty(scene.Show("AdventureMgr.eventPanel"));
+        scene.Click("AdventureMgr.skipEventsToggle.ToggleSetting");
+        for (int i = 0; i < 20; i++)
+        {
+            scene.Click("AdventureMgr.StartDungeonEvent", "trap");
+            Assert.DoesNotContain(scene.GM.adventureMgr.choiceTexts, t => t.text.Contains("go the other way") || t.text.Contains("Avoid this trap"));
+            DungeonEvent taken = scene.GM.adventureMgr.activeEvent;
+            Assert.True(taken == null || taken.chosen != null);
+            Assert.Empty(scene.Show("AdventureMgr.eventPanel"));
+        }
     }
 
     [Fact]
