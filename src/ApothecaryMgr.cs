@@ -80,6 +80,7 @@ public class ApothecaryMgr : MonoBehaviour
         GM.PopUpMessage("You donated " + item.quantity.ToString("n0") + " " + item.GetData().name + " for " + DisplayConversions.Display_KMBT(credit) + " "
             + new Resource(donateResource).DisplayName() + "!");
         GM.inventoryUI.UpdateUI(item.GetData().type, bag);
+        LoadSlots();
     }
 
     /// <summary>
@@ -93,6 +94,7 @@ public class ApothecaryMgr : MonoBehaviour
         Store(item.id, item.quantity);
         GM.PopUpMessage(item.quantity.ToString("n0") + " " + item.GetData().name + " sent to storage.");
         GM.inventoryUI.UpdateUI(item.GetData().type, bag);
+        LoadSlots();
     }
 
     private bool TakeStack(Item item, bool bag)
@@ -381,5 +383,6 @@ public class ApothecaryMgr : MonoBehaviour
             distiller.targetItemQty = left;
         else
             distiller.Clear();
+        LoadSlots();
     }
 }

@@ -523,7 +523,7 @@ public class BlacksmithMgr : MonoBehaviour
     /// <summary>
     /// Gives the forge's piece and leaves it idle: the crafted equipment at its own rarity, or for
     /// a fusion a fuse-only piece one rarity above the better of the two (up to awesome); its stats
-    /// roll with the crafting bonus when crafted.
+    /// roll with the crafting bonus when crafted. The blacksmith gains XP for the piece.
     /// </summary>
     public void FinishForge(BlacksmithForge forge)
     {
@@ -541,6 +541,17 @@ public class BlacksmithMgr : MonoBehaviour
         forge.Clear();
         GM.inventoryMgr.GainItem(made, false, Feature.blacksmith);
         GM.PopUpMessage("Your forge finished " + made.GetData().name + "!");
+        GainFeatureXP(made);
+    }
+
+    /// <summary>
+    /// Experience for a piece out of a forge grows with the square root of its value, as the
+    /// armory's does; the overlay's points follow a new level.
+    /// </summary>
+    public void GainFeatureXP(Equipment equipment)
+    {
+        if (GM.player.GetFeature(Feature.blacksmith).GainXP(Math.Sqrt(equipment.GetValue()), GM) && overlayOpen)
+            UpdateBlacksmithUpgradePoints();
     }
 
     /// <summary>

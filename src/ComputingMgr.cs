@@ -214,41 +214,54 @@ public class ComputingMgr : MonoBehaviour
         List<ComponentEffect> effects = new List<ComponentEffect>();
         foreach (int id in mainframe)
             effects.AddRange(new ComponentData(id).effects);
-        double monolithic = GM.player.computing.GetUpgrade(150).GetValue(GM.player) - 1;
-        double Strength(int id)
-        {
-            int copies = mainframe.FindAll(placed => placed == id).Count;
-            return copies < 3 ? 1 : 1 + monolithic * (copies - 2) * Math.Pow(0.8, copies - 3);
-        }
-        double Sum(ComponentType type, int sign, bool given = true)
-        {
-            double sum = 0;
-            foreach (ComponentEffect effect in effects)
-            {
-                if (effect.effectType == type && effect.modType == ModType.flat && Math.Sign(effect.amount) * sign >= 0)
-                    sum += effect.amount * (given ? Strength(effect.sourceID) : 1);
-            }
-            foreach (ComponentEffect effect in effects)
-            {
-                if (effect.effectType == type && effect.modType == ModType.mult)
-                    sum *= effect.amount;
-            }
-            return sum;
-        }
         double componentPower = GM.GetGlobalModValue(GlobalModTypes.compComponentPower);
-        powerMade = Sum(ComponentType.power, 1) * GM.GetGlobalModValue(GlobalModTypes.compGlobalPowerGen) * componentPower;
-        powerUsed = -Sum(ComponentType.power, -1, false) / GM.GetGlobalModValue(GlobalModTypes.compGlobalPowerUse);
-        heat = Sum(ComponentType.heat, 1, false) + Sum(ComponentType.heat, -1) * GM.GetGlobalModValue(GlobalModTypes.compGlobalHeatCool) * componentPower;
+        powerMade = Sum(effects, ComponentType.power, 1) * GM.GetGlobalModValue(GlobalModTypes.compGlobalPowerGen) * componentPower;
+        powerUsed = -Sum(effects, ComponentType.power, -1, false) / GM.GetGlobalModValue(GlobalModTypes.compGlobalPowerUse);
+        heat = Sum(effects, ComponentType.heat, 1, false) + Sum(effects, ComponentType.heat, -1) * GM.GetGlobalModValue(GlobalModTypes.compGlobalHeatCool) * componentPower;
         heatThreshold = GM.GetGlobalModValue(GlobalModTypes.compHeatThreshold, false, ModType.flat);
-        production = Sum(ComponentType.production, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalCompute) * componentPower;
-        ram = Sum(ComponentType.ram, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalRam) * componentPower;
-        storage = Sum(ComponentType.storage, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalStorage) * componentPower;
+        production = Sum(effects, ComponentType.production, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalCompute) * componentPower;
+        ram = Sum(effects, ComponentType.ram, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalRam) * componentPower;
+        storage = Sum(effects, ComponentType.storage, 0) * GM.GetGlobalModValue(GlobalModTypes.compGlobalStorage) * componentPower;
+    }
+
+    /// <summary>
+    /// How much Monolithic Mainframing (upgrade 150) strengthens what a part of that id gives: 1
+    /// below 3 copies placed, else its bonus for each copy above 2, shrinking by 20% for each copy
+    /// above 3.
+    /// </summary>
+    double Strength(int id)
+    {
+        Computing computing = GM.player.computing;
+        int copies = computing.mainframe.FindAll(placed => placed == id).Count;
+        double monolithic = computing.GetUpgrade(150).GetValue(GM.player) - 1;
+        return copies < 3 ? 1 : 1 + monolithic * (copies - 2) * Math.Pow(0.8, copies - 3);
+    }
+
+    /// <summary>
+    /// The effects' flat amounts of that type and sign (0 for either), each times its part's
+    /// Strength unless given is false, then times the type's multipliers.
+    /// </summary>
+    double Sum(List<ComponentEffect> effects, ComponentType type, int sign, bool given = true)
+    {
+        double sum = 0;
+        foreach (ComponentEffect effect in effects)
+        {
+            if (effect.effectType == type && effect.modType == ModType.flat && Math.Sign(effect.amount) * sign >= 0)
+                sum += effect.amount * (given ? Strength(effect.sourceID) : 1);
+        }
+        foreach (ComponentEffect effect in effects)
+        {
+            if (effect.effectType == type && effect.modType == ModType.mult)
+                sum *= effect.amount;
+        }
+        return sum;
     }
 
     /// <summary>
     /// Runs the mainframe for seconds of game time. While power made covers power used and the
     /// heat is within the threshold, compute accumulates at the production rate, no faster than
-    /// the RAM allows, up to the storage; what is past the storage is discarded. Then the tab
+    /// the RAM allows, up to the storage; what is past the storage is discarded. Computing gains
+    /// XP for all the compute made, raised by Waste Some Want Some (upgrade 970). Then the tab
     /// shows it.
     /// </summary>
     public void MakeCompute(float seconds)
@@ -260,6 +273,7 @@ public class ComputingMgr : MonoBehaviour
             double kept = Math.Max(0, Math.Min(made, storage - GM.player.GetResource(ResourceType.compute).amount));
             GM.player.GainResource(ResourceType.compute, kept, GM, false, true);
             GM.player.computing.computeDiscarded += made - kept;
+            computingFeature.GainXP(made * GM.player.computing.GetUpgrade(970).GetValue(GM.player), GM);
         }
         LoadComputing();
     }

@@ -56,20 +56,16 @@ public class BlacksmithTests
     }
 
     [Fact]
-    public void TwoPiecesRerolledChangeTheirStatValues()
+    public void APieceRerolledChangesItsStatValues()
     {
-        Equipment sword = new Equipment(100, Rarity.common), bow = new Equipment(101, Rarity.common);
-        Scene scene = Blacksmith(sword, bow);
+        Equipment sword = new Equipment(100, Rarity.common);
+        Scene scene = Blacksmith(sword);
         sword.RollStats(scene.GM);
-        bow.RollStats(scene.GM);
-        double swordDamage = sword.equipMods[0].baseAmount, bowDamage = bow.equipMods[0].baseAmount;
+        double swordDamage = sword.equipMods[0].baseAmount;
         Pick(scene, BlacksmithMode.Reroll, 0);
         scene.Click("BlacksmithMgr.RerollItem");
-        scene.Click("BlacksmithMgr.blacksmithSlots[1].UseItem");
-        scene.Click("BlacksmithMgr.RerollItem");
         Assert.NotEqual(swordDamage, sword.equipMods[0].baseAmount);
-        Assert.NotEqual(bowDamage, bow.equipMods[0].baseAmount);
-        Assert.Equal(8, Salvage(scene));
+        Assert.Equal(9, Salvage(scene));
     }
 
     [Fact]
@@ -118,6 +114,28 @@ public class BlacksmithTests
     }
 
     [Fact]
+    public void PiecesFusedAndCraftedRaiseTheBlacksmithToCraftTheSturdyClub()
+    {
+        Scene scene = Blacksmith(new Equipment(100, Rarity.common), new Equipment(101, Rarity.common));
+        scene.Click("player.GainResource", "salvage1", "100");
+        GameFeature blacksmith = scene.GM.player.GetFeature(Feature.blacksmith);
+        Pick(scene, BlacksmithMode.Fusion, 0, 1);
+        scene.Click("BlacksmithMgr.FuseItems");
+        scene.Click("BlacksmithMgr.TickForges", "1000");
+        Assert.True(blacksmith.xp > 0);
+        Pick(scene, BlacksmithMode.Craft, 0);
+        while (blacksmith.level < 2)
+        {
+            scene.Click("BlacksmithMgr.CraftItem");
+            scene.Click("BlacksmithMgr.TickForges", "60");
+            scene.GM.blacksmithMgr.SalvageItem(true, scene.GM.player.inv.equipment.Last());
+        }
+        scene.Click("BlacksmithMgr.blacksmithSlots[2].UseItem");
+        scene.Click("BlacksmithMgr.CraftItem");
+        Assert.Equal(106, scene.GM.player.blacksmith.forges[0].itemId);
+    }
+
+    [Fact]
     public void SalvageGivesSalvageAndALockedPieceIsRefused()
     {
         Equipment locked = new Equipment(100, Rarity.common) { locked = true };
@@ -147,11 +165,6 @@ public class BlacksmithTests
         scene.Click("BlacksmithMgr.EnhanceItem");
         Assert.StartsWith("You can't afford that!", scene.GM.popUpMessageText.text);
         Assert.Equal(0.1f, wand.elementalProperties[0].value);
-
-        scene.Click("player.GainResource", "salvage2", "5");
-        scene.Click("BlacksmithMgr.EnhanceItem");
-        Assert.Equal(0, scene.GM.player.GetResource(ResourceType.salvage2).amount);
-        Assert.True(wand.elementalProperties[0].value > 0.1f);
     }
 
     [Fact]

@@ -161,4 +161,23 @@ public class ComputingTests
         // Two copies above 2, the bonus down by 20% for the copy above 3.
         Assert.Equal(5 - 8 * (1 + 0.01 * 2 * 0.8), computing.heat, 5);
     }
+
+    [Fact]
+    public void ComputeMadeRaisesComputingsLevelAndWasteSomeWantSomeRaisesItsXp()
+    {
+        Scene scene = Mainframe();
+        GameFeature computing = scene.GM.player.GetFeature(Feature.computing);
+        Assert.DoesNotContain("Slimy Slug", scene.Get<ComputingMgr>().componentsText.text);
+        // 200 s at 0.5 a second: 100 XP, level 2.
+        scene.Click("ComputingMgr.MakeCompute", "200");
+        Assert.Equal(2, computing.level);
+        Assert.Contains("Slimy Slug (101)", scene.Get<ComputingMgr>().componentsText.text);
+
+        // 1,000 discarded: log10(1000) x 1% x level 2 more for the same 100 compute.
+        scene.GM.player.computing.computeDiscarded = 1000;
+        scene.GM.player.computing.GetUpgrade(970).level = 2;
+        computing.xp = 0;
+        scene.Click("ComputingMgr.MakeCompute", "200");
+        Assert.Equal(106, computing.xp, 6);
+    }
 }

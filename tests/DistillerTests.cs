@@ -77,6 +77,7 @@ public class DistillerTests
         scene.Run(1.1);
         scene.Click("ApothecaryMgr.distillerSlots[0].CollectItemFromDistiller", "inventory");
         Assert.Equal(2, scene.GM.inventoryMgr.GetItemCountFromInventory(10101, ItemType.material, false, false));
+        Assert.Equal(10101, scene.GM.apothecaryMgr.apothecarySlots[0].item.id);
         Assert.Equal(0, scene.GM.player.apothecary.distillers[0].targetItemID);
     }
 

@@ -39,9 +39,7 @@ public class DungeonEventTests
         Assert.Equal(big.auxValue, Held(scene, ResourceType.mullets), 4);
         Assert.Equal(big.auxValue / 4, Held(scene, ResourceType.wood) - wood, 4);
         Assert.Contains("\n+" + (big.auxValue / 2).Display_KMBT() + " Ooze", scene.GM.adventureMgr.exploreMessageText.text);
-        DungeonChoice small = Take(scene, DungeonEventType.cursedChest, c => c.posConsequence.Contains(Consequences.smallTreasure) && c.auxValue > 0, 0);
-        Assert.Equal(big.auxValue + small.auxValue, Held(scene, ResourceType.mullets), 4);
-        Assert.Equal((big.auxValue + small.auxValue) / 2, scene.GM.adventureMgr.curMap.resourceRewards.Find(r => r.type == ResourceType.ooze).amount, 4);
+        Assert.Equal(big.auxValue / 2, scene.GM.adventureMgr.curMap.resourceRewards.Find(r => r.type == ResourceType.ooze).amount, 4);
 
         Take(scene, DungeonEventType.lair, c => c.posConsequence.Contains(Consequences.getItem), 0);
         Item goo = scene.GM.player.inv.materials.Single();

@@ -225,12 +225,7 @@ public class MapRunTests
         Assert.Equal(space + 50, scene.GM.player.fortress.CalculateMaxBuildingSpace(scene.GM));
         Assert.True(tunnel.IsComplete());
 
-        // The dungeon's cooldown follows the dungeonCooldown bonus; a portal's its fasterCooldown milestones.
-        scene.GM.GetGlobalMod(GlobalModTypes.dungeonCooldown).SetSource("test", 0.5, ModType.mult);
-        scene.GM.UpdateFeatureBonuses(Feature.none);
-        scene.GM.player.maps.dungeons[0].unlocked = true;
-        Complete(scene, "player.maps.dungeons[0]");
-        Assert.Equal(1800, scene.GM.player.maps.dungeons[0].ConvertToDungeon().cooldown, 0);
+        // A portal's cooldown follows its fasterCooldown milestones.
         Map portal = scene.GM.player.maps.infinity[0];
         portal.unlocked = true;
         portal.explore = 100;

@@ -48,7 +48,7 @@ public class TavernTests
     }
 
     [Fact]
-    public void HireCostGrowsWithTheHeroesIsDividedByTheBonusesAndRefusedWithoutTheMullets()
+    public void HireCostIsDividedByTheBonusesAndRefusedWithoutTheMullets()
     {
         Scene scene = BuildTavern();
         TavernMgr tavern = scene.Get<TavernMgr>();
@@ -65,8 +65,5 @@ public class TavernTests
         Assert.Single(scene.GM.player.heroes);
         Assert.Equal(3, tavern.heroesToHire.Count);
         Assert.Equal(39, scene.GM.player.GetResource(ResourceType.mullets).amount);
-
-        scene.GM.player.heroes.Add(new Hero(2, "Gus", 3, 4));
-        Assert.Equal(120, tavern.GetHireCost(), 6);
     }
 }

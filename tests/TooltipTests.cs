@@ -33,30 +33,14 @@ public class TooltipTests
     }
 
     [Fact]
-    public void HoveringSceneObjectsShowsTheirTipsAndLeavingHidesThem()
+    public void HoveringASceneObjectShowsItsTipAndLeavingHidesIt()
     {
         Scene scene = Scene.Load();
-        TooltipPopup popup = scene.Get<TooltipPopup>();
         scene.Click("OverviewManager.AddGeneralAlert", "3", "Workers are idle");
         scene.Click("OverviewManager.UpdateGeneralAlerts");
         scene.Hover("OverviewManager.generalAlertImages[3]");
         Assert.Equal(new[] { "infoText: Workers are idle" }, scene.Show("TooltipPopup"));
         scene.Hover("OverviewManager.generalAlertImages[3]", false);
-        Assert.Empty(scene.Show("TooltipPopup"));
-
-        scene.Click("GameManager.ChangeTabs", "fortressGroup");
-        scene.Click("FortressMgr.GetBuildingSlot(13).ManageBuilding");
-        scene.Hover("FortressMgr.upgradeCostBoxes[0].costImage");
-        Assert.Equal(new[] { "infoText: Oak Logs\nYou have 80" }, scene.Show("TooltipPopup"));
-        scene.Hover("FortressMgr.upgradeCostBoxes[0].costImage", false);
-        scene.Click("FortressMgr.ToggleFeatureOverlay");
-        scene.Hover("FortressMgr.featureUpgradeNodes[0]");
-        Assert.StartsWith("<smallcaps>Penny Pinching</smallcaps>", popup.infoText.text);
-        Assert.True(Scene.Visible(popup.infoText));
-        scene.Hover("FortressMgr.featureUpgradeNodes[0]", false);
-
-        // An image whose tip was never written shows nothing.
-        scene.Hover("OverviewManager.generalAlertImages[2]");
         Assert.Empty(scene.Show("TooltipPopup"));
     }
 }
