@@ -4,10 +4,11 @@ using UnityEngine;
 
 /// <summary>
 /// The adventure's fights: the party's living heroes and their summoned helpers against the
-/// enemies of an event, everyone acting on their own timer at game speed. Heroes use their
-/// equipped skills as they come off cooldown (else a plain attack), enemies attack a random hero.
-/// A won fight gives its rewards and keeps the rewards window up for rewardsWindowTime; a lost one
-/// wipes the party out.
+/// enemies of an event, everyone acting on their own timer at game speed. Heroes use the adventure
+/// bag's items as they come off cooldown, their equipped skills as they come off cooldown (each
+/// after its windup), else a plain attack, with their worn weapon if they have one; enemies attack
+/// a random hero, whose shield blocks. A won fight gives its rewards and keeps the rewards window
+/// up for rewardsWindowTime; a lost one wipes the party out.
 /// </summary>
 public class Combat : MonoBehaviour
 {
@@ -79,6 +80,8 @@ public class Combat : MonoBehaviour
         {
             h.UpdateMaxHP(GM);
             h.actionTimeLeft = heroActionTime * (1 + ambushTime);
+            h.windup = null;
+            h.itemInUse = null;
         }
         foreach (Enemy e in enemies)
             e.actionTimeLeft = enemyActionTime * (1 + surpriseTime);
@@ -157,9 +160,10 @@ public class Combat : MonoBehaviour
 
     void Update()
     {
+        float dt = Time.deltaTime * GM.gameSpeed;
+        TickBagCooldowns(dt);
         if (!inCombat)
             return;
-        float dt = Time.deltaTime * GM.gameSpeed;
         if (rewardsTimerLeft > 0)
         {
             rewardsTimerLeft -= dt;
@@ -175,10 +179,7 @@ public class Combat : MonoBehaviour
             foreach (Skill skill in h.equippedSkills)
                 skill.cooldownLeft = Math.Max(0, skill.cooldownLeft - dt);
             if (h.IsAlive() && Tick(h, dt))
-            {
                 HeroAct(h);
-                h.actionTimeLeft = heroActionTime / (float)GM.GetGlobalModValue(GlobalModTypes.speedAttackRecovery);
-            }
         }
         foreach (Enemy e in enemies)
         {
@@ -187,7 +188,13 @@ public class Combat : MonoBehaviour
             {
                 List<Character> targets = GetSide(e, false).FindAll(c => c.IsAlive());
                 if (targets.Count > 0)
-                    CustomFunx.GetRandomItemInList(targets).TakeDamage(e.GetEffectiveStat(Stats.strength, GM) * e.GetDamageMult(GM), DamageType.physical, DamageSource.attack, GM);
+                {
+                    Character target = CustomFunx.GetRandomItemInList(targets);
+                    double hit = e.GetEffectiveStat(Stats.strength, GM) * e.GetDamageMult(GM);
+                    if (target is Hero hero)
+                        hit = hero.BlockHit(hit, GM);
+                    target.TakeDamage(hit, DamageType.physical, DamageSource.attack, GM);
+                }
                 e.actionTimeLeft = enemyActionTime;
             }
         }
@@ -219,27 +226,131 @@ public class Combat : MonoBehaviour
     }
 
     /// <summary>
-    /// The first equipped skill that is ready goes off (and may repeat later, by its replication
-    /// values); with none ready the hero attacks.
+    /// The hero's turn. What it has started goes off: a skill wound up (the hero acts again after
+    /// the skill's recovery) or a bag item in use (the hero acts again after its action time, less
+    /// by the item recovery bonus). Else it starts on a bag item that is off cooldown and has
+    /// someone to act on, for the item's use delay; else on the first equipped skill that is ready,
+    /// for its windup; else it attacks.
     /// </summary>
     void HeroAct(Hero h)
     {
-        Skill ready = h.equippedSkills.Find(s => s.cooldownLeft <= 0);
         combatEffects.charTargetList = new List<Character>();
-        if (ready == null)
+        Item item;
+        Skill ready;
+        if (h.windup != null)
         {
-            combatEffects.ExececuteCombatEffect(h, attack);
+            SkillGoesOff(h, h.windup);
+            h.actionTimeLeft = heroActionTime * (float)h.windup.GetAfterSkillDelay(GM, h);
+            h.windup = null;
+        }
+        else if (h.itemInUse != null)
+        {
+            foreach (CombatEffect effect in h.itemInUse.combatEffects)
+                combatEffects.ExececuteCombatEffect(h, effect, h.itemInUse, null);
+            h.actionTimeLeft = heroActionTime / (float)GM.GetGlobalModValue(GlobalModTypes.itemRecoveryTime);
+            h.itemInUse = null;
+        }
+        else if ((item = GetReadyBagItem(h)) != null)
+            UseBagItem(h, item);
+        else if ((ready = h.equippedSkills.Find(s => s.cooldownLeft <= 0)) != null)
+        {
+            h.windup = ready;
+            h.actionTimeLeft = heroActionTime * (float)ready.GetWindupDelay(GM, h);
         }
         else
-        {
-            SkillData sd = ready.GetData();
-            foreach (CombatEffect effect in sd.skillEffects)
-                combatEffects.ExececuteCombatEffect(h, effect, null, sd);
-            ready.cooldownLeft = ready.SetCooldown(GM, h, false);
-            if (sd.replicationDelay > 0 && (sd.autoReplications > 0 || CustomFunx.GetRandomNumber(0, 1) < sd.replicateChance))
-                InstantiateDelayedEffect(new DelayedCombatEffect(sd.skillEffects, sd.replicationDelay, h, null, sd, Math.Max(sd.autoReplications - 1, 0), sd.icon));
-        }
+            Attack(h);
         combatEffects.charTargetList = new List<Character>();
+    }
+
+    /// <summary>
+    /// The skill's effects go off and its cooldown starts; it may repeat later, by its replication
+    /// values.
+    /// </summary>
+    void SkillGoesOff(Hero h, Skill skill)
+    {
+        SkillData sd = skill.GetData();
+        foreach (CombatEffect effect in sd.skillEffects)
+            combatEffects.ExececuteCombatEffect(h, effect, null, sd);
+        skill.cooldownLeft = skill.SetCooldown(GM, h, false);
+        if (sd.replicationDelay > 0 && (sd.autoReplications > 0 || CustomFunx.GetRandomNumber(0, 1) < sd.replicateChance))
+            InstantiateDelayedEffect(new DelayedCombatEffect(sd.skillEffects, sd.replicationDelay, h, null, sd, Math.Max(sd.autoReplications - 1, 0), sd.icon));
+    }
+
+    /// <summary>
+    /// The first stack in the adventure bag that is off cooldown and whose first effect has
+    /// someone to act on (an enemy to hit, a hurt ally to heal...), or null.
+    /// </summary>
+    Item GetReadyBagItem(Hero h)
+    {
+        return GM.player.inv.advBag.Find(i => i.useCooldown <= 0 && i.GetData().combatEffects.Count > 0
+            && combatEffects.GetTargets(h, i.GetData().combatEffects[0]).Count > 0);
+    }
+
+    /// <summary>
+    /// The hero starts using a bag item: its effects go off after its use delay (its share of the
+    /// action time, sped up by the item use speed bonus), its cooldown starts (less by the item
+    /// cooldown bonus), and by its consumption chance (times the item consumption bonus) one is
+    /// used up; a stack used up leaves the bag.
+    /// </summary>
+    void UseBagItem(Hero h, Item item)
+    {
+        ItemData data = item.GetData();
+        item.useCooldown = data.useCooldown / (float)GM.GetGlobalModValue(GlobalModTypes.itemItemCooldown);
+        if (CustomFunx.GetRandomNumber(0, 1) < data.consumeChance * GM.GetGlobalModValue(GlobalModTypes.itemConsumeChance) && --item.quantity <= 0)
+            GM.player.inv.advBag.Remove(item);
+        GM.inventoryUI.UpdateUI(data.type, true);
+        h.itemInUse = data;
+        h.actionTimeLeft = heroActionTime * data.useSpeed / (float)GM.GetGlobalModValue(GlobalModTypes.itemUseSpeed);
+    }
+
+    /// <summary>
+    /// The adventure bag's cooldowns count down with game time, and its slots show them.
+    /// </summary>
+    void TickBagCooldowns(float dt)
+    {
+        bool cooling = false;
+        foreach (Item item in GM.player.inv.advBag)
+        {
+            if (item.useCooldown <= 0)
+                continue;
+            item.useCooldown = Math.Max(0, item.useCooldown - dt);
+            cooling = true;
+        }
+        if (cooling)
+            GM.inventoryUI.UpdateBagCooldowns();
+    }
+
+    /// <summary>
+    /// The hero's plain attack. With a weapon worn, as many attacks as the weapon makes, each on as
+    /// many enemies as it targets, for the hero's weapon damage, of the weapon's damage type; by the
+    /// weapon's splash chance a hit also lands on another enemy; the hero acts again after the
+    /// weapon's attack speed. Without one, its strength against one enemy, acting again after its
+    /// action time. Either way the attack recovery bonus speeds it.
+    /// </summary>
+    void Attack(Hero h)
+    {
+        Equipment weapon = h.GetEquipment(EquipSlot.weapon);
+        float recovery = heroActionTime;
+        if (weapon == null)
+            combatEffects.ExececuteCombatEffect(h, attack);
+        else
+        {
+            ItemData data = weapon.GetData();
+            CombatEffect swing = new CombatEffect(CombatEffectType.damage, TargetType.adversary, 1) { targets = data.targets };
+            for (int i = 0; i < data.attacks; i++)
+            {
+                foreach (Character target in combatEffects.GetTargets(h, swing))
+                {
+                    double damage = combatEffects.GetWeaponDamage(h, data);
+                    target.TakeDamage(damage, data.damageType, DamageSource.attack, GM);
+                    List<Enemy> others = enemies.FindAll(e => e.IsAlive() && e != target);
+                    if (others.Count > 0 && CustomFunx.GetRandomNumber(0, 1) < data.splashOrDeflectChance)
+                        CustomFunx.GetRandomItemInList(others).TakeDamage(damage, data.damageType, DamageSource.attack, GM);
+                }
+            }
+            recovery = data.attackSpeed;
+        }
+        h.actionTimeLeft = recovery / (float)GM.GetGlobalModValue(GlobalModTypes.speedAttackRecovery);
     }
 
     void SummonAct(Summon s)

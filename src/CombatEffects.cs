@@ -70,7 +70,7 @@ public class CombatEffects : MonoBehaviour
                     skillData != null ? DamageSource.skill : itemData != null ? DamageSource.item : DamageSource.attack, GM);
                 break;
             case CombatEffectType.heal:
-                double healed = target.RestoreHpPercent(effect.baseEffect + effect.baseEffect2 / target.maxHP);
+                double healed = target.RestoreHpPercent((effect.baseEffect + effect.baseEffect2 / target.maxHP) * GetItemEffectiveness(itemData));
                 if (hero != null)
                     GM.exploreUI.HealCharacter(hero, healed);
                 break;
@@ -78,7 +78,13 @@ public class CombatEffects : MonoBehaviour
                 target.actionTimeLeft += (float)effect.baseEffect;
                 break;
             case CombatEffectType.buff:
-                if (effect.buff != null)
+                if (effect.buff != null && itemData != null)
+                {
+                    Buff lasting = effect.buff.Copy();
+                    lasting.buffDuration *= (float)GM.GetGlobalModValue(GlobalModTypes.itemDuration);
+                    target.AddBuff(lasting, GM);
+                }
+                else if (effect.buff != null)
                     target.AddBuff(effect.buff, GM);
                 break;
             case CombatEffectType.inflictStatus:
@@ -113,8 +119,9 @@ public class CombatEffects : MonoBehaviour
 
     /// <summary>
     /// The source's effective stat for the skill (strength without one) times the effect, the
-    /// skill's level and the source's damage bonuses, plus the effect's flat part; the heroes'
-    /// hits are raised by the banners standing and their worn affinity for the hit's element.
+    /// skill's level and the source's damage bonuses, plus the effect's flat part, an item's both
+    /// times the item effectiveness bonus; the heroes' hits are raised by the banners standing and
+    /// their worn affinity for the hit's element.
     /// </summary>
     public double GetDamage(Character source, CombatEffect effect, ItemData itemData, SkillData skillData)
     {
@@ -127,11 +134,28 @@ public class CombatEffects : MonoBehaviour
             if (skill != null)
                 power = skill.GetPowerMult();
         }
-        if (itemData != null)
-            power *= GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness);
         if (hero != null)
             power *= GM.combat.GetBannerMult() * hero.GetElementalMult(skillData);
-        return source.GetEffectiveStat(stat, GM) * effect.baseEffect * power * source.GetDamageMult(GM) + effect.baseEffect2;
+        return (source.GetEffectiveStat(stat, GM) * effect.baseEffect * power * source.GetDamageMult(GM) + effect.baseEffect2) * GetItemEffectiveness(itemData);
+    }
+
+    /// <summary>
+    /// The item effectiveness bonus for an item's effects; 1 for the rest.
+    /// </summary>
+    double GetItemEffectiveness(ItemData itemData)
+    {
+        return itemData != null ? GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness) : 1;
+    }
+
+    /// <summary>
+    /// A worn weapon's hit: the hero's damage stat (what its worn pieces give it) within the
+    /// weapon's variance, times its damage bonuses, the banners standing and its affinity for the
+    /// weapon's element.
+    /// </summary>
+    public double GetWeaponDamage(Hero hero, ItemData weapon)
+    {
+        double variance = 1 + CustomFunx.GetRandomNumber(-weapon.variance, weapon.variance);
+        return hero.GetEffectiveStat(Stats.damage, GM) * variance * hero.GetDamageMult(GM) * GM.combat.GetBannerMult() * hero.GetElementalMult(null);
     }
 
     static DamageType GetDamageType(ItemData itemData, SkillData skillData)

@@ -258,11 +258,37 @@ public class Hero : Character
     }
 
     /// <summary>
-    /// A hero who falls waits out the rez timer, 30 seconds sped up by the rez speed bonus.
+    /// In a fight, what the hero has started, to go off when its action timer runs out: a skill
+    /// winding up, or an item from the adventure bag in use.
+    /// </summary>
+    [NonSerialized] public Skill windup;
+    [NonSerialized] public ItemData itemInUse;
+
+    /// <summary>
+    /// What is left of an enemy's hit after the hero's block stat is taken off, within the worn
+    /// shield's variance, never below 0; by the shield's deflect chance the hit is deflected whole.
+    /// </summary>
+    public double BlockHit(double amount, GameManager GM)
+    {
+        Equipment shield = GetEquipment(EquipSlot.shield);
+        double block = GetEffectiveStat(Stats.block, GM);
+        if (shield == null)
+            return Math.Max(0, amount - block);
+        ItemData data = shield.GetData();
+        if (CustomFunx.GetRandomNumber(0, 1) < data.splashOrDeflectChance)
+            return 0;
+        return Math.Max(0, amount - block * (1 + CustomFunx.GetRandomNumber(-data.variance, data.variance)));
+    }
+
+    /// <summary>
+    /// A hero who falls waits out the rez timer, 30 seconds sped up by the rez speed bonus, and
+    /// what it had started is lost.
     /// </summary>
     public override void Die(GameManager GM)
     {
         base.Die(GM);
+        windup = null;
+        itemInUse = null;
         rezTimer = 30f / (float)GM.GetGlobalModValue(GlobalModTypes.speedRez);
     }
 

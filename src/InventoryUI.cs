@@ -113,6 +113,15 @@ public class InventoryUI : MonoBehaviour
         }
     }
 
+    /// <summary>
+    /// The adventure bag's slots show their stacks' cooldowns as they are now.
+    /// </summary>
+    public void UpdateBagCooldowns()
+    {
+        foreach (InventorySlot slot in bagSlots)
+            slot.UpdateCooldown();
+    }
+
     private static void Fill(InventorySlot[] slots, List<Item> items, int size)
     {
         for (int i = 0; i < slots.Length; i++)

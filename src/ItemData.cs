@@ -440,7 +440,7 @@ public partial class ItemData
                 useCooldown = 10;
                 consumeChance = 0.75f;
                 combatEffects = new List<CombatEffect> {
-                    new CombatEffect(CombatEffectType.heal, TargetType.ally, 0.2) { baseEffect2 = 10 }
+                    new CombatEffect(CombatEffectType.heal, TargetType.needsHealing, 0.2) { baseEffect2 = 10 }
                 };
                 break;
 

@@ -4,14 +4,62 @@ using Xunit;
 
 public class CombatTests
 {
-    static Scene InFight()
+    /// <summary>
+    /// A fight in the first overworld, Bob and these heroes against its enemies, nobody's turn
+    /// near.
+    /// </summary>
+    static Scene InFight(params Hero[] more)
     {
         Scene scene = Adventure.InMap();
+        foreach (Hero h in more)
+        {
+            h.activity = Activities.adventure;
+            scene.GM.player.heroes.Add(h);
+        }
         scene.Click("AdventureMgr.StartEvent", "enemies");
-        scene.GM.player.heroes[0].actionTimeLeft = 1000;
+        foreach (Hero h in scene.GM.combat.heroes)
+            h.actionTimeLeft = 1000;
         foreach (Enemy e in scene.GM.combat.enemies)
             e.actionTimeLeft = 1000;
         return scene;
+    }
+
+    /// <summary>
+    /// Two enemies of the map with 1000 HP each instead of those the fight drew.
+    /// </summary>
+    static List<Enemy> TwoEnemies(Scene scene)
+    {
+        MapData map = scene.GM.adventureMgr.curMap.GetData();
+        List<Enemy> two = new List<Enemy> { new Enemy(map.GetRandomEnemyID(), map, 1), new Enemy(map.GetRandomEnemyID(), map, 1) };
+        foreach (Enemy e in two)
+        {
+            e.currentHP = e.maxHP = 1000;
+            e.actionTimeLeft = 1000;
+        }
+        scene.GM.combat.enemies = two;
+        return two;
+    }
+
+    /// <summary>
+    /// The piece, rolled, goes into the inventory and on the hero, as the hero details do.
+    /// </summary>
+    static Equipment Wear(Scene scene, Hero hero, int id)
+    {
+        Equipment piece = new Equipment(id, Rarity.common);
+        piece.RollStats(scene.GM);
+        scene.GM.inventoryMgr.GainItem(piece);
+        scene.GM.heroMgr.selectedHero = hero;
+        scene.GM.inventoryMgr.EquipItem(piece);
+        return piece;
+    }
+
+    /// <summary>
+    /// The hero's turn comes now and the scene runs on for seconds more.
+    /// </summary>
+    static void Act(Scene scene, Character c, double seconds = 0.02)
+    {
+        c.actionTimeLeft = 0.01f;
+        scene.Run(seconds);
     }
 
     static DelayedCombatEffect Blast(Scene scene, float delay, int replications)
@@ -141,20 +189,23 @@ public class CombatTests
     }
 
     [Fact]
-    public void HeroesUseTheirReadySkillsThenAttack()
+    public void HeroesWindUpTheirReadySkillsThenAttack()
     {
         Scene scene = InFight();
         Hero bob = scene.GM.player.heroes[0];
-        Enemy target = scene.GM.combat.enemies[0];
+        Skill slash = bob.equippedSkills[0];
         foreach (Enemy e in scene.GM.combat.enemies)
             e.currentHP = e.maxHP = 1000;
         bob.actionTimeLeft = 0.01f;
         scene.Run(0.02);
+        // Slash winds up an action time before it goes off.
+        Assert.Same(slash, bob.windup);
+        Assert.Equal(1000, scene.GM.combat.enemies.Min(e => e.currentHP));
+        scene.Run(2.02);
         // Bob the warrior slashes: 1.2 times his 10 strength, cut by the block to 9.6.
         Assert.Equal(1000 - 9.6, scene.GM.combat.enemies.Min(e => e.currentHP), 4);
-        Skill slash = bob.equippedSkills[0];
+        Assert.Null(bob.windup);
         Assert.Equal(slash.SetCooldown(scene.GM, bob, true), slash.cooldownLeft, 1);
-        Assert.Equal(scene.GM.combat.heroActionTime, bob.actionTimeLeft, 4);
         scene.Run(2.02);
         Assert.Equal(1000 * scene.GM.combat.enemies.Count - 9.6 - 8, scene.GM.combat.enemies.Sum(e => e.currentHP), 4);
     }
@@ -213,5 +264,158 @@ public class CombatTests
         scene.Run(0.2);
         Assert.True(ann.IsAlive());
         Assert.Equal(ann.maxHP, ann.currentHP);
+    }
+
+    [Fact]
+    public void HeroesWearingWeaponsHitForTheirWeaponsDamageAndABareHandOnlyWithStrength()
+    {
+        Hero ann = new Hero(2, "Ann", 1, 2), cid = new Hero(3, "Cid", 1, 3);
+        ann.equippedSkills.Clear();
+        cid.equippedSkills.Clear();
+        Scene scene = InFight(ann, cid);
+        Hero bob = scene.GM.player.heroes[0];
+        List<Enemy> two = TwoEnemies(scene);
+        double defense = two[0].GetDefenseMult(scene.GM);
+        // Ann's Short Bow attacks twice, one enemy at a time, within 20%.
+        ItemData bow = Wear(scene, ann, 101).GetData();
+        double bowHit = ann.GetEffectiveStat(Stats.damage, scene.GM) * defense;
+        Act(scene, ann);
+        Assert.InRange(2000 - two.Sum(e => e.currentHP), 2 * bowHit * (1 - bow.variance), 2 * bowHit * (1 + bow.variance));
+        Assert.Equal(bow.attackSpeed, ann.actionTimeLeft, 1);
+
+        // Cid's Apprentice Wand strikes both with fire, within 25%.
+        foreach (Enemy e in two)
+            e.currentHP = 1000;
+        ItemData wand = Wear(scene, cid, 102).GetData();
+        double wandHit = cid.GetEffectiveStat(Stats.damage, scene.GM) * cid.GetElementalMult(null) * defense;
+        Act(scene, cid);
+        foreach (Enemy e in two)
+            Assert.InRange(1000 - e.currentHP, wandHit * (1 - wand.variance), wandHit * (1 + wand.variance));
+
+        foreach (Enemy e in two)
+            e.currentHP = 1000;
+        bob.equippedSkills.Clear();
+        Act(scene, bob);
+        Assert.Equal(10 * defense, 2000 - two.Sum(e => e.currentHP), 4);
+    }
+
+    [Fact]
+    public void AWeaponsHitsStayWithinItsVarianceAndSpreadAcrossIt()
+    {
+        Scene scene = InFight();
+        Hero bob = scene.GM.player.heroes[0];
+        ItemData sword = Wear(scene, bob, 100).GetData();
+        double mid = bob.GetEffectiveStat(Stats.damage, scene.GM);
+        List<double> hits = Enumerable.Range(0, 200).Select(i => scene.GM.combat.combatEffects.GetWeaponDamage(bob, sword)).ToList();
+        Assert.InRange(hits.Min(), mid * (1 - sword.variance), mid);
+        Assert.InRange(hits.Max(), mid, mid * (1 + sword.variance));
+        Assert.True(hits.Max() - hits.Min() > mid * sword.variance);
+    }
+
+    [Fact]
+    public void AHeroWearingAShieldTakesLessFromTheSameHit()
+    {
+        Scene scene = InFight();
+        Hero bob = scene.GM.player.heroes[0];
+        Enemy e = TwoEnemies(scene)[0];
+        scene.GM.combat.enemies.RemoveAt(1);
+        Act(scene, e);
+        double bare = 100 - bob.currentHP;
+        Assert.True(bare > 0);
+
+        Equipment shield = Wear(scene, bob, 103);
+        typeof(ItemData).GetField("splashOrDeflectChance").SetValue(shield.GetData(), 0f);
+        bob.currentHP = 100;
+        Act(scene, e);
+        Assert.InRange(100 - bob.currentHP, 0, bare - bob.GetEffectiveStat(Stats.block, scene.GM) * 0.9 * bob.GetDefenseMult(scene.GM) + 1e-9);
+    }
+
+    [Fact]
+    public void BlockTakesItsStatWithinTheShieldsVarianceNeverBelowZeroAndADeflectTakesAll()
+    {
+        Scene scene = InFight();
+        Hero bob = scene.GM.player.heroes[0];
+        Equipment shield = Wear(scene, bob, 103);
+        ItemData data = shield.GetData();
+        typeof(ItemData).GetField("splashOrDeflectChance").SetValue(data, 0f);
+        double block = bob.GetEffectiveStat(Stats.block, scene.GM);
+        Assert.True(block > 0);
+        for (int i = 0; i < 50; i++)
+            Assert.InRange(bob.BlockHit(100, scene.GM), 100 - block * (1 + data.variance), 100 - block * (1 - data.variance));
+        Assert.Equal(0, bob.BlockHit(block / 2, scene.GM));
+
+        typeof(ItemData).GetField("splashOrDeflectChance").SetValue(data, 1f);
+        Assert.Equal(0, bob.BlockHit(100, scene.GM));
+    }
+
+    [Fact]
+    public void APotionAndARockInTheBagHealTheHurtAndHitAnEnemyThenCoolDown()
+    {
+        Scene scene = InFight();
+        Hero bob = scene.GM.player.heroes[0];
+        List<Enemy> two = TwoEnemies(scene);
+        scene.GM.inventoryMgr.GainItem(new Item(1090, 2));
+        scene.GM.inventoryMgr.GainItem(new Item(1070, 1));
+        scene.Click("InventoryUI.consumableSlots[0].UseItem");
+        scene.Click("InventoryUI.consumableSlots[0].UseItem");
+        Item potion = scene.GM.player.inv.advBag[0];
+        bob.currentHP = 50;
+
+        // The potion goes off after its use delay, half an action time: 20% and 10 HP.
+        Act(scene, bob);
+        Assert.Equal(50, bob.currentHP);
+        Assert.Equal(10, potion.useCooldown, 1);
+        Assert.Contains("cooldownText: 10", scene.Show("InventoryUI.bagSlotBox"));
+        scene.Run(1.02);
+        Assert.Equal(80, bob.currentHP, 4);
+        Assert.Contains("cooldownText: 9", scene.Show("InventoryUI.bagSlotBox"));
+
+        // Next the rock, used up: 5% of Bob's strength and 5, cut by the block.
+        Act(scene, bob, 1.04);
+        Assert.Equal((0.5 + 5) * two[0].GetDefenseMult(scene.GM), 2000 - two.Sum(e => e.currentHP), 4);
+        Assert.DoesNotContain(scene.GM.player.inv.advBag, i => i.id == 1070);
+    }
+
+    [Fact]
+    public void BagItemsCooldownAndConsumptionFollowTheirBonuses()
+    {
+        Scene scene = InFight();
+        Hero bob = scene.GM.player.heroes[0];
+        TwoEnemies(scene);
+        scene.GM.GetGlobalMod(GlobalModTypes.itemItemCooldown).SetSource("test", 2, ModType.mult);
+        scene.GM.GetGlobalMod(GlobalModTypes.itemConsumeChance).SetSource("test", 0, ModType.mult);
+        scene.GM.GetGlobalModValue(GlobalModTypes.itemItemCooldown, true);
+        scene.GM.GetGlobalModValue(GlobalModTypes.itemConsumeChance, true);
+        scene.GM.inventoryMgr.GainItem(new Item(1070, 2), true);
+        Item rocks = scene.GM.player.inv.advBag.Single();
+        Act(scene, bob);
+        Assert.Equal(4, rocks.useCooldown, 1);
+        Assert.Equal(2, rocks.quantity);
+
+        // On cooldown the rocks wait: Bob winds up his skill instead.
+        scene.Run(3);
+        Act(scene, bob);
+        Assert.NotNull(bob.windup);
+        Assert.Equal(2, rocks.quantity);
+    }
+
+    [Fact]
+    public void ASkillWithALongerRecoveryLeavesItsHeroActingLater()
+    {
+        double[] hpAfter = new double[2];
+        for (int run = 0; run < 2; run++)
+        {
+            Scene scene = InFight();
+            Hero bob = scene.GM.player.heroes[0];
+            List<Enemy> two = TwoEnemies(scene);
+            if (run == 1)
+                typeof(SkillData).GetField("afterSkillDelayMult").SetValue(bob.equippedSkills[0].GetData(), 2f);
+            // The slash winds up and goes off; an action time later the short recovery is over.
+            Act(scene, bob, 2.04);
+            Assert.Null(bob.windup);
+            scene.Run(2.02);
+            hpAfter[run] = two.Sum(e => e.currentHP);
+        }
+        Assert.True(hpAfter[0] < hpAfter[1]);
     }
 }
