@@ -95,6 +95,38 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
+    /// Whether the map the party is in has that modifier (CustomFunx.GetMapModDesc words each).
+    /// </summary>
+    public bool HasMapModifier(MapModifier mod)
+    {
+        return InMap() && curMap.GetData().CheckForModifier(mod) >= 0;
+    }
+
+    /// <summary>
+    /// The value of the modifier in the map the party is in (a share: 0.7 for 70%), 0 where it
+    /// has none.
+    /// </summary>
+    public double GetMapModifier(MapModifier mod)
+    {
+        return HasMapModifier(mod) ? curMap.GetData().CheckForModifier(mod) : 0;
+    }
+
+    /// <summary>
+    /// Seconds of exploring until the next event, and until the next roamer: at random within
+    /// their bounds, longer by the map's fewerEvents or fewerRoamers (half as many, twice as
+    /// long).
+    /// </summary>
+    float NextEventWait()
+    {
+        return UnityEngine.Random.Range(minEventTime, maxEventTime) / (float)(1 - GetMapModifier(MapModifier.fewerEvents));
+    }
+
+    float NextRoamerWait()
+    {
+        return UnityEngine.Random.Range(minRoamerTime, maxRoamerTime) / (float)(1 - GetMapModifier(MapModifier.fewerRoamers));
+    }
+
+    /// <summary>
     /// The multiplier on the drop chances of one kind of item: the global bonus for every drop
     /// times the one for that kind. withLuck adds the global luck bonus (equipment finds);
     /// recalculate works the modifiers out again first.
@@ -145,8 +177,8 @@ public class AdventureMgr : MonoBehaviour
 
     void ResetTimers()
     {
-        timeToNextEvent = UnityEngine.Random.Range(minEventTime, maxEventTime);
-        timeToNextRoamer = UnityEngine.Random.Range(minRoamerTime, maxRoamerTime);
+        timeToNextEvent = NextEventWait();
+        timeToNextRoamer = NextRoamerWait();
     }
 
     /// <summary>
@@ -270,14 +302,14 @@ public class AdventureMgr : MonoBehaviour
         }
         if (activeEvent != null)
             return;
-        if (curRun.TargetsMet())
+        if (!curRun.completed && curRun.TargetsMet())
         {
             CompleteMap();
             return;
         }
 
         foreach (Hero h in party)
-            h.RestoreHpPercent(hpRegenPerSecond * dt * GM.GetGlobalModValue(GlobalModTypes.speedHealing));
+            h.RestoreHpPercent(hpRegenPerSecond * dt * GM.GetGlobalModValue(GlobalModTypes.speedHealing) * (1 - GetMapModifier(MapModifier.lowerHpRegen)));
         float speed = (float)GM.GetGlobalModValue(GlobalModTypes.adventureSpeed) * (exploreBoostTimeLeft > 0 ? 2f : 1f);
         exploreBoostTimeLeft = Math.Max(0, exploreBoostTimeLeft - dt);
         bool waveFight = curRun.Explore(dt * speed, cellEffort);
@@ -293,7 +325,7 @@ public class AdventureMgr : MonoBehaviour
         {
             if (!roamer.gameObject.activeSelf)
                 roamer.StartRoamer(RoamerType.random);
-            timeToNextRoamer = UnityEngine.Random.Range(minRoamerTime, maxRoamerTime);
+            timeToNextRoamer = NextRoamerWait();
         }
         timeToNextEvent -= dt * speed;
         if (timeToNextEvent <= 0)
@@ -405,7 +437,8 @@ public class AdventureMgr : MonoBehaviour
     /// leaves it standing, met again as the run's next event. A fight (enemies, a miniboss or a
     /// boss) starts at the outcome's enemy strength, with the ambush or surprise and the enemies'
     /// buffs and status effects; without one (a retreat names none) the event is over, and
-    /// repelEnemies holds the next one back the aux value in seconds.
+    /// repelEnemies holds the next one back the aux value in seconds (15 where the choice sets
+    /// none, as the crystal's other repelling choices do).
     /// </summary>
     public void ChooseOption(int index)
     {
@@ -481,7 +514,7 @@ public class AdventureMgr : MonoBehaviour
         {
             EndEvent();
             if (consequences.Contains(Consequences.repelEnemies))
-                timeToNextEvent += (float)aux;
+                timeToNextEvent += (float)(aux > 0 ? aux : 15);
             return;
         }
         activeEvent.eventType = fight;
@@ -613,7 +646,7 @@ public class AdventureMgr : MonoBehaviour
             curRun.ClearWave(GM);
         activeEvent = null;
         GM.combat.StopCombat();
-        timeToNextEvent = UnityEngine.Random.Range(minEventTime, maxEventTime);
+        timeToNextEvent = NextEventWait();
         SetWindowDisplay();
     }
 
@@ -623,7 +656,8 @@ public class AdventureMgr : MonoBehaviour
     /// completion rewards are gained (a tunnel adds its building space), the explore milestones
     /// reached open this world's dungeon and secret area, a dungeon or infinity portal starts its
     /// cooldown, and a popup tells of it. An overworld or secret area with its auto-run setting on
-    /// is run again; otherwise the party leaves.
+    /// is run again; an infinity portal's run goes on with the battles past its last threshold,
+    /// until the party leaves or is wiped out; otherwise the party leaves.
     /// </summary>
     void CompleteMap()
     {
@@ -661,6 +695,8 @@ public class AdventureMgr : MonoBehaviour
             ResetTimers();
             SetWindowDisplay();
         }
+        else if (map.mapType == MapType.infinity)
+            curRun.completed = true;
         else
             FleeMap();
     }

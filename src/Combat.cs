@@ -230,7 +230,10 @@ public class Combat : MonoBehaviour
     /// the skill's recovery) or a bag item in use (the hero acts again after its action time, less
     /// by the item recovery bonus). Else it starts on a bag item that is off cooldown and has
     /// someone to act on, for the item's use delay; else on the first equipped skill that is ready,
-    /// for its windup; else it attacks.
+    /// for its windup; else it attacks. The map's modifiers may forbid items (noItems) or skills
+    /// (noSkills), and slow the skills' windup, recovery and cooldown (slowerSkillExecution,
+    /// slowerSkillRecovery, slowerSkillCooldown) and the attack's recovery
+    /// (slowerRegAttackRecovery) by their share.
     /// </summary>
     void HeroAct(Hero h)
     {
@@ -240,7 +243,7 @@ public class Combat : MonoBehaviour
         if (h.windup != null)
         {
             SkillGoesOff(h, h.windup);
-            h.actionTimeLeft = heroActionTime * (float)h.windup.GetAfterSkillDelay(GM, h);
+            h.actionTimeLeft = heroActionTime * (float)h.windup.GetAfterSkillDelay(GM, h) * Slower(MapModifier.slowerSkillRecovery);
             h.windup = null;
         }
         else if (h.itemInUse != null)
@@ -252,14 +255,22 @@ public class Combat : MonoBehaviour
         }
         else if ((item = GetReadyBagItem(h)) != null)
             UseBagItem(h, item);
-        else if ((ready = h.equippedSkills.Find(s => s.cooldownLeft <= 0)) != null)
+        else if (!GM.adventureMgr.HasMapModifier(MapModifier.noSkills) && (ready = h.equippedSkills.Find(s => s.cooldownLeft <= 0)) != null)
         {
             h.windup = ready;
-            h.actionTimeLeft = heroActionTime * (float)ready.GetWindupDelay(GM, h);
+            h.actionTimeLeft = heroActionTime * (float)ready.GetWindupDelay(GM, h) * Slower(MapModifier.slowerSkillExecution);
         }
         else
             Attack(h);
         combatEffects.charTargetList = new List<Character>();
+    }
+
+    /// <summary>
+    /// How much longer the map's modifier makes what it slows: 1 plus its share.
+    /// </summary>
+    float Slower(MapModifier mod)
+    {
+        return 1 + (float)GM.adventureMgr.GetMapModifier(mod);
     }
 
     /// <summary>
@@ -271,7 +282,7 @@ public class Combat : MonoBehaviour
         SkillData sd = skill.GetData();
         foreach (CombatEffect effect in sd.skillEffects)
             combatEffects.ExececuteCombatEffect(h, effect, null, sd);
-        skill.cooldownLeft = skill.SetCooldown(GM, h, false);
+        skill.cooldownLeft = skill.SetCooldown(GM, h, false) * Slower(MapModifier.slowerSkillCooldown);
         if (sd.replicationDelay > 0 && (sd.autoReplications > 0 || CustomFunx.GetRandomNumber(0, 1) < sd.replicateChance))
             InstantiateDelayedEffect(new DelayedCombatEffect(sd.skillEffects, sd.replicationDelay, h, null, sd, Math.Max(sd.autoReplications - 1, 0), sd.icon));
     }
@@ -282,6 +293,8 @@ public class Combat : MonoBehaviour
     /// </summary>
     Item GetReadyBagItem(Hero h)
     {
+        if (GM.adventureMgr.HasMapModifier(MapModifier.noItems))
+            return null;
         return GM.player.inv.advBag.Find(i => i.useCooldown <= 0 && i.GetData().combatEffects.Count > 0
             && combatEffects.GetTargets(h, i.GetData().combatEffects[0]).Count > 0);
     }
@@ -350,7 +363,7 @@ public class Combat : MonoBehaviour
             }
             recovery = data.attackSpeed;
         }
-        h.actionTimeLeft = recovery / (float)GM.GetGlobalModValue(GlobalModTypes.speedAttackRecovery);
+        h.actionTimeLeft = recovery * Slower(MapModifier.slowerRegAttackRecovery) / (float)GM.GetGlobalModValue(GlobalModTypes.speedAttackRecovery);
     }
 
     void SummonAct(Summon s)

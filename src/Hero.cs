@@ -247,9 +247,13 @@ public class Hero : Character
         return affinity.GetEffectiveValue();
     }
 
+    /// <summary>
+    /// Its own damage buffs, the global damage bonuses, and less by the map's lowerDamage.
+    /// </summary>
     public override double GetDamageMult(GameManager GM)
     {
-        return base.GetDamageMult(GM) * GM.GetGlobalModValue(GlobalModTypes.damageAll) * GM.GetGlobalModValue(GlobalModTypes.damageRegular);
+        return base.GetDamageMult(GM) * GM.GetGlobalModValue(GlobalModTypes.damageAll) * GM.GetGlobalModValue(GlobalModTypes.damageRegular)
+            * (1 - GM.adventureMgr.GetMapModifier(MapModifier.lowerDamage));
     }
 
     public override double GetDefenseMult(GameManager GM)
@@ -267,9 +271,12 @@ public class Hero : Character
     /// <summary>
     /// What is left of an enemy's hit after the hero's block stat is taken off, within the worn
     /// shield's variance, never below 0; by the shield's deflect chance the hit is deflected whole.
+    /// In a map with noBlock the hit is whole.
     /// </summary>
     public double BlockHit(double amount, GameManager GM)
     {
+        if (GM.adventureMgr.HasMapModifier(MapModifier.noBlock))
+            return amount;
         Equipment shield = GetEquipment(EquipSlot.shield);
         double block = GetEffectiveStat(Stats.block, GM);
         if (shield == null)

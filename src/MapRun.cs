@@ -8,7 +8,7 @@ using System.Linq;
 /// wave by wave: each wave's effort, as the map screen counts its size, then the fight that closes
 /// it (the last one against a boss). A dungeon or tunnel is explored cell by cell, floor by floor,
 /// its finds collected on the way, until its share of cells, kills, collections and boss are met.
-/// An infinity portal is probed battle by battle up to its last threshold.
+/// An infinity portal is probed battle by battle up to its last threshold, and past it.
 /// </summary>
 public class MapRun
 {
@@ -41,6 +41,10 @@ public class MapRun
     public double enemyStrength = 1;
     /// <summary>The dungeon events left standing, met again as its next events.</summary>
     public List<DungeonEventType> eventsKept = new List<DungeonEventType>();
+    /// <summary>
+    /// Its completion is counted: an infinity portal's run goes on past its last threshold.
+    /// </summary>
+    public bool completed;
 
     public MapRun(Map map)
     {
@@ -131,13 +135,15 @@ public class MapRun
 
     /// <summary>
     /// The fight that closes the wave: an infinity portal's battle by its number, an area's last
-    /// wave against its boss, the others against its enemies.
+    /// wave against its boss, the others against its enemies. The moreBosses modifier adds boss
+    /// waves before the last by its share of that one boss (1 for 100% more: the last two).
     /// </summary>
     public EventType WaveFight()
     {
         if (map.mapType == MapType.infinity)
             return data.DeterminePortalBattleEnemyType(wavesCleared + 1);
-        return wavesCleared + 1 >= data.waves ? EventType.boss : EventType.enemies;
+        int bossWaves = 1 + (int)Math.Round(Math.Max(0, data.CheckForModifier(MapModifier.moreBosses)));
+        return wavesCleared + bossWaves >= data.waves ? EventType.boss : EventType.enemies;
     }
 
     /// <summary>

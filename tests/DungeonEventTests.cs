@@ -162,4 +162,14 @@ public class DungeonEventTests
         DungeonChoice repel = Take(scene, DungeonEventType.crystal, c => c.posConsequence.Contains(Consequences.repelEnemies) && c.auxValue > 0, 0);
         Assert.InRange(adv.timeToNextEvent, adv.minEventTime + repel.auxValue, adv.maxEventTime + repel.auxValue);
     }
+
+    [Fact]
+    public void TheCrystalsSmashHoldsTheNextEventBack()
+    {
+        Scene scene = Adventure.InMap("player.maps.dungeons[0]");
+        AdventureMgr adv = scene.GM.adventureMgr;
+        adv.minEventTime = adv.maxEventTime = 20;
+        Take(scene, DungeonEventType.crystal, c => c.posConsequence.Contains(Consequences.repelEnemies) && c.auxValue == 0, 0);
+        Assert.Equal(20 + 15, adv.timeToNextEvent, 4);
+    }
 }
