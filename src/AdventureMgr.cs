@@ -108,7 +108,7 @@ public class AdventureMgr : MonoBehaviour
     /// </summary>
     public double GetMapModifier(MapModifier mod)
     {
-        return HasMapModifier(mod) ? curMap.GetData().CheckForModifier(mod) : 0;
+        return InMap() ? Math.Max(0, curMap.GetData().CheckForModifier(mod)) : 0;
     }
 
     /// <summary>

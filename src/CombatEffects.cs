@@ -78,14 +78,15 @@ public class CombatEffects : MonoBehaviour
                 target.actionTimeLeft += (float)effect.baseEffect;
                 break;
             case CombatEffectType.buff:
-                if (effect.buff != null && itemData != null)
+                if (effect.buff == null)
+                    break;
+                Buff buff = effect.buff;
+                if (itemData != null)
                 {
-                    Buff lasting = effect.buff.Copy();
-                    lasting.buffDuration *= (float)GM.GetGlobalModValue(GlobalModTypes.itemDuration);
-                    target.AddBuff(lasting, GM);
+                    buff = buff.Copy();
+                    buff.buffDuration *= (float)GM.GetGlobalModValue(GlobalModTypes.itemDuration);
                 }
-                else if (effect.buff != null)
-                    target.AddBuff(effect.buff, GM);
+                target.AddBuff(buff, GM);
                 break;
             case CombatEffectType.inflictStatus:
                 target.AddStatus(new StatusEffect(effect.statusEffToApply, (float)effect.baseEffect, effect.baseEffect2 > 0 ? (float)effect.baseEffect2 : 1f));

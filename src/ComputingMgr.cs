@@ -233,8 +233,10 @@ public class ComputingMgr : MonoBehaviour
     {
         Computing computing = GM.player.computing;
         int copies = computing.mainframe.FindAll(placed => placed == id).Count;
+        if (copies < 3)
+            return 1;
         double monolithic = computing.GetUpgrade(150).GetValue(GM.player) - 1;
-        return copies < 3 ? 1 : 1 + monolithic * (copies - 2) * Math.Pow(0.8, copies - 3);
+        return 1 + monolithic * (copies - 2) * Math.Pow(0.8, copies - 3);
     }
 
     /// <summary>
