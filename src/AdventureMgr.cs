@@ -112,15 +112,18 @@ public class AdventureMgr : MonoBehaviour
     }
 
     /// <summary>
-    /// Seconds of exploring until the next event, and until the next roamer: at random within
-    /// their bounds, longer by the map's fewerEvents or fewerRoamers (half as many, twice as
-    /// long).
+    /// Seconds of exploring until the next event: at random within its bounds, longer by the map's
+    /// fewerEvents (half as many, twice as long).
     /// </summary>
     float NextEventWait()
     {
         return UnityEngine.Random.Range(minEventTime, maxEventTime) / (float)(1 - GetMapModifier(MapModifier.fewerEvents));
     }
 
+    /// <summary>
+    /// Seconds of exploring until the next roamer: at random within its bounds, longer by the
+    /// map's fewerRoamers (half as many, twice as long).
+    /// </summary>
     float NextRoamerWait()
     {
         return UnityEngine.Random.Range(minRoamerTime, maxRoamerTime) / (float)(1 - GetMapModifier(MapModifier.fewerRoamers));
@@ -656,8 +659,9 @@ public class AdventureMgr : MonoBehaviour
     /// completion rewards are gained (a tunnel adds its building space), the explore milestones
     /// reached open this world's dungeon and secret area, a dungeon or infinity portal starts its
     /// cooldown, and a popup tells of it. An overworld or secret area with its auto-run setting on
-    /// is run again; an infinity portal's run goes on with the battles past its last threshold,
-    /// until the party leaves or is wiped out; otherwise the party leaves.
+    /// is run again; an infinity portal's run goes on with the battles past its last threshold
+    /// until the party leaves (a wipeout only pauses it, as on every map); otherwise the party
+    /// leaves.
     /// </summary>
     void CompleteMap()
     {

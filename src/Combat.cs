@@ -7,8 +7,9 @@ using UnityEngine;
 /// enemies of an event, everyone acting on their own timer at game speed. Heroes use the adventure
 /// bag's items as they come off cooldown, their equipped skills as they come off cooldown (each
 /// after its windup), else a plain attack, with their worn weapon if they have one; enemies attack
-/// a random hero, whose shield blocks. A won fight gives its rewards and keeps the rewards window
-/// up for rewardsWindowTime; a lost one wipes the party out.
+/// a random hero, whose block stat is taken off each hit (a worn shield varies it and may deflect
+/// the hit). A won fight gives its rewards and keeps the rewards window up for rewardsWindowTime;
+/// a lost one wipes the party out.
 /// </summary>
 public class Combat : MonoBehaviour
 {
@@ -238,8 +239,6 @@ public class Combat : MonoBehaviour
     void HeroAct(Hero h)
     {
         combatEffects.charTargetList = new List<Character>();
-        Item item;
-        Skill ready;
         if (h.windup != null)
         {
             SkillGoesOff(h, h.windup);
@@ -253,15 +252,20 @@ public class Combat : MonoBehaviour
             h.actionTimeLeft = heroActionTime / (float)GM.GetGlobalModValue(GlobalModTypes.itemRecoveryTime);
             h.itemInUse = null;
         }
-        else if ((item = GetReadyBagItem(h)) != null)
-            UseBagItem(h, item);
-        else if (!GM.adventureMgr.HasMapModifier(MapModifier.noSkills) && (ready = h.equippedSkills.Find(s => s.cooldownLeft <= 0)) != null)
-        {
-            h.windup = ready;
-            h.actionTimeLeft = heroActionTime * (float)ready.GetWindupDelay(GM, h) * Slower(MapModifier.slowerSkillExecution);
-        }
         else
-            Attack(h);
+        {
+            Item item = GetReadyBagItem(h);
+            Skill ready = GM.adventureMgr.HasMapModifier(MapModifier.noSkills) ? null : h.equippedSkills.Find(s => s.cooldownLeft <= 0);
+            if (item != null)
+                UseBagItem(h, item);
+            else if (ready != null)
+            {
+                h.windup = ready;
+                h.actionTimeLeft = heroActionTime * (float)ready.GetWindupDelay(GM, h) * Slower(MapModifier.slowerSkillExecution);
+            }
+            else
+                Attack(h);
+        }
         combatEffects.charTargetList = new List<Character>();
     }
 

@@ -66,11 +66,13 @@ public class CombatEffects : MonoBehaviour
         switch (effect.effectType)
         {
             case CombatEffectType.damage:
-                target.TakeDamage(GetDamage(source, effect, itemData, skillData), GetDamageType(itemData, skillData),
+                target.TakeDamage(GetDamage(source, target, effect, itemData, skillData), GetDamageType(itemData, skillData),
                     skillData != null ? DamageSource.skill : itemData != null ? DamageSource.item : DamageSource.attack, GM);
                 break;
             case CombatEffectType.heal:
-                double healed = target.RestoreHpPercent((effect.baseEffect + effect.baseEffect2 / target.maxHP) * GetItemEffectiveness(itemData));
+                double share = itemData != null ? Math.Max(effect.baseEffect, effect.baseEffect2 / target.maxHP) * GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness)
+                    : effect.baseEffect + effect.baseEffect2 / target.maxHP;
+                double healed = target.RestoreHpPercent(share);
                 if (hero != null)
                     GM.exploreUI.HealCharacter(hero, healed);
                 break;
@@ -119,16 +121,20 @@ public class CombatEffects : MonoBehaviour
     }
 
     /// <summary>
-    /// The source's effective stat for the skill (strength without one) times the effect, the
-    /// skill's level and the source's damage bonuses, plus the effect's flat part, an item's both
-    /// times the item effectiveness bonus; the heroes' hits are raised by the banners standing and
-    /// their worn affinity for the hit's element.
+    /// An item's hit (a bomb's blast too) is the effect's share of the target's max HP or its flat
+    /// part, whichever is more, times the item effectiveness bonus and the hero's worn affinity
+    /// for the item's element. Any other is the source's effective stat for the skill (strength
+    /// without one) times the effect, the skill's level and the source's damage bonuses, plus the
+    /// effect's flat part; the heroes' hits are raised by the banners standing and their worn
+    /// affinity for the hit's element.
     /// </summary>
-    public double GetDamage(Character source, CombatEffect effect, ItemData itemData, SkillData skillData)
+    public double GetDamage(Character source, Character target, CombatEffect effect, ItemData itemData, SkillData skillData)
     {
+        Hero hero = source as Hero;
+        if (itemData != null)
+            return Math.Max(effect.baseEffect * target.maxHP, effect.baseEffect2) * GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness) * (hero != null ? hero.GetElementalMult(null, itemData) : 1);
         Stats stat = skillData != null ? skillData.effectiveStat : Stats.strength;
         double power = 1;
-        Hero hero = source as Hero;
         if (hero != null && skillData != null)
         {
             Skill skill = hero.GetSkill(skillData.id, false);
@@ -137,15 +143,7 @@ public class CombatEffects : MonoBehaviour
         }
         if (hero != null)
             power *= GM.combat.GetBannerMult() * hero.GetElementalMult(skillData);
-        return (source.GetEffectiveStat(stat, GM) * effect.baseEffect * power * source.GetDamageMult(GM) + effect.baseEffect2) * GetItemEffectiveness(itemData);
-    }
-
-    /// <summary>
-    /// The item effectiveness bonus for an item's effects; 1 for the rest.
-    /// </summary>
-    double GetItemEffectiveness(ItemData itemData)
-    {
-        return itemData != null ? GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness) : 1;
+        return source.GetEffectiveStat(stat, GM) * effect.baseEffect * power * source.GetDamageMult(GM) + effect.baseEffect2;
     }
 
     /// <summary>

@@ -36,6 +36,14 @@ public class Hero : Character
     /// </summary>
     public List<Skill> equippedSkills = new List<Skill>();
     public List<SkillLoadout> loadouts = new List<SkillLoadout>();
+    /// <summary>
+    /// In a fight, the skill winding up, to go off when the hero's action timer runs out.
+    /// </summary>
+    [NonSerialized] public Skill windup;
+    /// <summary>
+    /// In a fight, the adventure bag's item in use, to go off when the hero's action timer runs out.
+    /// </summary>
+    [NonSerialized] public ItemData itemInUse;
 
     public Hero(int id, string name, int classId, int avatar)
     {
@@ -227,14 +235,14 @@ public class Hero : Character
     }
 
     /// <summary>
-    /// How much harder a hit of the skill's element lands (a plain attack's element is its
-    /// weapon's default one): the worn pieces' affinities for it added to 1, as its effective
-    /// value. With no element it is 1.
+    /// How much harder a hit of the skill's or the item's element lands (a plain attack's element
+    /// is its weapon's default one): the worn pieces' affinities for it added to 1, as its
+    /// effective value. With no element it is 1.
     /// </summary>
-    public double GetElementalMult(SkillData skillData)
+    public double GetElementalMult(SkillData skillData, ItemData itemData = null)
     {
         Equipment weapon = GetEquipment(EquipSlot.weapon);
-        Element element = skillData != null ? skillData.element : weapon != null ? weapon.GetData().defaultElement : Element.none;
+        Element element = skillData != null ? skillData.element : itemData != null ? itemData.effectElement : weapon != null ? weapon.GetData().defaultElement : Element.none;
         ElementalProperty affinity = new ElementalProperty(element, 1);
         foreach (Equipment piece in equipment)
         {
@@ -260,13 +268,6 @@ public class Hero : Character
     {
         return base.GetDefenseMult(GM) / GM.GetGlobalModValue(GlobalModTypes.defendAll);
     }
-
-    /// <summary>
-    /// In a fight, what the hero has started, to go off when its action timer runs out: a skill
-    /// winding up, or an item from the adventure bag in use.
-    /// </summary>
-    [NonSerialized] public Skill windup;
-    [NonSerialized] public ItemData itemInUse;
 
     /// <summary>
     /// What is left of an enemy's hit after the hero's block stat is taken off, within the worn

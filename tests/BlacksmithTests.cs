@@ -124,7 +124,7 @@ public class BlacksmithTests
         scene.Click("BlacksmithMgr.TickForges", "1000");
         Assert.True(blacksmith.xp > 0);
         Pick(scene, BlacksmithMode.Craft, 0);
-        while (blacksmith.level < 2)
+        for (int i = 0; i < 50 && blacksmith.level < 2; i++)
         {
             scene.Click("BlacksmithMgr.CraftItem");
             scene.Click("BlacksmithMgr.TickForges", "60");

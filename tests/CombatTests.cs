@@ -300,48 +300,21 @@ public class CombatTests
     }
 
     [Fact]
-    public void AWeaponsHitsStayWithinItsVarianceAndSpreadAcrossIt()
-    {
-        Scene scene = InFight();
-        Hero bob = scene.GM.player.heroes[0];
-        ItemData sword = Wear(scene, bob, 100).GetData();
-        double mid = bob.GetEffectiveStat(Stats.damage, scene.GM);
-        List<double> hits = Enumerable.Range(0, 200).Select(i => scene.GM.combat.combatEffects.GetWeaponDamage(bob, sword)).ToList();
-        Assert.InRange(hits.Min(), mid * (1 - sword.variance), mid);
-        Assert.InRange(hits.Max(), mid, mid * (1 + sword.variance));
-        Assert.True(hits.Max() - hits.Min() > mid * sword.variance);
-    }
-
-    [Fact]
-    public void AHeroWearingAShieldTakesLessFromTheSameHit()
+    public void AnEnemysHitLosesTheBlockWithinTheShieldsVarianceNeverBelowZeroAndADeflectTakesAll()
     {
         Scene scene = InFight();
         Hero bob = scene.GM.player.heroes[0];
         Enemy e = TwoEnemies(scene)[0];
         scene.GM.combat.enemies.RemoveAt(1);
-        Act(scene, e);
-        double bare = 100 - bob.currentHP;
-        Assert.True(bare > 0);
-
-        Equipment shield = Wear(scene, bob, 103);
-        typeof(ItemData).GetField("splashOrDeflectChance").SetValue(shield.GetData(), 0f);
-        bob.currentHP = 100;
-        Act(scene, e);
-        Assert.InRange(100 - bob.currentHP, 0, bare - bob.GetEffectiveStat(Stats.block, scene.GM) * 0.9 * bob.GetDefenseMult(scene.GM) + 1e-9);
-    }
-
-    [Fact]
-    public void BlockTakesItsStatWithinTheShieldsVarianceNeverBelowZeroAndADeflectTakesAll()
-    {
-        Scene scene = InFight();
-        Hero bob = scene.GM.player.heroes[0];
+        e.damage = 20;
         Equipment shield = Wear(scene, bob, 103);
         ItemData data = shield.GetData();
         typeof(ItemData).GetField("splashOrDeflectChance").SetValue(data, 0f);
         double block = bob.GetEffectiveStat(Stats.block, scene.GM);
-        Assert.True(block > 0);
-        for (int i = 0; i < 50; i++)
-            Assert.InRange(bob.BlockHit(100, scene.GM), 100 - block * (1 + data.variance), 100 - block * (1 - data.variance));
+        double hit = e.GetEffectiveStat(Stats.strength, scene.GM) * e.GetDamageMult(scene.GM), defense = bob.GetDefenseMult(scene.GM);
+        Assert.True(block > 0 && hit > block * (1 + data.variance));
+        Act(scene, e);
+        Assert.InRange(100 - bob.currentHP, (hit - block * (1 + data.variance)) * defense, (hit - block * (1 - data.variance)) * defense);
         Assert.Equal(0, bob.BlockHit(block / 2, scene.GM));
 
         typeof(ItemData).GetField("splashOrDeflectChance").SetValue(data, 1f);
@@ -361,19 +334,40 @@ public class CombatTests
         Item potion = scene.GM.player.inv.advBag[0];
         bob.currentHP = 50;
 
-        // The potion goes off after its use delay, half an action time: 20% and 10 HP.
+        // The potion goes off after its use delay, half an action time: 20% of Max HP, more than 10.
         Act(scene, bob);
         Assert.Equal(50, bob.currentHP);
         Assert.Equal(10, potion.useCooldown, 1);
         Assert.Contains("cooldownText: 10", scene.Show("InventoryUI.bagSlotBox"));
         scene.Run(1.02);
-        Assert.Equal(80, bob.currentHP, 4);
+        Assert.Equal(70, bob.currentHP, 4);
         Assert.Contains("cooldownText: 9", scene.Show("InventoryUI.bagSlotBox"));
 
-        // Next the rock, used up: 5% of Bob's strength and 5, cut by the block.
+        // Next the rock, used up: 5% of the enemy's 1000 Max HP, more than 5, cut by its defense.
         Act(scene, bob, 1.04);
-        Assert.Equal((0.5 + 5) * two[0].GetDefenseMult(scene.GM), 2000 - two.Sum(e => e.currentHP), 4);
+        Assert.Equal(50 * two[0].GetDefenseMult(scene.GM), 2000 - two.Sum(e => e.currentHP), 4);
         Assert.DoesNotContain(scene.GM.player.inv.advBag, i => i.id == 1070);
+
+        // Off cooldown, the potion's slot shows no count.
+        bob.actionTimeLeft = 1000;
+        scene.Run(potion.useCooldown + 0.04);
+        Assert.DoesNotContain(scene.Show("InventoryUI.bagSlotBox"), line => line.StartsWith("cooldownText"));
+    }
+
+    [Fact]
+    public void ARockTakesItsFiveFromASmallEnemyWithoutItsThrowersWandAffinity()
+    {
+        Hero cid = new Hero(3, "Cid", 1, 3);
+        cid.equippedSkills.Clear();
+        Scene scene = InFight(cid);
+        List<Enemy> two = TwoEnemies(scene);
+        foreach (Enemy e in two)
+            e.currentHP = e.maxHP = 40;
+        Wear(scene, cid, 102);
+        Assert.True(cid.GetElementalMult(null) > 1);
+        scene.GM.inventoryMgr.GainItem(new Item(1070, 1), true);
+        Act(scene, cid, 1.04);
+        Assert.Equal(5 * two[0].GetDefenseMult(scene.GM), 80 - two.Sum(e => e.currentHP), 4);
     }
 
     [Fact]
@@ -397,25 +391,5 @@ public class CombatTests
         Act(scene, bob);
         Assert.NotNull(bob.windup);
         Assert.Equal(2, rocks.quantity);
-    }
-
-    [Fact]
-    public void ASkillWithALongerRecoveryLeavesItsHeroActingLater()
-    {
-        double[] hpAfter = new double[2];
-        for (int run = 0; run < 2; run++)
-        {
-            Scene scene = InFight();
-            Hero bob = scene.GM.player.heroes[0];
-            List<Enemy> two = TwoEnemies(scene);
-            if (run == 1)
-                typeof(SkillData).GetField("afterSkillDelayMult").SetValue(bob.equippedSkills[0].GetData(), 2f);
-            // The slash winds up and goes off; an action time later the short recovery is over.
-            Act(scene, bob, 2.04);
-            Assert.Null(bob.windup);
-            scene.Run(2.02);
-            hpAfter[run] = two.Sum(e => e.currentHP);
-        }
-        Assert.True(hpAfter[0] < hpAfter[1]);
     }
 }

@@ -130,7 +130,7 @@ public class EquipmentTests
         Hero bob = scene.GM.player.heroes[0];
         CombatEffects effects = scene.Get<CombatEffects>();
         CombatEffect hit = new CombatEffect(CombatEffectType.damage, TargetType.adversary, 1);
-        double bare = effects.GetDamage(bob, hit, null, null);
+        double bare = effects.GetDamage(bob, null, hit, null, null);
         Equipment wand = new Equipment(102, Rarity.rare);
         wand.RollStats(scene.GM);
         bob.equipment.Add(wand);
@@ -140,7 +140,7 @@ public class EquipmentTests
         Assert.Equal(10 * damage.perHeroLevel * 1.5, bob.GetEffectiveStat(Stats.damage, scene.GM) - atLevel1, 5);
 
         // The wand's fire affinity of 10% raises its plain attacks and fire skills, not lightning.
-        Assert.Equal(bare * 1.1, effects.GetDamage(bob, hit, null, null), 5);
+        Assert.Equal(bare * 1.1, effects.GetDamage(bob, null, hit, null, null), 5);
         Assert.Equal(1.1, bob.GetElementalMult(new SkillData(22)), 5);
         Assert.Equal(1, bob.GetElementalMult(new SkillData(3)));
     }

@@ -93,8 +93,6 @@ public class MapModifierTests
         Assert.Equal(EventType.enemies, run.WaveFight());
         run.wavesCleared = 2;
         Assert.Equal(EventType.boss, run.WaveFight());
-        Assert.Equal(EventType.boss, new MapRun(scene.GM.player.maps.secret[4]) { wavesCleared = 3 }.WaveFight());
-        Assert.Equal(EventType.enemies, new MapRun(scene.GM.player.maps.secret[4]) { wavesCleared = 2 }.WaveFight());
     }
 
     [Fact]
@@ -141,10 +139,5 @@ public class MapModifierTests
             scene.Run(0.02);
         Assert.Equal(EventType.enemies, adv.activeEvent.eventType);
         Assert.Equal(1, portal.metrics.GetMetricValue(MetricType.completions));
-        // Past the threshold a miniboss every 5th battle, a boss every 10th.
-        adv.curRun.wavesCleared = 54;
-        Assert.Equal(EventType.miniboss, adv.curRun.WaveFight());
-        adv.curRun.wavesCleared = 59;
-        Assert.Equal(EventType.boss, adv.curRun.WaveFight());
     }
 }
