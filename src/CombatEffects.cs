@@ -70,8 +70,7 @@ public class CombatEffects : MonoBehaviour
                     skillData != null ? DamageSource.skill : itemData != null ? DamageSource.item : DamageSource.attack, GM);
                 break;
             case CombatEffectType.heal:
-                double share = itemData != null ? Math.Max(effect.baseEffect, effect.baseEffect2 / target.maxHP) * GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness)
-                    : effect.baseEffect + effect.baseEffect2 / target.maxHP;
+                double share = itemData != null ? GetItemAmount(effect, target) / target.maxHP : effect.baseEffect + effect.baseEffect2 / target.maxHP;
                 double healed = target.RestoreHpPercent(share);
                 if (hero != null)
                     GM.exploreUI.HealCharacter(hero, healed);
@@ -121,18 +120,17 @@ public class CombatEffects : MonoBehaviour
     }
 
     /// <summary>
-    /// An item's hit (a bomb's blast too) is the effect's share of the target's max HP or its flat
-    /// part, whichever is more, times the item effectiveness bonus and the hero's worn affinity
-    /// for the item's element. Any other is the source's effective stat for the skill (strength
-    /// without one) times the effect, the skill's level and the source's damage bonuses, plus the
-    /// effect's flat part; the heroes' hits are raised by the banners standing and their worn
-    /// affinity for the hit's element.
+    /// An item's hit (a bomb's blast too) is its amount on the target times the hero's worn
+    /// affinity for the item's element. Any other is the source's effective stat for the skill
+    /// (strength without one) times the effect, the skill's level and the source's damage bonuses,
+    /// plus the effect's flat part; the heroes' hits are raised by the banners standing and their
+    /// worn affinity for the hit's element.
     /// </summary>
     public double GetDamage(Character source, Character target, CombatEffect effect, ItemData itemData, SkillData skillData)
     {
         Hero hero = source as Hero;
         if (itemData != null)
-            return Math.Max(effect.baseEffect * target.maxHP, effect.baseEffect2) * GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness) * (hero != null ? hero.GetElementalMult(null, itemData) : 1);
+            return GetItemAmount(effect, target) * (hero != null ? hero.GetElementalMult(null, itemData) : 1);
         Stats stat = skillData != null ? skillData.effectiveStat : Stats.strength;
         double power = 1;
         if (hero != null && skillData != null)
@@ -144,6 +142,16 @@ public class CombatEffects : MonoBehaviour
         if (hero != null)
             power *= GM.combat.GetBannerMult() * hero.GetElementalMult(skillData);
         return source.GetEffectiveStat(stat, GM) * effect.baseEffect * power * source.GetDamageMult(GM) + effect.baseEffect2;
+    }
+
+    /// <summary>
+    /// How much an item's effect does on the character (hit or heal, as its tooltip tells): its
+    /// share of the character's max HP or its flat part, whichever is more, times the item
+    /// effectiveness bonus.
+    /// </summary>
+    double GetItemAmount(CombatEffect effect, Character target)
+    {
+        return Math.Max(effect.baseEffect * target.maxHP, effect.baseEffect2) * GM.GetGlobalModValue(GlobalModTypes.itemEffectiveness);
     }
 
     /// <summary>
