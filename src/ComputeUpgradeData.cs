@@ -1244,7 +1244,7 @@ public class ComputeUpgradeData
                 desc = "Use some DRAM to increase the efficiency of all RAM on the mainframe by 8% per level, additive";
                 image = Resources.Load<Sprite>("Icons/UI/computing/ram");
                 startingValue = 1f;
-                perLevelValue = 0.05f;
+                perLevelValue = 0.08f;
                 displayType = UpgradeDisplayType.xMultiplier;
                 modType = ModType.mult;
                 maxLevel = 10;
