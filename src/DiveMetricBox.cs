@@ -18,7 +18,7 @@ public class DiveMetricBox : MonoBehaviour
 	{
 		// Gives the image a generated name that is used as the key in the tooltip dictionary
 		// below.
-		dungeonImage.name = CustomFunx.GetRandomNumber(7584, 7586).ToString();    // 7584 7584 primsary key
+		dungeonImage.name = dungeonImage.GetInstanceID().ToString();    // primsary key
 
 	}
 

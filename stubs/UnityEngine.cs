@@ -10,6 +10,8 @@ namespace UnityEngine
     {
         string _name;
         internal bool destroyed;
+        static int lastInstanceId;
+        int instanceId = ++lastInstanceId;
 
         public virtual string name { get => _name; set => _name = value; }
 
@@ -20,6 +22,7 @@ namespace UnityEngine
         public override bool Equals(object other) => ReferenceEquals(this, other);
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name;
+        public int GetInstanceID() => instanceId;
 
         public static T Instantiate<T>(T original) where T : Object => Instantiate(original, null);
 
@@ -52,7 +55,7 @@ namespace UnityEngine
                 foreach (Transform child in go.transform.children) Collect(child.gameObject);
             }
             Collect(root);
-            foreach (object clone in map.Values) Remap(clone, map);
+            foreach (object clone in map.Values) { Remap(clone, map); ((Object)clone).instanceId = ++lastInstanceId; }
             var rootClone = (GameObject)map[root];
             rootClone.transform.parentT = null;
             rootClone.name = root.name + "(Clone)";
