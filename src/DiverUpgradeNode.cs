@@ -30,7 +30,7 @@ public class DiverUpgradeNode : MonoBehaviour
 		// The prefab name must be the numeric upgrade ID; it is read before the name is replaced
 		// by the tooltip key.
 		upgradeID = int.Parse(gameObject.name);
-		gameObject.name = CustomFunx.GetRandomNumber(9567, 9572).ToString(); // 9567 / 9572
+		gameObject.name = GetInstanceID().ToString(); // unique per node
 	}
 
 
