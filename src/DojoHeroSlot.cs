@@ -20,9 +20,9 @@ public class DojoHeroSlot : MonoBehaviour
 	private void Awake()
 	{
 		// Generated names act as tooltip dictionary keys, so each image needs its own name.
-		heroImage.name = CustomFunx.GetRandomNumber(434, 435).ToString();   // 434 edits
-		activityImage.name = CustomFunx.GetRandomNumber(435, 436).ToString();   // 435 edits
-		currentTrainingImage.name = CustomFunx.GetRandomNumber(436, 437).ToString();  // 436 edits
+		heroImage.name = heroImage.GetInstanceID().ToString();   // 434 edits
+		activityImage.name = activityImage.GetInstanceID().ToString();   // 435 edits
+		currentTrainingImage.name = currentTrainingImage.GetInstanceID().ToString();  // 436 edits
 	}
 
 
