@@ -29,7 +29,7 @@ public class FeatureUpgradeNode : MonoBehaviour
         upgradeID = System.Int32.Parse(gameObject.name);
         // The name is reused as the tooltip key, so the tooltip dictionary entry follows this new
         // name rather than the id.
-        gameObject.name = CustomFunx.GetRandomNumber(9493, 9707).ToString();
+        gameObject.name = gameObject.GetInstanceID().ToString();
     }
     /// <summary>
     /// Any feature not listed returns null, and callers then dereference the result without a
@@ -200,7 +200,7 @@ public class FeatureUpgradeNode : MonoBehaviour
         if (data.permanent)
             str += "\n\n<b>This upgrade is permanent - it cannot be reset</b>";
 
-        // The key is the randomised object name set in Awake.
+        // The key is the unique object name set in Awake.
         GM.tooltipPopup.tooltips[gameObject.name] = str;
     }
     public void ShowLocked()
