@@ -23,8 +23,8 @@ public class ForemanSlot : MonoBehaviour
     public Sprite recoveryImage;
     void Awake()
     {
-        // The random name is the key used by UpdateTooltip.
-        actyImage.name = CustomFunx.GetRandomNumber(9581, 9583).ToString();
+        // The name is the key used by UpdateTooltip.
+        actyImage.name = "ForemanSlotActy" + GetInstanceID().ToString();
         // GetComponentsInChildren includes the queueBox's own Image if it has one, and that image
         // then counts as the first pip.
         queueImage = queueBox.GetComponentsInChildren<Image>();
