@@ -23,8 +23,8 @@ public class ForemanTrainingBox : MonoBehaviour
     float learnSpeed;
     public void Awake()
     {
-        // The random name is the key for this box's tooltip.
-        tooltipImage.name = CustomFunx.GetRandomNumber(111, 112).ToString();
+        // The unique name is the key for this box's tooltip.
+        tooltipImage.name = tooltipImage.GetInstanceID().ToString();
     }
     public void AddTraining(float learnSpeed)
     {
