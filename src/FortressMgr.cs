@@ -749,7 +749,8 @@ public class FortressMgr : MonoBehaviour
         constrForemanImage.sprite = Resources.Load<Sprite>("Icons/Foremen/foreman" + selectedForeman.id);
         GM.tooltipPopup.tooltips[constrForemanImage.name] = "Build this with " + selectedForeman.GetData().name + "\n\nClick this image to change which foreman to build this with";
         // The foreman's efficiency changes both cost and time, so the selected upgrade is redrawn.
-        UpdateUpgradeCosts(currentSelectedUpgrade);
+        if (currentSelectedUpgrade < 5)
+            UpdateUpgradeCosts(currentSelectedUpgrade);
     }
 
     /// <summary>
@@ -893,8 +894,8 @@ public class FortressMgr : MonoBehaviour
     /// Fills the cost boxes and returns whether every cost can be paid. Efficiency depends on the
     /// mode: new build for an unbuilt building, renovate for upgrade 5, otherwise upgrade. It is
     /// then multiplied by the foreman's upgrade 1. Resource costs are divided by the type-adjusted
-    /// efficiency and rounded up. Item counts are divided by efficiency and rounded to the nearest
-    /// whole, with a minimum of 1.
+    /// efficiency and rounded up. Item counts are divided by efficiency and also rounded up, with a
+    /// minimum of 1.
     /// </summary>
     public bool DisplayResourceCostBoxes(UpgradeCost upgradeCost, BuildingUpgrade upgrade)
     {
@@ -948,9 +949,9 @@ public class FortressMgr : MonoBehaviour
             upgradeCostBoxes[startNum].gameObject.SetActive(true);
 
             Item tempItem = new Item(item.id, item.quantity);
-            // Convert.ToInt32 rounds half to even, so 5 items at 2x efficiency show as 2, while
-            // SpendResourcesAndItemsOnBuilding rounds up and takes 3.
-            tempItem.quantity = System.Convert.ToInt32(tempItem.quantity / concurrentBonus);
+            // Rounded up as in SpendResourcesAndItemsOnBuilding, so 5 items at 2x efficiency show
+            // as 3 and take 3.
+            tempItem.quantity = System.Convert.ToInt32(System.Math.Ceiling(tempItem.quantity / concurrentBonus));
             if (tempItem.quantity < 1)
             {
                 tempItem.quantity = 1;
@@ -1282,9 +1283,12 @@ public class FortressMgr : MonoBehaviour
                         else if (upgrade.level == 9)
                         {
                             Artifact a = GM.player.artifactory.UnlockNextArtifact();
-                            // Unlike the artifactory branch, this has no null check on the
-                            // artifact found.
-                            otherUnlocks = "You unlocked the new artifact, " + a.GetData().name + "!  " + RandGen.GetExclamation();
+                            // As in the artifactory branch, nothing is announced when no artifact
+                            // is found.
+                            if (a != null)
+                            {
+                                otherUnlocks = "You unlocked the new artifact, " + a.GetData().name + "!  " + RandGen.GetExclamation();
+                            }
                         }
                         else if (upgrade.level == 10)
                         {
@@ -3151,7 +3155,7 @@ public class FortressMgr : MonoBehaviour
             upgradeButtonText.text = "Build with " + selectedForeman.GetData().name;
             GM.tooltipPopup.tooltips[upgradeButton.name] = "";
         }
-        else if (selectedForeman.foremanMode != ForemanMode.Training && inQueue < 0 && affordable && selectedForeman.HasQueueAvailable(GM))
+        else if (selectedForeman.foremanMode != ForemanMode.Training && inQueue < 0 && affordable && spaceAvailable && selectedForeman.HasQueueAvailable(GM))
         {
             upgradeButton.interactable = true;
             upgradeButtonText.text = "Add to " + selectedForeman.GetData().name + "'s Queue";

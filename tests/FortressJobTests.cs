@@ -77,7 +77,13 @@ public class FortressJobTests
         scene.Click("FortressMgr.ConstructButtonPressed");
         OpenPanel(scene, 13);
         Assert.Contains("upgradeButtonText: Build with Marge", scene.Show("FortressMgr"));
+        fortress.fortressSpaceUsed += 1000;
+        scene.Click("FortressMgr.UpdateBuildingSpace");
         scene.Click("FortressMgr.ChangeSelectedForeman");
+        Assert.Contains("upgradeButtonText: Can't Build!", scene.Show("FortressMgr"));
+        fortress.fortressSpaceUsed -= 1000;
+        scene.Click("FortressMgr.UpdateBuildingSpace");
+        scene.Click("FortressMgr.UpdateUpgradeCosts", "-1");
         Assert.Contains("upgradeButtonText: Add to Gus's Queue", scene.Show("FortressMgr"));
         scene.Click("FortressMgr.ConstructButtonPressed");
         Assert.Single(fortress.GetForeman(0).queuedBuilds);
