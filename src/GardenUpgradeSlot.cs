@@ -31,8 +31,8 @@ public class GardenUpgradeSlot : MonoBehaviour {
 	{
 		// The names become tooltip keys in GM.tooltipPopup.tooltips, so the two images need
 		// distinct names for their texts to stay apart.
-		tipImage.name = CustomFunx.GetRandomNumber(44, 45).ToString();
-		upgradeModImage.name = CustomFunx.GetRandomNumber(45, 46).ToString();
+		tipImage.name = tipImage.GetInstanceID().ToString();
+		upgradeModImage.name = upgradeModImage.GetInstanceID().ToString();
 	}
 	public GameObject GenerateEffectPrefab()
 	{
@@ -226,6 +226,42 @@ public class GardenUpgradeSlot : MonoBehaviour {
 			GM.player.SpendResource(cost.type, cost.amount);
 			gardenUpgrade.LevelUp();
 			levelCounter++;
+
+			//Unlocks or other special behaviors
+			switch (data.id) {
+				case 15:
+					Artifact artifactFound = GM.player.artifactory.UnlockNextArtifact(0);
+					if (artifactFound != null)
+					{
+						GM.PopUpBox("Artifact Discovered", "That troll just crapped out a new artifact, " + artifactFound.GetData().name + "!  Go check it out at the Artifactory!", 3, Feature.artifacts, "Icons/Artifacts/" + artifactFound.id.ToString());
+					}
+					break;
+				case 83:
+					Book bookFound = GM.player.library.UnlockNextBook(GM, 0, true);
+					if (bookFound != null)
+					{
+						GM.PopUpBox("Book Discovered", "That troll just crapped out a new book, " + bookFound.GetData().name + "!  Go check it out at the Library!", 3, Feature.library, "Icons/Library/" + bookFound.GetData().id.ToString());
+					}
+					break;
+				case 270:
+					TrainingItem itemFound = GM.player.dojo.UnlockNextTrainingItem(GM, true);
+					GM.PopUpBox("Training Item Discovered", "That troll just baked up a new training item, " + itemFound.GetData().name + "!  Go check it out at the DoughJough!", 3, Feature.dojo, "Icons/UI/Dojo/" + itemFound.GetData().id);
+					break;
+			}
+		}
+
+		if (levelCounter > 0)
+		{
+			switch (data.id) {
+				case 20:
+				case 32:
+				case 91:
+				case 100:
+				case 120:
+				case 290:
+					GM.heroMgr.UpdateAllHeroStats();
+					break;
+			}
 		}
 		GM.UpdateFeatureBonuses(CustomFunx.GetRequiredFeatureUpdate(data.upgradeType));
 		

@@ -166,6 +166,10 @@ public class GardenTests
         Assert.Equal("Training Item Discovered", scene.GM.popUpBoxTitle.text);
         Assert.Single(scene.GM.player.dojo.trainingItems);
         Assert.Single(scene.GM.player.artifactory.artifacts);
+        scene.Click("player.GainResource", "garden2", "60000");
+        scene.Click("GardenMgr.upgradeSlots[" + TrollSlot(15) + "].UpgradeMax");
+        Assert.Equal(3, scene.GM.player.garden.GetTrollUpgrade(15).level);
+        Assert.Equal(3, scene.GM.player.artifactory.artifacts.Count);
     }
 
     [Fact]
