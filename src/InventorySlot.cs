@@ -56,7 +56,7 @@ public class InventorySlot : MonoBehaviour
     public void Awake()
     {
         if (tooltipImage != null)
-            tooltipImage.gameObject.name = CustomFunx.GetRandomNumber(0, 100).ToString();
+            tooltipImage.gameObject.name = tooltipImage.gameObject.GetInstanceID().ToString();
     }
 
     public void AddEnemy(EnemyData data)
