@@ -1213,6 +1213,8 @@ public class MapSelectionManager : MonoBehaviour
                 switch (item.type)
                 {
                     case ItemType.equipment:
+                        if (equipCounter >= equipmentFoundBoxes.Length)
+                            break;
                         equipmentFoundBoxes[equipCounter].gameObject.SetActive(true);
                         // Equipment chances are divided by 40 here and in the map-table loop
                         // below, so the shown chance is one fortieth of the raw product. Item and
@@ -1221,12 +1223,16 @@ public class MapSelectionManager : MonoBehaviour
                         equipCounter++;
                         break;
                     case ItemType.item:
+                        if (itemCounter >= itemsFoundBoxes.Length)
+                            break;
                         itemsFoundBoxes[itemCounter].gameObject.SetActive(true);
                         itemsFoundBoxes[itemCounter].AddMapDrop(new ItemData(drop.itemID), (drop.dropChance * itemChanceBonus) * selectedMap.GetData().GetMilestoneValue(ExploreMilestoneType.dropChanceItem, selectedMap.explore), true);
                         itemCounter++;
                         break;
 
                     case ItemType.material:
+                        if (matCounter >= materialsFoundBoxes.Length)
+                            break;
                         materialsFoundBoxes[matCounter].gameObject.SetActive(true);
                         materialsFoundBoxes[matCounter].AddMapDrop(new ItemData(drop.itemID), (drop.dropChance * matChanceBonus) * selectedMap.GetData().GetMilestoneValue(ExploreMilestoneType.dropChanceMat, selectedMap.explore), true);
                         matCounter++;
@@ -1263,10 +1269,12 @@ public class MapSelectionManager : MonoBehaviour
         {
             itemsFoundBoxes[itemCounter].gameObject.SetActive(false);
         }
-        // This loop has no capacity check, so the material slots must outnumber all material drops
-        // from encounters plus this table. The equipment and item loops above do check.
+        // Like the equipment and item loops above, this loop stops once the material slots are full.
         foreach (Drop drop in selectedMap.GetMatDropTable().drops.ToList())
         {
+            if (matCounter >= materialsFoundBoxes.Length)
+                break;
+
             materialsFoundBoxes[matCounter].gameObject.SetActive(true);
             materialsFoundBoxes[matCounter].AddMapDrop(new ItemData(drop.itemID), (drop.dropChance * matChanceBonus) * selectedMap.GetData().GetMilestoneValue(ExploreMilestoneType.dropChanceMat, selectedMap.explore), false);
             matCounter++;
