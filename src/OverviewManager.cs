@@ -59,7 +59,7 @@ private void Awake()
         featureBoxes = featureBoxesContainer.GetComponentsInChildren<FeatureAlertBox>();
         // Slot i of this array is page id i in ShowAtPage, so the grid's child order sets which
         // page each image stands for.
-        atPageItem = atGridContainer.GetComponentsInChildren<Image>();
+        atPageItem = atGridContainer.GetComponentsInChildren<Image>(true);
 
         // Turn them all on, so the script can see them
         atPagePanel.gameObject.SetActive(true);
