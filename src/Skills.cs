@@ -399,7 +399,10 @@ public class ElementalProperty
             {
                 this.value = (float)value;
             }
-            this.value += (float)value;
+            else
+            {
+                this.value += (float)value;
+            }
         }
     }
     /// <summary>
