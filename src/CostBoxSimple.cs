@@ -18,8 +18,8 @@ public class CostBoxSimple : MonoBehaviour
 
     void Awake()
     {
-        // The random name is the key of this box's tooltip.
-        costImage.name = CustomFunx.GetRandomNumber(9800, 9900).ToString();
+        // The unique name is the key of this box's tooltip.
+        costImage.name = costImage.GetInstanceID().ToString();
     }
 
     public bool AddResourceCost(Resource cost)

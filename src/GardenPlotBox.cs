@@ -24,7 +24,7 @@ public class GardenPlotBox : MonoBehaviour
     public bool isOpen;
     public void Awake()
     {
-        alertImage.gameObject.name = CustomFunx.GetRandomNumber(749, 751).ToString();
+        alertImage.gameObject.name = alertImage.gameObject.GetInstanceID().ToString();
         buttonPanel.gameObject.SetActive(true);
         // The panel is activated first so TabSwitcher can set it to hidden from a known state.
         GM.TabSwitcher(buttonPanel, false, true);

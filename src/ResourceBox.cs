@@ -18,8 +18,8 @@ public class ResourceBox : MonoBehaviour
 
     void Awake()
     {
-        // The random name is the key of this box's tooltip.
-        resourceImage.name = CustomFunx.GetRandomNumber(9700, 9800).ToString();
+        // The unique name is the key of this box's tooltip.
+        resourceImage.name = resourceImage.GetInstanceID().ToString();
     }
 
     public void AssignResource(Resource res, float interval, bool showAlways)

@@ -35,7 +35,7 @@ public class StoreSellSlot : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        tooltipImage.gameObject.name = CustomFunx.GetRandomNumber(0, 100).ToString();
+        tooltipImage.gameObject.name = tooltipImage.gameObject.GetInstanceID().ToString();
     }
 
     /// <summary>
