@@ -232,7 +232,7 @@ public class DiverUpgradeData
 
             case 1020:
                 // Hub for the blacksmith and fusion branch: 1021 through 1026 and lock 1990 all
-                // hang off this node at level 2 or 3.
+                // hang off this node at level 3 (1025 at level 5).
                 return new DiverUpgradeData() { id = id, upgradeType = GlobalModTypes.blacksmithAllCosts, modType = ModType.mult, name = "Broke Blacksmithing", desc = "2% discount for all blacksmith activities", valuePerLevel = .02f, maxLevel = 25, baseCost = 5, costIncPerLevel = 5, unlockNodeRequired = new List<int>() { 1010 }, unlockLevelsRequired = new List<int>() { 2 } };
 
             case 1021:

@@ -20,9 +20,9 @@ public class DojoHeroSlot : MonoBehaviour
 	private void Awake()
 	{
 		// Generated names act as tooltip dictionary keys, so each image needs its own name.
-		heroImage.name = heroImage.GetInstanceID().ToString();   // 434 edits
-		activityImage.name = activityImage.GetInstanceID().ToString();   // 435 edits
-		currentTrainingImage.name = currentTrainingImage.GetInstanceID().ToString();  // 436 edits
+		heroImage.name = heroImage.GetInstanceID().ToString();
+		activityImage.name = activityImage.GetInstanceID().ToString();
+		currentTrainingImage.name = currentTrainingImage.GetInstanceID().ToString();
 	}
 
 
@@ -63,7 +63,7 @@ public class DojoHeroSlot : MonoBehaviour
 		}
 		else
 		{
-			// it is trained, research image
+			// it is training: the training item's image
 			currentTrainingImage.sprite = Resources.Load<Sprite>("Icons/UI/Dojo/" + currentTraining.id.ToString());
 			TrainingItemData data = TrainingItemData.GetTrainingItemData(currentTraining.id);
 			GM.tooltipPopup.tooltips[currentTrainingImage.name] = data.name;

@@ -236,9 +236,9 @@ public partial class DungeonEvent
                     surpriseTime = (float)CustomFunx.GetRandomNumber(1.25, 1.45), ambushTime = (float)CustomFunx.GetRandomNumber(1.45, 1.75), enemyStrength = new List<double>() { 1f, 1.02f, 1.1f }, successChance = 0.5f, failChance = 0.6f, statCheck = Stats.intelligence
                 });
 
-                // Picked once before any choice is built, because the same hero's name is baked
-                // into the strings of this choice and of the sneak choice that follows. Picking
-                // again would name two different heroes within one event.
+                // Picked once, before the choices that name the hero are built, because its name
+                // is baked into the strings of this choice and of the sneak choice that follows.
+                // Picking again would name two different heroes within one event.
                 hero = GM.adventureMgr.adventureParty.RandomPartyHero(false, false);  
                 choices.Add(new DungeonChoice()
                 {

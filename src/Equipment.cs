@@ -60,9 +60,6 @@ public class Equipment : Item
     }
 
     /// <summary>
-    /// Worth in mullets: the catalogue's base value raised by rarity, times the equipment level.
-    /// </summary>
-    /// <summary>
     /// A new piece found or made (from source) at that level: it starts common and each roll
     /// under 20% (times the equipment rarity bonus) makes it one rarity better, up to awesome.
     /// </summary>
@@ -75,6 +72,9 @@ public class Equipment : Item
         RollStats(GM);
     }
 
+    /// <summary>
+    /// Worth in mullets: the catalogue's base value raised by rarity, times the equipment level.
+    /// </summary>
     public double GetValue()
     {
         return GetData().baseValue * CustomFunx.GetEquipStatPropRarityMod(rarity) * level;

@@ -2349,7 +2349,7 @@ public class FortressMgr : MonoBehaviour
                 GM.tooltipPopup.tooltips[upgradeEffectImage[i].name] = "";
             }
 
-            if (selectedBuildingData.buildingType == BuildingType.Producer)//hides 3rd and 4th box for first 4 buildings
+            if (selectedBuildingData.buildingType == BuildingType.Producer)//hides 3rd and 4th box for producers
             {
                 upgradeEffectImage[2].color = Color.clear;
                 upgradeEffectText[2].text = "Produceable resources";
@@ -3518,7 +3518,7 @@ public class FortressMgr : MonoBehaviour
 
                     // Upgrade 4 selected before renovation level 5 is treated as the renovation
                     // slot.
-                    if ((selectedBuilding.GetBuildingUpgrade(5).level < 5 && upgradeID == 4))//if it can no longer renovate, set to default "5th slot"
+                    if ((selectedBuilding.GetBuildingUpgrade(5).level < 5 && upgradeID == 4))
                     {
                         upgradeID = 5;
                     }
@@ -3680,7 +3680,7 @@ public class FortressMgr : MonoBehaviour
             {
                 // Until renovation reaches level 5, button 4 stands for renovation (id 5), so id 4
                 // is mapped to 5.
-                if ((selectedBuilding.GetBuildingUpgrade(5).level < 5 && upgradeID == 4))//if it can no longer renovate, set to default "5th slot"
+                if ((selectedBuilding.GetBuildingUpgrade(5).level < 5 && upgradeID == 4))
                 {
                     upgradeID = 5;
                 }

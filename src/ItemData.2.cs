@@ -207,7 +207,6 @@ public partial class ItemData
             // unscaled modifiers of 1, so the values shown are the base values.
             if (combatEffects[0].effectType == CombatEffectType.inflictStatus)
             {
-                // Only the header is written when the first effect is not inflictStatus.
                 tip.Append("Every ").Append(DisplayConversions.FormatTime_D_H_M_S(baseTriggerTime, 2)).Append(" ").Append(GenerateEffectText(1, 1));
             }
         }

@@ -33,8 +33,8 @@ public class OverviewManager: MonoBehaviour
     public CanvasGroup overviewBox;
     public TMP_Text overviewTextbox;
     public TMP_Text overviewTextboxHeader;
-    public TMP_Text ATfragmentText;             // For atPageTotalText
-    public TMP_Text DoDText;                    // For DoDtotalText
+    public TMP_Text ATfragmentText;
+    public TMP_Text DoDText;
 
     [Header("AT Page Panel")]
     public CanvasGroup atPagePanel;

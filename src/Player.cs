@@ -213,7 +213,7 @@ public class Player
         return bonus;
     }
 
-    // The armory, the bazaar and the beastiary (issue 9).
+    // The armory, the bazaar and the beastiary.
     public Armorer armorer = new Armorer();
     public Bazaar bazaar = new Bazaar();
     public List<BeastiaryEntry> beastiary = new List<BeastiaryEntry>();

@@ -132,6 +132,7 @@ public class PortalMaster : MonoBehaviour
         // Just take the preddefined amts and floats for the min and maximum values
 
         // Level 01 is available
+        // Levels outside 3 to 15 leave nextMapReq and the slider from the earlier call.
         switch (level)
         {
             // Level is the world number beyond #1, so level 2 is the site of world #2
@@ -166,7 +167,6 @@ public class PortalMaster : MonoBehaviour
                 break;
             case 10: // Level 10 "world 10" - 10000 - 5000
                 nextMapReq = 10000; nextWorldSlider.maxValue = 5000f;
-                // Levels outside 3 to 15 leave nextMapReq and the slider from the earlier call.
                 nextWorldSlider.value = alltimeKnowledge - 5000f;
                 break;
             case 11: // Level 11 "world 11" - 25000 - 15000

@@ -54,7 +54,7 @@ public class CombatTests
     }
 
     /// <summary>
-    /// The hero's turn comes now and the scene runs on for seconds more.
+    /// The character's turn comes now and the scene runs on for seconds more.
     /// </summary>
     static void Act(Scene scene, Character c, double seconds = 0.02)
     {
