@@ -1006,7 +1006,7 @@ public class BazaarMgr : MonoBehaviour
 
         Item emblemCost;
         Item emblemGain;
-        double itemCost;
+        double creditCost;
 
         // Button indexes 0 to 8 trade up from emblem 10000+i to 10001+i. Indexes 9 to 17 trade
         // down, so with b as the button index the cost emblem is 9992+b and the gained emblem is
@@ -1018,7 +1018,7 @@ public class BazaarMgr : MonoBehaviour
             int emblemCount = GM.player.bazaar.GetEmblemExchangeRate((Rarity)whichButton-9, false);
             emblemCost = new Item(9992 + whichButton, 1);
             emblemGain = new Item(9991 + whichButton, emblemCount);
-            itemCost = GetEmblemExchangeCost((Rarity)whichButton-9, false);
+            creditCost = GetEmblemExchangeCost((Rarity)whichButton-9, false);
 
         }
         else
@@ -1028,14 +1028,14 @@ public class BazaarMgr : MonoBehaviour
             int emblemCount = GM.player.bazaar.GetEmblemExchangeRate((Rarity)whichButton+1, true);
             emblemCost = new Item(10000 + whichButton, emblemCount);
             emblemGain = new Item(10001 + whichButton, 1);
-            itemCost = GetEmblemExchangeCost((Rarity)whichButton + 1, true);
+            creditCost = GetEmblemExchangeCost((Rarity)whichButton + 1, true);
 
         }
-        Resource itemCostResource = new Resource(ResourceType.marketCredits, itemCost);
+        Resource creditCostResource = new Resource(ResourceType.marketCredits, creditCost);
 
         // Both the source emblems and the credit fee must be affordable before anything is spent.
         // The inventory-room check below can still abort after this test.
-        if (GM.player.CanAffordItem(emblemCost, GM, 1) && GM.player.CanAffordResource(itemCostResource))
+        if (GM.player.CanAffordItem(emblemCost, GM, 1) && GM.player.CanAffordResource(creditCostResource))
         {
 
             CalculateInventorySpaceAvailable(emblemGain.id);
@@ -1055,7 +1055,7 @@ public class BazaarMgr : MonoBehaviour
             }
 
             UpdateFeatureXpBar();
-            GM.player.SpendResource(ResourceType.marketCredits, itemCost);
+            GM.player.SpendResource(ResourceType.marketCredits, creditCost);
             GM.inventoryMgr.Destroy(emblemCost.id, emblemCost.quantity, Feature.bazaar);
             GM.inventoryMgr.GainItem(emblemGain, false, Feature.bazaar);
             GM.player.inv.GetItemMetrics(emblemGain.id).UpdateMetric(MetricType.traded, 1);
@@ -1206,7 +1206,7 @@ public class BazaarMgr : MonoBehaviour
         int cost;
         Item emblemCost;
         Item emblemGain;
-        double materialCost;
+        double creditCost;
 
         #region Upward 0
 
@@ -1218,9 +1218,9 @@ public class BazaarMgr : MonoBehaviour
         emblemGain = new Item(10001, 1);
         convertUpToEmblem[0].AddItem(emblemGain);
 
-        materialCost = GetEmblemExchangeCost(Rarity.common, true);
-        convertUpCostText[0].text = materialCost.ToString("n0");
-        EnableEmblemButton(emblemCost, convertUpFromEmblem[0], materialCost, marketplaceCredits.amount, convertUpButton[0]);
+        creditCost = GetEmblemExchangeCost(Rarity.common, true);
+        convertUpCostText[0].text = creditCost.ToString("n0");
+        EnableEmblemButton(emblemCost, convertUpFromEmblem[0], creditCost, marketplaceCredits.amount, convertUpButton[0]);
         #endregion
 
         #region Downward 0
@@ -1233,11 +1233,11 @@ public class BazaarMgr : MonoBehaviour
         // This reuses emblemGain from the upward block just above, so each downward row takes the
         // emblem that the matching upward row produces. The upward block must keep running first.
         convertDownFromEmblem[0].AddItem(emblemGain);
-        materialCost = GetEmblemExchangeCost(Rarity.crappy, false);
-        convertDownCostText[0].text = materialCost.ToString("n0");
+        creditCost = GetEmblemExchangeCost(Rarity.crappy, false);
+        convertDownCostText[0].text = creditCost.ToString("n0");
         // The downward affordability test is against the single emblem being broken down, not
         // against the stack that is produced.
-        EnableEmblemButton(emblemGain, convertDownFromEmblem[0], materialCost, marketplaceCredits.amount, convertDownButton[0]);
+        EnableEmblemButton(emblemGain, convertDownFromEmblem[0], creditCost, marketplaceCredits.amount, convertDownButton[0]);
         #endregion
 
         #region Upward 1
@@ -1252,9 +1252,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10002, 1);
             convertUpToEmblem[1].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.uncommon, true);
-            convertUpCostText[1].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[1], materialCost, marketplaceCredits.amount, convertUpButton[1]);
+            creditCost = GetEmblemExchangeCost(Rarity.uncommon, true);
+            convertUpCostText[1].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[1], creditCost, marketplaceCredits.amount, convertUpButton[1]);
         }
         else
         { return; }
@@ -1269,9 +1269,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[1].AddItem(emblemCost);
 
             convertDownFromEmblem[1].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.common, false);
-            convertDownCostText[1].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[1], materialCost, marketplaceCredits.amount, convertDownButton[1]);
+            creditCost = GetEmblemExchangeCost(Rarity.common, false);
+            convertDownCostText[1].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[1], creditCost, marketplaceCredits.amount, convertDownButton[1]);
         }
         else
         { return; }
@@ -1289,9 +1289,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10003, 1);
             convertUpToEmblem[2].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.rare, true);
-            convertUpCostText[2].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[2], materialCost, marketplaceCredits.amount, convertUpButton[2]);
+            creditCost = GetEmblemExchangeCost(Rarity.rare, true);
+            convertUpCostText[2].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[2], creditCost, marketplaceCredits.amount, convertUpButton[2]);
         }
         else
         { return; }
@@ -1306,9 +1306,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[2].AddItem(emblemCost);
 
             convertDownFromEmblem[2].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.uncommon, false);
-            convertDownCostText[2].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[2], materialCost, marketplaceCredits.amount, convertDownButton[2]);
+            creditCost = GetEmblemExchangeCost(Rarity.uncommon, false);
+            convertDownCostText[2].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[2], creditCost, marketplaceCredits.amount, convertDownButton[2]);
         }
         else
         { return; }
@@ -1326,9 +1326,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10004, 1);
             convertUpToEmblem[3].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.uber, true);
-            convertUpCostText[3].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[3], materialCost, marketplaceCredits.amount, convertUpButton[3]);
+            creditCost = GetEmblemExchangeCost(Rarity.uber, true);
+            convertUpCostText[3].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[3], creditCost, marketplaceCredits.amount, convertUpButton[3]);
         }
         else
         { return; }
@@ -1343,9 +1343,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[3].AddItem(emblemCost);
 
             convertDownFromEmblem[3].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.rare, false);
-            convertDownCostText[3].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[3], materialCost, marketplaceCredits.amount, convertDownButton[3]);
+            creditCost = GetEmblemExchangeCost(Rarity.rare, false);
+            convertDownCostText[3].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[3], creditCost, marketplaceCredits.amount, convertDownButton[3]);
         }
         else
         { return; }
@@ -1363,9 +1363,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10005, 1);
             convertUpToEmblem[4].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.epic, true);
-            convertUpCostText[4].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[4], materialCost, marketplaceCredits.amount, convertUpButton[4]);
+            creditCost = GetEmblemExchangeCost(Rarity.epic, true);
+            convertUpCostText[4].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[4], creditCost, marketplaceCredits.amount, convertUpButton[4]);
         }
         else
         { return; }
@@ -1380,9 +1380,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[4].AddItem(emblemCost);
 
             convertDownFromEmblem[4].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.uber, false);
-            convertDownCostText[4].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[4], materialCost, marketplaceCredits.amount, convertDownButton[4]);
+            creditCost = GetEmblemExchangeCost(Rarity.uber, false);
+            convertDownCostText[4].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[4], creditCost, marketplaceCredits.amount, convertDownButton[4]);
         }
         else
         { return; }
@@ -1400,9 +1400,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10006, 1);
             convertUpToEmblem[5].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.legendary, true);
-            convertUpCostText[5].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[5], materialCost, marketplaceCredits.amount, convertUpButton[5]);
+            creditCost = GetEmblemExchangeCost(Rarity.legendary, true);
+            convertUpCostText[5].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[5], creditCost, marketplaceCredits.amount, convertUpButton[5]);
         }
         else
         { return; }
@@ -1417,9 +1417,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[5].AddItem(emblemCost);
 
             convertDownFromEmblem[5].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.epic, false);
-            convertDownCostText[5].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[5], materialCost, marketplaceCredits.amount, convertDownButton[5]);
+            creditCost = GetEmblemExchangeCost(Rarity.epic, false);
+            convertDownCostText[5].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[5], creditCost, marketplaceCredits.amount, convertDownButton[5]);
         }
         else
         { return; }
@@ -1436,9 +1436,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10007, 1);
             convertUpToEmblem[6].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.mythic, true);
-            convertUpCostText[6].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[6], materialCost, marketplaceCredits.amount, convertUpButton[6]);
+            creditCost = GetEmblemExchangeCost(Rarity.mythic, true);
+            convertUpCostText[6].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[6], creditCost, marketplaceCredits.amount, convertUpButton[6]);
         }
         else
         { return; }
@@ -1453,9 +1453,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[6].AddItem(emblemCost);
 
             convertDownFromEmblem[6].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.legendary, false);
-            convertDownCostText[6].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[6], materialCost, marketplaceCredits.amount, convertDownButton[6]);
+            creditCost = GetEmblemExchangeCost(Rarity.legendary, false);
+            convertDownCostText[6].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[6], creditCost, marketplaceCredits.amount, convertDownButton[6]);
         }
         #endregion
 
@@ -1470,9 +1470,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10008, 1);
             convertUpToEmblem[7].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.divine, true);
-            convertUpCostText[7].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[7], materialCost, marketplaceCredits.amount, convertUpButton[7]);
+            creditCost = GetEmblemExchangeCost(Rarity.divine, true);
+            convertUpCostText[7].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[7], creditCost, marketplaceCredits.amount, convertUpButton[7]);
         }
         else
         { return; }
@@ -1487,9 +1487,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[7].AddItem(emblemCost);
 
             convertDownFromEmblem[7].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.mythic, false);
-            convertDownCostText[7].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[7], materialCost, marketplaceCredits.amount, convertDownButton[7]);
+            creditCost = GetEmblemExchangeCost(Rarity.mythic, false);
+            convertDownCostText[7].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[7], creditCost, marketplaceCredits.amount, convertDownButton[7]);
         }
         #endregion
 
@@ -1504,9 +1504,9 @@ public class BazaarMgr : MonoBehaviour
             emblemGain = new Item(10009, 1);
             convertUpToEmblem[8].AddItem(emblemGain);
 
-            materialCost = GetEmblemExchangeCost(Rarity.awesome, true);
-            convertUpCostText[8].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemCost, convertUpFromEmblem[8], materialCost, marketplaceCredits.amount, convertUpButton[8]);
+            creditCost = GetEmblemExchangeCost(Rarity.awesome, true);
+            convertUpCostText[8].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemCost, convertUpFromEmblem[8], creditCost, marketplaceCredits.amount, convertUpButton[8]);
         }
         else
         { return; }
@@ -1521,9 +1521,9 @@ public class BazaarMgr : MonoBehaviour
             convertDownToEmblem[8].AddItem(emblemCost);
 
             convertDownFromEmblem[8].AddItem(emblemGain);
-            materialCost = GetEmblemExchangeCost(Rarity.divine, false);
-            convertDownCostText[8].text = materialCost.ToString("n0");
-            EnableEmblemButton(emblemGain, convertDownFromEmblem[8], materialCost, marketplaceCredits.amount, convertDownButton[8]);
+            creditCost = GetEmblemExchangeCost(Rarity.divine, false);
+            convertDownCostText[8].text = creditCost.ToString("n0");
+            EnableEmblemButton(emblemGain, convertDownFromEmblem[8], creditCost, marketplaceCredits.amount, convertDownButton[8]);
         }
         #endregion
     }

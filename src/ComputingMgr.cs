@@ -241,15 +241,15 @@ public class ComputingMgr : MonoBehaviour
 
     /// <summary>
     /// The effects' flat amounts of that type and sign (0 for either), each times its part's
-    /// Strength unless given is false, then times the type's multipliers.
+    /// Strength unless applyStrength is false, then times the type's multipliers.
     /// </summary>
-    double Sum(List<ComponentEffect> effects, ComponentType type, int sign, bool given = true)
+    double Sum(List<ComponentEffect> effects, ComponentType type, int sign, bool applyStrength = true)
     {
         double sum = 0;
         foreach (ComponentEffect effect in effects)
         {
             if (effect.effectType == type && effect.modType == ModType.flat && Math.Sign(effect.amount) * sign >= 0)
-                sum += effect.amount * (given ? Strength(effect.sourceID) : 1);
+                sum += effect.amount * (applyStrength ? Strength(effect.sourceID) : 1);
         }
         foreach (ComponentEffect effect in effects)
         {

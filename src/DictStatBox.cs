@@ -175,10 +175,10 @@ public class DictStatBox : MonoBehaviour
 
 
 		highStatValue = "??";
-		double equipMod2 = Math.Sqrt(CustomFunx.GetEquipStatPropRarityMod(rarity));
+		double rarityModRoot = Math.Sqrt(CustomFunx.GetEquipStatPropRarityMod(rarity));
 
 		// Rarity is damped by a square root. A rarity mod of 4 gives highMod 1 + 0.25*2 = 1.5.
-		double highMod = 1 + (.25 * equipMod2);
+		double highMod = 1 + (.25 * rarityModRoot);
 
 		if (percent > id * 6)
 		{

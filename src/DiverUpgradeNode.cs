@@ -397,9 +397,9 @@ public class DiverUpgradeNode : MonoBehaviour
 
 				case 3024: // Combat Research Lab
 					GM.player.researchLab.UnlockResearch(403, GM, true);
-					ResearchData data2 = new ResearchData(403);
+					ResearchData combatResearch = new ResearchData(403);
 
-					GM.PopUpBox("Project Discovered", "That Diver Upgrade unlocked a new research project, " + data2.name + "!", 3, Feature.research, "", data2.icon);
+					GM.PopUpBox("Project Discovered", "That Diver Upgrade unlocked a new research project, " + combatResearch.name + "!", 3, Feature.research, "", combatResearch.icon);
 					break;
 
 				case 3025: // Unlock and start Chronomancer

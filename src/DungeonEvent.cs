@@ -14,7 +14,7 @@ public partial class DungeonEvent
     {
         List<DungeonChoice> choices = new List<DungeonChoice>();
         Hero hero;
-        double randomSkillMod;
+        double haggleDiscount;
         switch (type)
         {
             case DungeonEventType.bridgeCrossing:
@@ -274,7 +274,7 @@ public partial class DungeonEvent
                 // Rolled once per call and shared by the haggle choice's text and its price
                 // multiplier, so the shown percentage always matches the discount applied. For
                 // example, a roll of 0.25 shows a 25% reduction and sets auxValue to 0.75.
-                randomSkillMod = CustomFunx.GetRandomNumber(0.1, 0.4);
+                haggleDiscount = CustomFunx.GetRandomNumber(0.1, 0.4);
                 choices.Add(new DungeonChoice()
                 {
                     choiceDesc = new List<string>() { "Calmly explain to this dude why you're not in the market for new equipment right now.  Make sure he knows it is not him, it's you.", "Let the vendor know that, while the thing looks shiny and nice, you're a little busy trying to clear this dungeon and don't have time to haggle" } ,
@@ -302,11 +302,11 @@ public partial class DungeonEvent
                 choices.Add(new DungeonChoice()
                 {
                     choiceDesc = new List<string>() { "Try to haggle with this dude and get that item for cheaper, but if not, buy it anyway" , "That price seems a tad high, try to get him to lower it a bit" } ,
-                    successResultDesc = new List<string>() { "Your negotiation skills are up to snuff and you talk him down " + DisplayConversions.Percentage(randomSkillMod, 0)+".  Good job." ,"In order to get you to shut up and buy the thing, the dude lowered the price " + DisplayConversions.Percentage(randomSkillMod,0) + ".  Being annying works!." } ,
+                    successResultDesc = new List<string>() { "Your negotiation skills are up to snuff and you talk him down " + DisplayConversions.Percentage(haggleDiscount, 0)+".  Good job." ,"In order to get you to shut up and buy the thing, the dude lowered the price " + DisplayConversions.Percentage(haggleDiscount,0) + ".  Being annying works!." } ,
                     neutralResultDesc = new List<string>() { "The trader wouldn't budge, so you buy it for the original price.  It was worth a shot." , "The trader says the price is firm, just like... uh, nevermind.  You buy it for full price and move along." } ,
                     failResultDesc = new List<string>() { "The trader is offended you would try such a thing when he is already offering such a good deal.  He storms off in a huff and is eaten by a miniboss nearby which you now get to fight.  Awesome." , "The trader is annoying by your pestering.  He calls his bodyguard to intimidate you, but instead it eats him, the equipment, and now is coming for you!" } ,
                     posConsequence = new List<Consequences>() { Consequences.payCheaperToll, Consequences.getItem }, neutralConsequence = new List<Consequences>() { Consequences.payToll, Consequences.getItem }, negConsequence = new List<Consequences>() { Consequences.miniboss,  Consequences.voidItem, Consequences.voidCost },
-                    enemyStrength = new List<double>() { 1f, 1f, 1.2f }, failChance = .4f, successChance = .55f, auxValue= 1f- randomSkillMod, statCheck = Stats.mulletude });
+                    enemyStrength = new List<double>() { 1f, 1f, 1.2f }, failChance = .4f, successChance = .55f, auxValue= 1f- haggleDiscount, statCheck = Stats.mulletude });
 
                 choices.Add(new DungeonChoice()
                 {

@@ -52,12 +52,12 @@ public class ForemanTrainingBox : MonoBehaviour
         if(upgrade == null)
             return;
         
-        float ftTotal = upgrade.upgradeTime / learnSpeed;
-        float ft = upgrade.upgradeTimeLeft / learnSpeed;
+        float totalTime = upgrade.upgradeTime / learnSpeed;
+        float timeLeft = upgrade.upgradeTimeLeft / learnSpeed;
         // Dividing both times by learnSpeed leaves the ratio unchanged, so only the label depends
         // on it. For example, 30 of 120 left gives a value of 0.75.
-        trainingProgressSlider.value = 1f - ft / ftTotal;
-        trainingProgressLabel.text = DisplayConversions.FormatTime_D_H_M_S(ft, 2);
+        trainingProgressSlider.value = 1f - timeLeft / totalTime;
+        trainingProgressLabel.text = DisplayConversions.FormatTime_D_H_M_S(timeLeft, 2);
     }
     public void FillTrainingData()
     {

@@ -51,9 +51,9 @@ public class ForgeSlot : MonoBehaviour
     {
         actionLabelText.text = "Crafting...";
         craftingBox.gameObject.SetActive(true);
-        ItemData id = new ItemData(blacksmithForge.itemId);
-        craftingImage.sprite = id.image;
-        GM.tooltipPopup.tooltips[craftingImage.name] = id.name;
+        ItemData itemData = new ItemData(blacksmithForge.itemId);
+        craftingImage.sprite = itemData.image;
+        GM.tooltipPopup.tooltips[craftingImage.name] = itemData.name;
         fusionSlots[0].gameObject.SetActive(false);
         fusionSlots[1].gameObject.SetActive(false);
         foreach(InventorySlot item in fusionSlots)

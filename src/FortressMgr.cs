@@ -2299,11 +2299,11 @@ public class FortressMgr : MonoBehaviour
 
         buildingBackgroundImage.sprite = Resources.Load<Sprite>("Icons/buildings/" + building.id);
 
-        int queueSpot = AlreadyInQueue(selectedBuilding.id);
-        if (queueSpot >= 0)
+        int queuedForemanId = AlreadyInQueue(selectedBuilding.id);
+        if (queuedForemanId >= 0)
         {
             queuedBuildForemanImage.gameObject.SetActive(true);
-            queuedBuildForemanImage.sprite = Resources.Load<Sprite>("Icons/Foremen/foreman" + queueSpot);
+            queuedBuildForemanImage.sprite = Resources.Load<Sprite>("Icons/Foremen/foreman" + queuedForemanId);
         }
         else
         {
@@ -2876,16 +2876,16 @@ public class FortressMgr : MonoBehaviour
         double gatherTalentBonus = GM.player.TalentBonusRollUp(GM, gatherParty.heroes, 1011, 1);
         // For gathering, the party and roster talents are multiplied, not added as for building.
         gatherTalentBonus *= GM.player.TalentBonusRollUp(GM, GM.player.heroes, 1011, 0);
-        double passivebuildSpeedBonus = 1;
+        double passiveGatherBonus = 1;
 
         foreach (Hero h in gatherParty.heroes)
         {
             if (h.GetTalent(1021).level > 0)
             {
-                int numGatherClasses = h.GetTotalActivityLevels(Activities.gather);
+                int gatherLevels = h.GetTotalActivityLevels(Activities.gather);
                 // Each gathering hero with talent 1021 adds its bonus above 1 once per gather
                 // activity level; a 1.05 bonus over 4 levels adds 0.2.
-                passivebuildSpeedBonus += (h.GetTalentBonus(GM, 1021, 1) - 1) * numGatherClasses;
+                passiveGatherBonus += (h.GetTalentBonus(GM, 1021, 1) - 1) * gatherLevels;
             }
         }
 
@@ -2893,12 +2893,12 @@ public class FortressMgr : MonoBehaviour
         {
             if (h.GetTalent(1021).level > 0)
             {
-                int numGatherClasses = h.GetTotalActivityLevels(Activities.gather);
-                passivebuildSpeedBonus += (h.GetTalentBonus(GM, 1021, 0) - 1) * numGatherClasses;
+                int gatherLevels = h.GetTotalActivityLevels(Activities.gather);
+                passiveGatherBonus += (h.GetTalentBonus(GM, 1021, 0) - 1) * gatherLevels;
             }
         }
 
-        double basicGatherBonus = GM.GetGlobalModValue(GlobalModTypes.allFortressProduction) * passivebuildSpeedBonus;
+        double basicGatherBonus = GM.GetGlobalModValue(GlobalModTypes.allFortressProduction) * passiveGatherBonus;
 
         globalGatherBonus = (CustomFunx.Softcap((float)basicGatherBonus * (float)gatherParty.CalculatePartyEffect(GM) * (float)gatherTalentBonus, 2, .69))
             * GM.player.PassiveBonusRollUp(GM.player.heroes, 4, 3);
@@ -3078,7 +3078,7 @@ public class FortressMgr : MonoBehaviour
             upgradeButtonBox.SetActive(false);
         }
 
-        int allPass = 0;
+        int failedChecks = 0;
 
         int inQueue = AlreadyInQueue(selectedBuilding.id);
         string description = "";
@@ -3088,11 +3088,11 @@ public class FortressMgr : MonoBehaviour
         if (selectedBuilding.currentlyUpgrading >= 0)
         {
             description = "This building is currently under construction!";
-            allPass++;
+            failedChecks++;
         }
         if (!affordable)
         {
-            if (allPass > 0)
+            if (failedChecks > 0)
             {
                 description += "\nAlso, you lack resources!";
             }
@@ -3100,11 +3100,11 @@ public class FortressMgr : MonoBehaviour
             {
                 description = "You lack resources!";
             }
-            allPass++;
+            failedChecks++;
         }
         if (selectedForeman.foremanMode != ForemanMode.Training && !selectedForeman.HasQueueAvailable(GM))
         {
-            if (allPass > 0)
+            if (failedChecks > 0)
             {
                 description += "\nAlso, this foreman's docket is full!";
             }
@@ -3112,11 +3112,11 @@ public class FortressMgr : MonoBehaviour
             {
                 description = "This foreman's docket is full!";
             }
-            allPass++;
+            failedChecks++;
         }
         if (!spaceAvailable)
         {
-            if (allPass > 0)
+            if (failedChecks > 0)
             {
                 description += "\nAlso, you lack space to build that!";
             }
@@ -3124,11 +3124,11 @@ public class FortressMgr : MonoBehaviour
             {
                 description = "You lack space to build that!";
             }
-            allPass++;
+            failedChecks++;
         }
         if (inQueue >= 0)
         {
-            if (allPass > 0)
+            if (failedChecks > 0)
             {
                 description += "\nAlso, this building already has an upgrade in a queue!";
             }
@@ -3136,7 +3136,7 @@ public class FortressMgr : MonoBehaviour
             {
                 description = "This building already has an upgrade in a queue!";
             }
-            allPass++;
+            failedChecks++;
         }
 
         if (selectedBuilding.currentlyUpgrading >= 0)//if currently upgrading, do not display button at all
@@ -3149,7 +3149,7 @@ public class FortressMgr : MonoBehaviour
         }
 
         // Starting with an idle foreman needs every check to pass.
-        if (allPass == 0 && selectedForeman.foremanMode == ForemanMode.Training)
+        if (failedChecks == 0 && selectedForeman.foremanMode == ForemanMode.Training)
         {
             upgradeButton.interactable = true;
             upgradeButtonText.text = "Build with " + selectedForeman.GetData().name;
@@ -3468,24 +3468,24 @@ public class FortressMgr : MonoBehaviour
             }
             else
             {
-                BuildingUpgradeData secondNode = selectedBuildingData.GetBuildingUpgradeData(4);
-                upgradeEffectImage[4].sprite = secondNode.upgradeEffectImage;
-                GM.tooltipPopup.tooltips[upgradeEffectImage[4].name] = secondNode.upgradeEffectDesc;
+                BuildingUpgradeData givenWorkersData = selectedBuildingData.GetBuildingUpgradeData(4);
+                upgradeEffectImage[4].sprite = givenWorkersData.upgradeEffectImage;
+                GM.tooltipPopup.tooltips[upgradeEffectImage[4].name] = givenWorkersData.upgradeEffectDesc;
 
                 if (upgradeID == 4)
                 {   //this is for the 5th upgraded thingie
-                    if ((secondNode.maxLevel > givenWorkers.level || secondNode.maxLevel == 0))
+                    if ((givenWorkersData.maxLevel > givenWorkers.level || givenWorkersData.maxLevel == 0))
                     {
-                        upgradeEffectText[4].text = GenerateUpgradeEffectText(upgradeSelected, givenWorkers, secondNode);
+                        upgradeEffectText[4].text = GenerateUpgradeEffectText(upgradeSelected, givenWorkers, givenWorkersData);
                     }
                     else
                     {
-                        upgradeEffectText[4].text = GenerateUpgradeEffectText(false, givenWorkers, secondNode);
+                        upgradeEffectText[4].text = GenerateUpgradeEffectText(false, givenWorkers, givenWorkersData);
                     }
                 }
                 else
                 {
-                    upgradeEffectText[4].text = GenerateUpgradeEffectText(false, givenWorkers, secondNode);
+                    upgradeEffectText[4].text = GenerateUpgradeEffectText(false, givenWorkers, givenWorkersData);
                 }
 
             }

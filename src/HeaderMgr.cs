@@ -612,13 +612,13 @@ public class HeaderMgr : MonoBehaviour
     {
         if(!workers) { return; }
 
-        string maxColor = "green";
+        string idleColor = "green";
         int idle = GM.player.fortress.GetAvailableWorkers(GM);
 
         // The idle count turns red as soon as at least one worker is idle.
-        if(idle > 0) { maxColor = "red"; }
+        if(idle > 0) { idleColor = "red"; }
 
-        workerText.text = GM.player.fortress.workers.ToString() + " / " + GM.fortressMgr.maxWorkers.ToString() + "\n<color=" + maxColor + ">" + idle.ToString() + "</color> idle";
+        workerText.text = GM.player.fortress.workers.ToString() + " / " + GM.fortressMgr.maxWorkers.ToString() + "\n<color=" + idleColor + ">" + idle.ToString() + "</color> idle";
         // General alert slot 3 belongs to idle workers. It is refreshed with the current count on
         // each call and cleared when no worker is idle.
         if(idle > 0) 

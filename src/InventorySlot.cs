@@ -633,23 +633,23 @@ public class InventorySlot : MonoBehaviour
         // Drop chance is shown as "1 in N" with N = 1 / dropchance. For example, 0.05 gives "1 in
         // 20", 0.25 gives "1 in 4.0", and 0.00005 gives 20000, which goes through Display_KMBT.
         // Anything at or above a 100% chance shows as "1 in 1".
-        double percent = 1f / dropchance;
+        double oneInN = 1f / dropchance;
 
-        if (percent <= 1)
+        if (oneInN <= 1)
         {
             quantityText.text = "1 in 1";
         }
-        else if (percent < 10)
+        else if (oneInN < 10)
         {
-            quantityText.text = "1 in " + percent.ToString("n1");
+            quantityText.text = "1 in " + oneInN.ToString("n1");
         }
-        else if (percent >= 10000)
+        else if (oneInN >= 10000)
         {
-            quantityText.text = "1 in " + DisplayConversions.Display_KMBT(percent);
+            quantityText.text = "1 in " + DisplayConversions.Display_KMBT(oneInN);
         }
         else
         {
-            quantityText.text = "1 in " + percent.ToString("n0");
+            quantityText.text = "1 in " + oneInN.ToString("n0");
         }
 
     }

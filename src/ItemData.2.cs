@@ -266,12 +266,12 @@ public partial class ItemData
                             // stack count, modAmount holds the start chance, and battlesRemaining
                             // holds the battle count. That is why effectiveness scales the stacks
                             // and the duration bonus scales the battles.
-                            float chance = effect.buff.buffDuration * (float)itemEffectivenessModifier;
-                            double startAmt = effect.buff.modAmount;
+                            float stacks = effect.buff.buffDuration * (float)itemEffectivenessModifier;
+                            double startChance = effect.buff.modAmount;
                             // Floor means a fractional battle count always rounds down. Example: 3
                             // battles times a 1.5 bonus is 4.5, shown as 4.
                             int val = System.Convert.ToInt32(System.Math.Floor(effect.buff.battlesRemaining * itemDurationBonus));
-                            effectText.AppendLine("Enemies will have a " + DisplayConversions.Percentage(startAmt, 0) + " chance to start combat with " + chance.ToString("n1") + " stacks of " + DisplayConversions.SpawnDisplay(effect.buff.buff) + " for the next " + val.ToString() + " battles");
+                            effectText.AppendLine("Enemies will have a " + DisplayConversions.Percentage(startChance, 0) + " chance to start combat with " + stacks.ToString("n1") + " stacks of " + DisplayConversions.SpawnDisplay(effect.buff.buff) + " for the next " + val.ToString() + " battles");
                         }
                         else
                         {
@@ -295,8 +295,8 @@ public partial class ItemData
                     // The revive multiplier's distance from 1 shrinks by the square root of
                     // effectiveness. Example: baseEffect 1.5 with effectiveness 4 gives (0.5 / 2)
                     // + 1 = 1.25x of normal.
-                    double val2 = (effect.baseEffect - 1) / System.Math.Sqrt(itemEffectivenessModifier) + 1;
-                    effectText.AppendLine("Brings a dead hero back to life with their action guage and all skill cooldowns set to " + DisplayConversions.Xmult(val2, 2) + " of normal");
+                    double reviveMult = (effect.baseEffect - 1) / System.Math.Sqrt(itemEffectivenessModifier) + 1;
+                    effectText.AppendLine("Brings a dead hero back to life with their action guage and all skill cooldowns set to " + DisplayConversions.Xmult(reviveMult, 2) + " of normal");
                     break;
                 case CombatEffectType.cleansePosStatus:
                     break;
@@ -358,8 +358,8 @@ public partial class ItemData
             itemBag = new Item(id, 0);
         }
         tip.Append("You have ").Append(itemBag.quantity.ToString("n0")).AppendLine(" in your adventure bag");
-        int va4 = GM.player.apothecary.GetStoredQty(id);
-        tip.Append("You have ").Append(va4).AppendLine(" in storage");
+        int storedQty = GM.player.apothecary.GetStoredQty(id);
+        tip.Append("You have ").Append(storedQty).AppendLine(" in storage");
         // The storage move hint only appears when purchase 250 is owned and inventory alone cannot
         // cover the cost.
         if (GM.player.GetPurchase(250).purchased > 0)
@@ -371,7 +371,7 @@ public partial class ItemData
                 GM.apothecaryMgr.CalculateInventorySpaceAvailable(id);
                 int need = cost - itemInv.quantity;
                 // If storage cannot cover the shortfall, no hint is shown at all.
-                if (need <= va4)
+                if (need <= storedQty)
                 {
                     if (GM.apothecaryMgr.howMuchRoomForNewItems < need)
                     {
@@ -478,44 +478,44 @@ public partial class ItemData
     /// </summary>
     public static int GetEmblemId(Rarity rarity)
     {
-        int idYes;
+        int emblemId;
         switch (rarity)
         {
             case Rarity.crappy:
-                idYes = 10000;
+                emblemId = 10000;
                 break;
             case Rarity.common:
-                idYes = 10001;
+                emblemId = 10001;
                 break;
             case Rarity.uncommon:
-                idYes = 10002;
+                emblemId = 10002;
                 break;
             case Rarity.rare:
-                idYes = 10003;
+                emblemId = 10003;
                 break;
             case Rarity.uber:
-                idYes = 10004;
+                emblemId = 10004;
                 break;
             case Rarity.epic:
-                idYes = 10005;
+                emblemId = 10005;
                 break;
             case Rarity.legendary:
-                idYes = 10006;
+                emblemId = 10006;
                 break;
             case Rarity.mythic:
-                idYes = 10007;
+                emblemId = 10007;
                 break;
             case Rarity.divine:
-                idYes = 10008;
+                emblemId = 10008;
                 break;
             case Rarity.awesome:
-                idYes = 10009;
+                emblemId = 10009;
                 break;
             default:
-                idYes = 10000;
+                emblemId = 10000;
                 break;
         }
-        return idYes;
+        return emblemId;
     }
 
     /// <summary>

@@ -25,7 +25,7 @@ public class Roamer : MonoBehaviour
     private float startY;
     private float velocityX;
     private float velocityY;
-    private float rotation3 = 1.5f;
+    private float spinSpeed = 1.5f;
 
     private bool started;
     public bool clicked;
@@ -97,7 +97,7 @@ public class Roamer : MonoBehaviour
             // inward it is kept as is, so the icon is never pushed further out of bounds.
             if (newPos.x < roamingXmin || newPos.x > roamingXmax)
             {
-                // NewVelocity also rerolls rotation3, so each wall hit changes the spin speed and
+                // NewVelocity also rerolls spinSpeed, so each wall hit changes the spin speed and
                 // direction too.
                 velocityX = NewVelocity();
 
@@ -150,7 +150,7 @@ public class Roamer : MonoBehaviour
 
             gameObject.transform.localPosition = newPos;
 
-            gameObject.transform.Rotate(0f, 0f, rotation3 * Time.deltaTime);
+            gameObject.transform.Rotate(0f, 0f, spinSpeed * Time.deltaTime);
             // Wiggle changes scale by a fixed step each frame, so its pulse speed depends on frame
             // rate, not time.
             Wiggle();
@@ -439,7 +439,7 @@ public class Roamer : MonoBehaviour
         // rewards that read mapLevel.
         var mapLevel = GM.adventureMgr.curMap.mapLevel;
         // Set by types that start an event. Those skip the explore message at the end.
-        var trip = false;
+        var eventStarted = false;
         // Global roamer boost multiplier. Most reward amounts and effect strengths below scale by
         // it.
         var roamerBoost = GM.GetGlobalModValue(GlobalModTypes.roamerBoost);
@@ -805,7 +805,7 @@ public class Roamer : MonoBehaviour
                 msg = $"Monster fighting time!  {RandGen.GetExclamation()}";
                 icon = monster;
                 GM.adventureMgr.StartEvent(EventType.enemies, 1.1 * roamerBoost);
-                trip = true;
+                eventStarted = true;
                 break;
             case RoamerType.mullets:
                 float mulletNum = mapLevel - 1;
@@ -823,7 +823,7 @@ public class Roamer : MonoBehaviour
                 break;
             case RoamerType.newEvent:
                 GM.adventureMgr.StartEvent(EventType.random);
-                trip = true;
+                eventStarted = true;
                 break;
             case RoamerType.particle:
                 GM.player.GainResource(ResourceType.particles, 1, GM);
@@ -956,7 +956,7 @@ public class Roamer : MonoBehaviour
         }
 
         // Event-starting types skip the message, since the started event takes over the screen.
-        if (!trip)
+        if (!eventStarted)
             GM.adventureMgr.ExploreMessage(msg, icon, 2f);
     }
 
@@ -977,9 +977,9 @@ public class Roamer : MonoBehaviour
     /// </summary>
     public float NewVelocity()
     {
-        rotation3 = Random.Range(50, 250);
+        spinSpeed = Random.Range(50, 250);
         if (CustomFunx.GetRandomNumber(0f, 1f) < .5f)
-            rotation3 *= -1f;
+            spinSpeed *= -1f;
 
         float vel = Random.Range(100, 250);
         if (type == RoamerType.particle) vel *= 1.25f;

@@ -447,14 +447,14 @@ public class SkillManager : MonoBehaviour
                     skillEffectBox[seID].GetComponentInChildren<TMP_Text>().text = "Resurrects a hero with their battle timer set at " + DisplayConversions.Xmult(amt, 2) + " of normal";
                     break;
                 case CombatEffectType.rezTimer:
-                    double timers = skill.GetPowerMult() * se.baseEffect;
+                    double timerReduction = skill.GetPowerMult() * se.baseEffect;
                     skillEffectBox[seID].GetComponentInChildren<Image>().sprite = CustomFunx.GetGlobalModIcon(GlobalModTypes.rezDecrementSpeed);
-                    skillEffectBox[seID].GetComponentInChildren<TMP_Text>().text = "Reduces the resurrection timer of dead heroes by " + DisplayConversions.Percentage(timers, 0);
+                    skillEffectBox[seID].GetComponentInChildren<TMP_Text>().text = "Reduces the resurrection timer of dead heroes by " + DisplayConversions.Percentage(timerReduction, 0);
                     break;
                 case CombatEffectType.rezCount:
-                    double counters = skill.GetPowerMult() * se.baseEffect;
+                    double counterChance = skill.GetPowerMult() * se.baseEffect;
                     skillEffectBox[seID].GetComponentInChildren<Image>().sprite = CustomFunx.GetGlobalModIcon(GlobalModTypes.rezCountDecrease);
-                    skillEffectBox[seID].GetComponentInChildren<TMP_Text>().text = DisplayConversions.Percentage(counters, 0) + " chance to reduce the resurrection counter of living heroes";
+                    skillEffectBox[seID].GetComponentInChildren<TMP_Text>().text = DisplayConversions.Percentage(counterChance, 0) + " chance to reduce the resurrection counter of living heroes";
                     break;
                 case CombatEffectType.syphonCooldown:
                     double cdOneUp = skill.GetPowerMult() * se.baseEffect;
