@@ -82,8 +82,7 @@ public class ArmoryMgr : MonoBehaviour
         // feature is unlocked.
         if (!armoryFeature.unlocked)
         { return; }
-        float tickTimeIncrement = Time.fixedDeltaTime * GM.gameSpeed;
-        tickTime = tickTime + tickTimeIncrement;
+        tickTime += Time.fixedDeltaTime * GM.gameSpeed;
     }
 
     private void Update()
@@ -467,7 +466,7 @@ public class ArmoryMgr : MonoBehaviour
     {
         // The cost reduction bonus divides the price. A bonus of 1 leaves it unchanged, and 1.25
         // makes the piece cost 80% of its value.
-        var trueCost = Convert.ToDouble(selectedSlot.item.ConvertToEquipment().GetValue()) / GM.armoryMgr.armoryCostReduxBonus;
+        var trueCost = selectedSlot.item.ConvertToEquipment().GetValue() / GM.armoryMgr.armoryCostReduxBonus;
         bool wealthy = GM.player.CanAffordResource(new Resource(ResourceType.mullets, trueCost));
         // Both a free inventory slot and enough mullets are required. The non-short-circuit &
         // evaluates both sides, which has no side effects here.

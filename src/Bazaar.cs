@@ -24,7 +24,7 @@ public class Bazaar
     /// </summary>
     public int tradeResets;
     public const int maxTradeResets = 3;
-    public double tradeResetTimer = 3600;
+    public double tradeResetTimer = singleTradeResetTime;
     /// <summary>
     /// Seconds until every trade is renewed; 0 at a new game, as the stock's timer.
     /// </summary>

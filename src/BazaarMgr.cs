@@ -428,7 +428,7 @@ public class BazaarMgr : MonoBehaviour
         // Worker XP is quoted per hour, so the rate is scaled by the elapsed seconds over 3600.
         // For example, 3 workers earn 18 XP per hour, and a 60.7 second bonus tick then gives 18 *
         // 60.7 / 3600, about 0.30 XP.
-        double amount = (double)((double)workerExp * (double)duration / (double)3600);
+        double amount = workerExp * duration / 3600;
 
         if (GainBazaarXP(amount) == true)
         {
@@ -1177,7 +1177,7 @@ public class BazaarMgr : MonoBehaviour
         // The ooze yield is the square root of the item level, times the disposal bonus, times the
         // ooze-type and rarity multiplier. For example, a level 16 rare item into base ooze with a
         // bonus of 1 gives 4 * 1 * 4.5 = 18.
-        return (((double)Math.Sqrt(data.level) * (double)bazaarDisposal) * (double)multiplier);
+        return Math.Sqrt(data.level) * bazaarDisposal * multiplier;
     }
 
     public void DisplayEmblemExchanges()

@@ -31,8 +31,7 @@ public class BuildingData
     {
         // Each tier scales the rate down by a factor of ten, so a base rate of 50 gives 5 at tier
         // 1 and 0.5 at tier 2; tier 0 returns the rate unchanged.
-        double increment = Math.Pow(1e-1, tier);
-        return baseGainRate * increment;
+        return baseGainRate * Math.Pow(1e-1, tier);
     }
 
     public BuildingUpgradeData GetBuildingUpgradeData(int id)

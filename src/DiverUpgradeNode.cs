@@ -141,16 +141,14 @@ public class DiverUpgradeNode : MonoBehaviour
 			// CALC COST FOR 5 Extra
 			if (amountToCalc > 5)
 			{
-				int cost5 = data.CalcCostForMultipleLevels(upgrade.level, 5);
-				tooltip += "\nCost For 5 Levels: " + cost5;
+				tooltip += "\nCost For 5 Levels: " + data.CalcCostForMultipleLevels(upgrade.level, 5);
 
 			}
 
 			// CALC COST FOR 10 Extra
 			if (amountToCalc > 10)
 			{
-				int cost10 = data.CalcCostForMultipleLevels(upgrade.level, 10);
-				tooltip += "\nCost For 10 Levels: " + cost10;
+				tooltip += "\nCost For 10 Levels: " + data.CalcCostForMultipleLevels(upgrade.level, 10);
 
 			}
 

@@ -65,8 +65,7 @@ public class DojoHeroSlot : MonoBehaviour
 		{
 			// it is training: the training item's image
 			currentTrainingImage.sprite = Resources.Load<Sprite>("Icons/UI/Dojo/" + currentTraining.id.ToString());
-			TrainingItemData data = TrainingItemData.GetTrainingItemData(currentTraining.id);
-			GM.tooltipPopup.tooltips[currentTrainingImage.name] = data.name;
+			GM.tooltipPopup.tooltips[currentTrainingImage.name] = TrainingItemData.GetTrainingItemData(currentTraining.id).name;
 		}
 	}
 

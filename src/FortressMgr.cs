@@ -1434,8 +1434,7 @@ public class FortressMgr : MonoBehaviour
         }
         else
         {
-            BuildingUpgradeData u = data.GetBuildingUpgradeData(upgrade.upgradeID);
-            GM.PopUpBox("Upgrade Complete", foreman.GetData().name + " has finished the upgrade on " + data.buildingName + "!  " + otherUnlocks, 2, Feature.fortress, "", u.upgradeImage);
+            GM.PopUpBox("Upgrade Complete", foreman.GetData().name + " has finished the upgrade on " + data.buildingName + "!  " + otherUnlocks, 2, Feature.fortress, "", data.GetBuildingUpgradeData(upgrade.upgradeID).upgradeImage);
         }
         // Every finished build gives one particle.
         GM.player.GainResource(ResourceType.particles, 1, GM);
@@ -1486,8 +1485,7 @@ public class FortressMgr : MonoBehaviour
 
         string textToDisplay = "";
 
-        int bID = selectedBuilding.id;
-        switch (bID)
+        switch (selectedBuilding.id)
         {
             case 13:
                 if (upgrade.upgradeID == 1)//tavern uper factor

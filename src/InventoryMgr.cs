@@ -11,8 +11,8 @@ public class InventoryMgr : MonoBehaviour
 {
     public GameManager GM;
 
-    public int invConsumableSize = 10;
-    public int invMaterialSize = 20;
+    public int invConsumableSize = Inventory.baseConsumableSlots;
+    public int invMaterialSize = Inventory.baseMaterialSlots;
     public int maxConsumeStackSize = 10;
     /// <summary>
     /// A material stack holds ten times a bag stack (Inventory.CalculateMaxStackSizes).
@@ -21,11 +21,11 @@ public class InventoryMgr : MonoBehaviour
     /// <summary>
     /// Pieces of equipment the inventory holds, one piece a slot.
     /// </summary>
-    public int invEquipSize = 20;
+    public int invEquipSize = Inventory.baseEquipSlots;
     /// <summary>
     /// Stacks the adventure bag holds, and how large a bag stack can grow.
     /// </summary>
-    public int invBagSize = 4;
+    public int invBagSize = Inventory.baseBagSlots;
     public int maxBagStackSize = 2;
 
     /// <summary>

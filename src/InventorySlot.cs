@@ -279,8 +279,7 @@ public class InventorySlot : MonoBehaviour
 
         this.data = data;
         icon.sprite = data.image;
-        string text = data.GenerateMaterialTooltip(GM);
-        GM.tooltipPopup.tooltips[tooltipImage.name] = text;
+        GM.tooltipPopup.tooltips[tooltipImage.name] = data.GenerateMaterialTooltip(GM);
 
         ShowGlowSprite(data.rarity);
 
@@ -560,8 +559,7 @@ public class InventorySlot : MonoBehaviour
         if (lockImage != null)
             lockImage.gameObject.SetActive(false);
 
-        string text = data.GenerateUsableTooltip(GM);
-        GM.tooltipPopup.tooltips[tooltipImage.name] = text;
+        GM.tooltipPopup.tooltips[tooltipImage.name] = data.GenerateUsableTooltip(GM);
 
         //Clear the star property slots
         HideAllPropertySlots();

@@ -388,10 +388,9 @@ public class Roamer : MonoBehaviour
                 roamerImage.sprite = blacksmith;
                 break;
             case RoamerType.resupplyMinigame:
-                var roamerIconCount = resupplyIcons.Length;
                 // Random.Range with int arguments excludes the maximum, so any index from 0 to
                 // Length - 1 can be picked. An empty resupplyIcons array would throw here.
-                roamerImage.sprite = resupplyIcons[Random.Range(0, roamerIconCount)];
+                roamerImage.sprite = resupplyIcons[Random.Range(0, resupplyIcons.Length)];
                 break;
         }
 
@@ -620,8 +619,7 @@ public class Roamer : MonoBehaviour
                 var consum = GM.inventoryMgr.GetRandomConsumable(mapLevel, mapLevel / 2);
                 icon = consum.image;
                 msg = $"+1 - {RandGen.GetExclamation()}";
-                var cItem = new Item(consum.id, 1);
-                GM.inventoryMgr.GainItem(cItem);
+                GM.inventoryMgr.GainItem(new Item(consum.id, 1));
                 GM.adventureMgr.curMap.metrics.UpdateMetric(MetricType.usablesDropped);
                 break;
             case RoamerType.combatRewards:
@@ -680,8 +678,7 @@ public class Roamer : MonoBehaviour
             case RoamerType.damage:
                 // Deals pure damage equal to 15% of the hero's max HP, times the boost.
                 var dmg = randomHero.GetEffectiveStat(Stats.maxHP, GM) * .15 * roamerBoost;
-                var dType = DamageType.pure;
-                randomHero.TakeDamage(dmg, dType, DamageSource.roamer, GM);
+                randomHero.TakeDamage(dmg, DamageType.pure, DamageSource.roamer, GM);
                 icon = Resources.Load<Sprite>("Icons/battle/hitbubble2");
                 msg = $"{randomHero.name}: {dmg.Display_KMBT()} damage. {RandGen.GetInsult()}";
                 break;
@@ -790,8 +787,7 @@ public class Roamer : MonoBehaviour
                 icon = matMed.image;
                 var matAmt = Convert.ToInt32(CustomFunx.GetRandomNumber(1, 4) * roamerBoost);
                 msg = $"+{matAmt} - {RandGen.GetExclamation()}";
-                var mItem = new Item(matMed.id, matAmt);
-                GM.inventoryMgr.GainItem(mItem);
+                GM.inventoryMgr.GainItem(new Item(matMed.id, matAmt));
                 GM.adventureMgr.curMap.metrics.UpdateMetric(MetricType.matsDropped, matAmt);
                 break;
             case RoamerType.medicalTent:
@@ -875,8 +871,7 @@ public class Roamer : MonoBehaviour
 
                 msg = RandGen.GetResupply(GM.adventureMgr.adventureParty.RandomPartyHero().name);
 
-                var roamerIconCount = resupplyIcons.Length;
-                icon = resupplyIcons[UnityEngine.Random.Range(0, roamerIconCount)];
+                icon = resupplyIcons[UnityEngine.Random.Range(0, resupplyIcons.Length)];
                 break;
             case RoamerType.rez:
                 var rezCount = 0;

@@ -113,8 +113,7 @@ public class EquipMod
         }
         else
         {
-            double diff = (float)((baseAmount - data.statFloor) / (data.statCeiling - data.statFloor));
-            baseQuality = diff;
+            baseQuality = (float)((baseAmount - data.statFloor) / (data.statCeiling - data.statFloor));
         }
         double equipLevelQuality;
         if (data.perEquipLevelInc == 0)
