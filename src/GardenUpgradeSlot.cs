@@ -103,39 +103,8 @@ public class GardenUpgradeSlot : MonoBehaviour {
 			GM.player.SpendResource(costBox.costResource.type, costBox.costResource.amount);
 			gardenUpgrade.LevelUp();
 			GM.gardenMgr.ShowUpgradePanel();
-			Artifact artifactFound;
-			Book bookFound;
-			TrainingItem itemFound;
-
-			//Unlocks or other special behaviors
-			switch (data.id) {
-				case 20:
-				case 32:
-				case 91:
-				case 100:
-				case 120:
-				case 290:
-					GM.heroMgr.UpdateAllHeroStats();
-					break;
-				case 15:
-					artifactFound = GM.player.artifactory.UnlockNextArtifact(0);
-					if (artifactFound != null)
-					{
-						GM.PopUpBox("Artifact Discovered", "That troll just crapped out a new artifact, " + artifactFound.GetData().name + "!  Go check it out at the Artifactory!", 3, Feature.artifacts, "Icons/Artifacts/" + artifactFound.id.ToString());
-					}
-					break;
-				case 83:
-					bookFound = GM.player.library.UnlockNextBook(GM, 0, true);
-					if (bookFound != null)
-					{
-						GM.PopUpBox("Book Discovered", "That troll just crapped out a new book, " + bookFound.GetData().name + "!  Go check it out at the Library!", 3, Feature.library, "Icons/Library/" + bookFound.GetData().id.ToString());
-					}
-					break;
-				case 270:
-					itemFound = GM.player.dojo.UnlockNextTrainingItem(GM, true);
-					GM.PopUpBox("Training Item Discovered", "That troll just baked up a new training item, " + itemFound.GetData().name + "!  Go check it out at the DoughJough!", 3, Feature.dojo, "Icons/UI/Dojo/" + itemFound.GetData().id);
-					break;
-			}
+			UpdateHeroStats();
+			FindUnlock();
 			
 			//Update the global modifiers
 			GM.UpdateFeatureBonuses(CustomFunx.GetRequiredFeatureUpdate(data.upgradeType));
@@ -152,6 +121,55 @@ public class GardenUpgradeSlot : MonoBehaviour {
 			}
 		}
 		GM.gardenMgr.confirmRecd = false;
+	}
+
+	/// <summary>
+	/// The trolls that raise a hero stat refresh every hero's stats.
+	/// </summary>
+	void UpdateHeroStats()
+	{
+		switch (data.id) {
+			case 20:
+			case 32:
+			case 91:
+			case 100:
+			case 120:
+			case 290:
+				GM.heroMgr.UpdateAllHeroStats();
+				break;
+		}
+	}
+
+	/// <summary>
+	/// Each level fed to an unlock troll finds its next artifact, book or training item.
+	/// </summary>
+	void FindUnlock()
+	{
+		Artifact artifactFound;
+		Book bookFound;
+		TrainingItem itemFound;
+
+		//Unlocks or other special behaviors
+		switch (data.id) {
+			case 15:
+				artifactFound = GM.player.artifactory.UnlockNextArtifact(0);
+				if (artifactFound != null)
+				{
+					GM.PopUpBox("Artifact Discovered", "That troll just crapped out a new artifact, " + artifactFound.GetData().name + "!  Go check it out at the Artifactory!", 3, Feature.artifacts, "Icons/Artifacts/" + artifactFound.id.ToString());
+				}
+				break;
+			case 83:
+				bookFound = GM.player.library.UnlockNextBook(GM, 0, true);
+				if (bookFound != null)
+				{
+					GM.PopUpBox("Book Discovered", "That troll just crapped out a new book, " + bookFound.GetData().name + "!  Go check it out at the Library!", 3, Feature.library, "Icons/Library/" + bookFound.GetData().id.ToString());
+				}
+				break;
+			case 270:
+				itemFound = GM.player.dojo.UnlockNextTrainingItem(GM, true);
+				GM.PopUpBox("Training Item Discovered", "That troll just baked up a new training item, " + itemFound.GetData().name + "!  Go check it out at the DoughJough!", 3, Feature.dojo, "Icons/UI/Dojo/" + itemFound.GetData().id);
+				break;
+		}
 	}
 
 	/// <summary>
@@ -226,43 +244,11 @@ public class GardenUpgradeSlot : MonoBehaviour {
 			GM.player.SpendResource(cost.type, cost.amount);
 			gardenUpgrade.LevelUp();
 			levelCounter++;
-
-			//Unlocks or other special behaviors
-			switch (data.id) {
-				case 15:
-					Artifact artifactFound = GM.player.artifactory.UnlockNextArtifact(0);
-					if (artifactFound != null)
-					{
-						GM.PopUpBox("Artifact Discovered", "That troll just crapped out a new artifact, " + artifactFound.GetData().name + "!  Go check it out at the Artifactory!", 3, Feature.artifacts, "Icons/Artifacts/" + artifactFound.id.ToString());
-					}
-					break;
-				case 83:
-					Book bookFound = GM.player.library.UnlockNextBook(GM, 0, true);
-					if (bookFound != null)
-					{
-						GM.PopUpBox("Book Discovered", "That troll just crapped out a new book, " + bookFound.GetData().name + "!  Go check it out at the Library!", 3, Feature.library, "Icons/Library/" + bookFound.GetData().id.ToString());
-					}
-					break;
-				case 270:
-					TrainingItem itemFound = GM.player.dojo.UnlockNextTrainingItem(GM, true);
-					GM.PopUpBox("Training Item Discovered", "That troll just baked up a new training item, " + itemFound.GetData().name + "!  Go check it out at the DoughJough!", 3, Feature.dojo, "Icons/UI/Dojo/" + itemFound.GetData().id);
-					break;
-			}
+			FindUnlock();
 		}
 
 		if (levelCounter > 0)
-		{
-			switch (data.id) {
-				case 20:
-				case 32:
-				case 91:
-				case 100:
-				case 120:
-				case 290:
-					GM.heroMgr.UpdateAllHeroStats();
-					break;
-			}
-		}
+			UpdateHeroStats();
 		GM.UpdateFeatureBonuses(CustomFunx.GetRequiredFeatureUpdate(data.upgradeType));
 		
 		//Show message to player to indicate how many levels were bought
