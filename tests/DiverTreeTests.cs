@@ -113,14 +113,18 @@ public class DiverTreeTests
     }
 
     [Fact]
-    public void UpgradePointNodesAddWholePoints()
+    public void NodesRaiseWhatTheirTextNamesAndPointNodesAddWholePoints()
     {
-        Scene scene = WithPoints(100);
+        Scene scene = WithPoints(110);
         scene.GM.player.dungeonDivers.GetDiverUpgrade(1096).Unlock();
+        scene.GM.player.dungeonDivers.GetDiverUpgrade(1027).Unlock();
         scene.Click("DungeonDiverMgr.ActivateTab");
         scene.Click(Node(scene, 1096) + ".UpgradeConfirmation", "true");
         Assert.Equal(1, scene.GM.GetGlobalModValue(GlobalModTypes.relicUpgPoints, false, ModType.flat));
         Assert.Equal(1, scene.GM.GetGlobalModValue(GlobalModTypes.relicUpgPoints));
+        scene.Click(Node(scene, 1027) + ".UpgradeConfirmation", "true");
+        Assert.Equal(1.02, scene.GM.GetGlobalModValue(GlobalModTypes.fusionSpeed), 6);
+        Assert.Equal(1, scene.GM.GetGlobalModValue(GlobalModTypes.fusionQuality), 6);
     }
 
     [Fact]
